@@ -1,0 +1,246 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Windows.Forms;
+
+using XPTable.Models;
+
+using CameraEngine;
+using CameraEngine.Data;
+
+namespace VirtualCamera
+{
+	public partial class TestForm : Form
+	{
+		private CameraEngine.VirtualCamera myMPEG4VirtualCamera;
+
+		private List<CameraEngine.VirtualCamera> myManyCameras;
+
+		public TestForm()
+		{
+			InitializeComponent();
+
+			// Allow a lot of concurrent connections in .NET framework
+			System.Net.ServicePointManager.DefaultConnectionLimit = 100;
+		}
+
+		#region Event handlers
+
+		private void TestForm_Load(object sender, EventArgs e)
+		{
+			Misc.SetAllowUnsafeHeaderParsing20();
+		}
+
+		private void TestForm_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			// Kill stuff
+			if (myMPEG4VirtualCamera != null)
+			{
+				myMPEG4VirtualCamera.Stop();
+			}
+		}
+
+		private void recordstartbutton_Click(object sender, EventArgs e)
+		{
+			throw new System.Exception("deprecated");
+		}
+
+		private void recordstopbutton_Click(object sender, EventArgs e)
+		{
+			Recorder.StopRecordingAsync();
+		}
+
+		private void playbutton_Click(object sender, EventArgs e)
+		{
+			// The button caption doubles as the playback state, so changing the "Start" text here
+			// or in the designer breaks the toggle.
+			if (playbutton.Text == "Start")
+			{
+				// Start playback in MJPEG mode
+				CameraEngine.VirtualCameraTest.StartMJPEGPlaybackTest(filenamebox.Text, int.Parse(playbackport.Text));
+				// The caption flips only after the start call returns, so a port that int.Parse
+				// rejects leaves it at "Start".
+				playbutton.Text = "Stop";
+			}
+			else
+			{
+				CameraEngine.VirtualCameraTest.StopMJPEGPlaybackTest();
+				playbutton.Text = "Start";
+			}
+		}
+
+		private void buttonRecStart_Click(object sender, EventArgs e)
+		{
+			throw new Exception("deprecated");
+		}
+
+		private void Recorder_RecordingCompleted(object sender, AsyncCompletedEventArgs e)
+		{
+			// The completion event can arrive on a worker thread, so the handler re-invokes itself
+			// on the UI thread before showing the owned message box.
+			if (this.InvokeRequired)
+			{
+				Invoke(new AsyncCompletedEventHandler(Recorder_RecordingCompleted), sender, e);
+			}
+			else
+			{
+				if (e.Error != null)
+					MessageBox.Show(this, e.Error.ToString());
+				else
+					MessageBox.Show(this, "Recording completed");
+			}
+		}
+
+		private void buttonRecStop_Click(object sender, EventArgs e)
+		{
+			Recorder.StopRecordingAsync();
+		}
+
+		private void buttonPlayback_Click(object sender, EventArgs e)
+		{
+			myMPEG4VirtualCamera = new CameraEngine.VirtualCamera(false);
+
+			// HTTP 
+			myMPEG4VirtualCamera.Address = IPAddress.Any;
+
+			// RTP
+			myMPEG4VirtualCamera.RTP.VideoMulticastAddress = IPAddress.Parse("239.192.7.140");
+			myMPEG4VirtualCamera.RTP.AudioMulticastAddress = IPAddress.Parse("239.192.7.115");
+
+			// _axis-media_/media.amp?videocodec=mpeg4&fps=10&resolution=640x480
+			myMPEG4VirtualCamera.HTTPPort = 554;
+			myMPEG4VirtualCamera.Credentials = new NetworkCredential("root", "pass");
+			myMPEG4VirtualCamera.Credentials = null;
+			myMPEG4VirtualCamera.LocalWebRootPath = @"F:\Junk";
+			myMPEG4VirtualCamera.DeviceAddress = IPAddress.Parse("192.168.0.211");
+			myMPEG4VirtualCamera.DeviceHTTPPort = 80;
+			myMPEG4VirtualCamera.DeviceCredentials = new NetworkCredential("root", "pass");
+			myMPEG4VirtualCamera.Parameters.Parameters.Add(new CameraEngine.Config.VirtualParameter("Properties.System.SerialNumber", "FF408C182147", true));
+			myMPEG4VirtualCamera.Parameters.Parameters.Add(new CameraEngine.Config.VirtualParameter("Image.I0.Appearance.Resolution", "640x480", false));
+
+
+
+			// Create channel
+			List<CameraEngine.Config.MPEG4.MPEG4Description> sx = new List<CameraEngine.Config.MPEG4.MPEG4Description>();
+			// Single playback MPEG4 file
+			foreach (string s in listBoxMPEG4Playback.Items)
+			{
+				CameraEngine.Config.MPEG4.MPEG4FileDescription f1 = new CameraEngine.Config.MPEG4.MPEG4FileDescription();
+				f1.File = s;
+				f1.IsDefault = true;
+				sx.Add(f1);
+			}
+			myMPEG4VirtualCamera.Channels.Add(new CameraEngine.Config.Channel(sx, null));
+
+			#region dasdsa
+
+			// Add live source
+			CameraEngine.Config.MPEG4.MPEG4LiveDescription l = new CameraEngine.Config.MPEG4.MPEG4LiveDescription();
+			// IPAddress.Parse throws on text that is not an IP address; the camera is already in
+			// the field by then, but Start is not reached.
+			l.Address = IPAddress.Parse(textBoxAddress.Text);
+			l.Channel = 1;
+			l.Credentials = new NetworkCredential("root", "pass");
+			l.TransportMethod = TransportMethods.RTP_UDP;
+			l.FPS = null;
+			l.Resolution = null;
+			l.IsDefault = true;
+			// A fresh list makes the live source a second channel after the file channel instead
+			// of an extra entry in it.
+			sx = new List<CameraEngine.Config.MPEG4.MPEG4Description>();
+			sx.Add(l);
+			myMPEG4VirtualCamera.Channels.Add(new CameraEngine.Config.Channel(sx, null));
+
+			#endregion
+
+			myMPEG4VirtualCamera.Start();
+		}
+
+		private void timer1_Tick(object sender, EventArgs e)
+		{
+			throw new System.Exception("should not run anymore?");
+		}
+
+		private void buttonMPEG4Add_Click(object sender, EventArgs e)
+		{
+			// The text is added as typed; duplicates and nonexistent paths are not checked here.
+			this.listBoxMPEG4Playback.Items.Add(this.textBoxFileName.Text);
+		}
+
+		private void buttonAnnounce_Click(object sender, EventArgs e)
+		{
+			// Announce does nothing until Playback has created the camera.
+			if (this.myMPEG4VirtualCamera == null)
+				return;
+
+			this.myMPEG4VirtualCamera.SsdpAnnounce(IPAddress.Parse("192.168.0.100"));
+		}
+
+		private void buttonMany_Click(object sender, EventArgs e)
+		{
+			this.myManyCameras = new List<CameraEngine.VirtualCamera>();
+
+			// The serial is parsed as hex so each camera can count up from it; camera 15 gets
+			// FF408C182156.
+			long start = long.Parse("FF408C182147", System.Globalization.NumberStyles.HexNumber);
+
+			// Camera i listens on HTTP port 554 + i, so the hundred cameras take ports 554 to 653
+			// without clashing.
+			for (int i = 0; i < 100; i++)
+			{
+				CameraEngine.VirtualCamera c = new CameraEngine.VirtualCamera(false);
+
+				// HTTP 
+				c.Address = IPAddress.Any;
+
+				// RTP
+				c.RTP.VideoMulticastAddress = IPAddress.Parse("239.192.7.140");
+				c.RTP.AudioMulticastAddress = IPAddress.Parse("239.192.7.115");
+
+				// _axis-media_/media.amp?videocodec=mpeg4&fps=10&resolution=640x480
+				c.HTTPPort = 554 + i;
+				c.Credentials = new NetworkCredential("root", "pass");
+				c.Credentials = null;
+				c.LocalWebRootPath = @"F:\Junk";
+				c.DeviceAddress = IPAddress.Parse("192.168.0.211");
+				c.DeviceHTTPPort = 80;
+				c.DeviceCredentials = new NetworkCredential("root", "pass");
+				// ToString("X") gives upper-case hex with no leading zeros, the same form as the
+				// parsed start value.
+				c.Parameters.Parameters.Add(new CameraEngine.Config.VirtualParameter("Properties.System.SerialNumber", (start + i).ToString("X"), true));
+				c.Parameters.Parameters.Add(new CameraEngine.Config.VirtualParameter("Image.I0.Appearance.Resolution", "640x480", false));
+				
+				// Create channel
+				List<CameraEngine.Config.MPEG4.MPEG4Description> sx = new List<CameraEngine.Config.MPEG4.MPEG4Description>();
+
+				// Single playback MPEG4 file
+				foreach (string s in listBoxMPEG4Playback.Items)
+				{
+					CameraEngine.Config.MPEG4.MPEG4FileDescription f1 = new CameraEngine.Config.MPEG4.MPEG4FileDescription();
+					f1.File = s;
+					f1.IsDefault = true;
+					sx.Add(f1);
+				}
+				c.Channels.Add(new CameraEngine.Config.Channel(sx, null));
+
+				// Start camera
+				c.Start();
+
+				// Send announce messages
+				c.SsdpAnnounce(IPAddress.Parse("192.168.0.100"));
+
+				// Store camera into the list
+				this.myManyCameras.Add(c);
+			}
+		}
+
+		private void optimizeButton_Click(object sender, EventArgs e)
+		{
+		}
+
+		#endregion
+	}
+}
