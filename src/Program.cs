@@ -208,7 +208,7 @@ namespace VirtualCamera
         {
             try
             {
-                Settings.Default.Save();
+                Properties.Settings.Default.Save();
             }
             catch (Exception exception)
             {

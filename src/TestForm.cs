@@ -144,7 +144,7 @@ namespace VirtualCamera
 			l.Address = IPAddress.Parse(textBoxAddress.Text);
 			l.Channel = 1;
 			l.Credentials = new NetworkCredential("root", "pass");
-			l.TransportMethod = TransportMethods.RTP_UDP;
+			l.TransportMethod = TransportMethods.UnicastRTP;
 			l.FPS = null;
 			l.Resolution = null;
 			l.IsDefault = true;

@@ -441,10 +441,10 @@ namespace VirtualCamera.Process
             lResult.Address = IPAddress.Parse(theDescription.Address);
             lResult.Channel = theDescription.Channel;
             lResult.Credentials = ConvertBase64ToCredentials(theDescription.Credentials);
-            lResult.TransportMethod = theDescription.TransportMethod;
+            lResult.TransportMethod = (CameraEngine.Data.TransportMethods)Enum.Parse(typeof(CameraEngine.Data.TransportMethods), theDescription.TransportMethod.ToString());
             lResult.Port = theDescription.Port;
             lResult.IsSharable = theDescription.Sharable;
-            lResult.ContentType = theDescription.ContentType;
+            lResult.ContentType = (CameraEngine.Config.MPEGContentType)Enum.Parse(typeof(CameraEngine.Config.MPEGContentType), theDescription.ContentType.ToString());
             lResult.AllowMultipleSourceStreams = theDescription.AllowMultipleSourceStreams;
             return lResult;
         }
@@ -455,10 +455,10 @@ namespace VirtualCamera.Process
             lResult.Address = theDescription.Address.ToString();
             lResult.Channel = theDescription.Channel;
             lResult.Credentials = ConvertCredentialsToBase64(theDescription.Credentials);
-            lResult.TransportMethod = theDescription.TransportMethod;
+            lResult.TransportMethod = (TransportMethodsXml)Enum.Parse(typeof(TransportMethodsXml), theDescription.TransportMethod.ToString());
             lResult.Port = theDescription.Port;
             lResult.Sharable = theDescription.IsSharable;
-            lResult.ContentType = theDescription.ContentType;
+            lResult.ContentType = (MPEGContentTypeXml)Enum.Parse(typeof(MPEGContentTypeXml), theDescription.ContentType.ToString());
             lResult.AllowMultipleSourceStreams = theDescription.AllowMultipleSourceStreams;
             return lResult;
         }

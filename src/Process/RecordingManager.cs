@@ -287,7 +287,7 @@ namespace VirtualCamera.Process
             aDescription2.Channel = 1;
             aDescription2.Filename = "thempegfile.vcc";
             aDescription2.TextDescription = "edit me!";
-            aDescription2.TransportMethod = CameraEngine.Data.TransportMethods.Default;
+            aDescription2.TransportMethod = CameraEngine.Data.TransportMethods.RTPoverRTSP;
 
             RecordingSource aSource = new RecordingSource(aDescription2.Address, aDescription2.VAPIXPort, aDescription2.Credentials, aDescription2.Channel);
             MPEG4ChannelSettings aSettings = new MPEG4ChannelSettings();

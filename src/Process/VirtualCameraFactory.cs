@@ -222,7 +222,7 @@ namespace VirtualCamera.Process
                         // channel receives both.
                         myMPEGDescription.IsDefault = true;
                         myMPEGDescription.IsSharable = true;
-                        myMPEGDescription.TransportMethod = TransportMethods.Unicast;
+                        myMPEGDescription.TransportMethod = TransportMethods.UnicastRTP;
                         myMPEGDescription.FPS = null;
                         myMPEGDescription.Resolution = null;
                         myMPEGDescription.AllowMultipleSourceStreams = theMultiMpegStreamCapable;
@@ -239,7 +239,7 @@ namespace VirtualCamera.Process
                         myH264Description.Credentials = theCredentials;
                         myH264Description.IsDefault = true;
                         myH264Description.IsSharable = true;
-                        myH264Description.TransportMethod = TransportMethods.Unicast;
+                        myH264Description.TransportMethod = TransportMethods.UnicastRTP;
                         myH264Description.FPS = null;
                         myH264Description.Resolution = null;
                         myH264Description.AllowMultipleSourceStreams = theMultiMpegStreamCapable;

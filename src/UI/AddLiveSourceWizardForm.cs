@@ -262,7 +262,7 @@ namespace VirtualCamera.UI
 			BackupCurrentValues();
 
 			// Check which video format they selected and set up the correct type of live camera.
-			if (((FormatTypeContainer)comboBoxFormat.SelectedItem).Type == FormatTypes.MPEG4_Part2)
+			if (((FormatTypeContainer)comboBoxFormat.SelectedItem).Type == FormatTypes.MPEG4)
 				CreateMPEG4LiveSoure(MPEGContentType.MPEG4);
 			else if (((FormatTypeContainer)comboBoxFormat.SelectedItem).Type == FormatTypes.H264)
 				CreateMPEG4LiveSoure(MPEGContentType.H264);

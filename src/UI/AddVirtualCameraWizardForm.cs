@@ -536,9 +536,8 @@ namespace VirtualCamera.UI
 
                 myRealCameraParameters = camera.Parameters;
 
-                // The two authentication names are matched case-insensitively. The remote server
-                // name must match exactly, including its "root." prefix. All three checks skip
-                // parameters that report IsError.
+                // The two authentication names are matched case-insensitively, the remote server
+                // name exactly. All three checks skip parameters that report IsError.
                 foreach (DeviceParameter param in myRealCameraParameters)
                 {
                     // Check for unsupported Digest authentication
@@ -570,7 +569,7 @@ namespace VirtualCamera.UI
                     }
 
                     // Get remote service URL if available
-                    if (param.Name == ("root." + "RemoteService.RemoteServerURL") 
+                    if (param.Name == "RemoteService.RemoteServerURL" 
                         && param.IsError == false)
                     {
                         // Have URL

@@ -108,7 +108,7 @@ namespace VirtualCamera.UI
                 mjpegRecordingDetailControl1.Set(theData);
 
             }
-            else if (theData.Format == CameraEngine.Data.FormatTypes.MPEG4ASP || theData.Format == CameraEngine.Data.FormatTypes.MPEG4SP)
+            else if (theData.Format == CameraEngine.Data.FormatTypes.MPEG4 || theData.Format == CameraEngine.Data.FormatTypes.H264)
             {
                 if (!mpeg4RecordingDetailControl1.Visible)
                 {
@@ -152,7 +152,7 @@ namespace VirtualCamera.UI
                 throw new Exception("invoke required");
             }
 
-            RecordingInformationList failedList = myLatestList.FilterByState(CameraEngine.RecordingState.FAILED);
+            RecordingInformationList failedList = myLatestList.FilterByState(CameraEngine.RecordingState.Failed);
 
             if (failedList.Count == 0)
             {

@@ -4,7 +4,6 @@ using CameraEngine.Config.MJPEG;
 using CameraEngine.Config.MPEG4;
 using VirtualCamera.Data;
 using VirtualCamera.Process;
-using VirtualCamera.Sources;
 using VirtualCamera.UI.Configuration;
 
 

@@ -308,12 +308,12 @@ namespace VirtualCamera.UI.Configuration
 
 			if (theNewSource is MJPEGLiveSourceDescription)
 			{
-				theOldLiveSource	= this.SearchForExistingLiveSource(theItem, CameraEngine.Data.FormatTypes.Mjpeg);
+				theOldLiveSource	= this.SearchForExistingLiveSource(theItem, CameraEngine.Data.FormatTypes.MJPEG);
 			}
 			else if (theNewSource is MPEG4LiveDescription)
 			{
 				// Any content type other than Mpeg4 is matched against H.264 live sources.
-				theOldLiveSource	= this.SearchForExistingLiveSource(theItem, ((MPEG4LiveDescription)theNewSource).ContentType == MPEGContentType.Mpeg4 ? CameraEngine.Data.FormatTypes.MPEG4Video : CameraEngine.Data.FormatTypes.H264Video);
+				theOldLiveSource	= this.SearchForExistingLiveSource(theItem, ((MPEG4LiveDescription)theNewSource).ContentType == MPEGContentType.MPEG4 ? CameraEngine.Data.FormatTypes.MPEG4 : CameraEngine.Data.FormatTypes.H264);
 			}
 
 			return((theOldLiveSource == null) || (MessageBox.Show(this, Properties.Resources.EditDeviceForm_LiveSourceExists, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes));
@@ -370,7 +370,7 @@ namespace VirtualCamera.UI.Configuration
 		/// </summary>
 		private object SearchForExistingLiveSource(ListBoxChannelItem theItem, CameraEngine.Data.FormatTypes theFormat)
 		{
-			if (theFormat == CameraEngine.Data.FormatTypes.Mjpeg)
+			if (theFormat == CameraEngine.Data.FormatTypes.MJPEG)
 			{
 				foreach (MJPEGBaseSourceDescription description in theItem.Channel.MJPEG)
 				{
@@ -383,7 +383,7 @@ namespace VirtualCamera.UI.Configuration
 			else
 			{
 				// Every format other than MPEG4Video is searched as H.264.
-				MPEGContentType type	= theFormat == CameraEngine.Data.FormatTypes.MPEG4Video ? MPEGContentType.Mpeg4 : MPEGContentType.H264;
+				MPEGContentType type	= theFormat == CameraEngine.Data.FormatTypes.MPEG4 ? MPEGContentType.MPEG4 : MPEGContentType.H264;
 
 				foreach (MPEG4Description description in theItem.Channel.MPEG4)
 				{

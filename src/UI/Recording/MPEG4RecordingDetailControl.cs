@@ -16,11 +16,11 @@ namespace VirtualCamera.UI.Recording
         }
 
         /// <summary>
-        /// Only MPEG-4 unicast or multicast recordings are accepted; any other format throws.
+        /// Only MPEG-4 and H.264 recordings are accepted; any other format throws.
         /// </summary>
         public void Set(RecordingInformation theStatus)
         {
-            if (theStatus.Format != FormatTypes.MPEG4Unicast && theStatus.Format != FormatTypes.MPEG4Multicast)
+            if (theStatus.Format != FormatTypes.MPEG4 && theStatus.Format != FormatTypes.H264)
                 throw new Exception("Unexpected type");
             labelAddressValue.Text = theStatus.SourceAddress + ":" + theStatus.SourceVapixPort;
             labelChannelValue.Text = theStatus.SourceChannel.ToString();

@@ -49,7 +49,7 @@ namespace VirtualCamera.UI.Recording
             InitializeComponent();
 
             #region Init selection event
-            tableRecordings.SelectionChanged += new SelectionEventHandler(HandleSelectionChanged);
+            tableRecordings.SelectionChanged += new XPTable.Events.SelectionEventHandler(HandleSelectionChanged);
             #endregion
         }
 
