@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace VirtualCamera.Tests
+{
+    /// <summary>
+    /// Drives the program's forms as a user would: private handlers and controls are reached by
+    /// name, and the modal dialogs that a step opens are answered in turn.
+    /// </summary>
+    static class Ui
+    {
+        private const BindingFlags ALL = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static object Call(object theTarget, string theMethod, params object[] theArgs)
+        {
+            Type type = theTarget as Type ?? theTarget.GetType();
+            MethodInfo method = type.GetMethods(ALL).First(m => m.Name == theMethod && m.GetParameters().Length == theArgs.Length);
+            try
+            {
+                return method.Invoke(theTarget is Type ? null : theTarget, theArgs);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        public static T Get<T>(object theTarget, string theField)
+        {
+            for (Type type = theTarget.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(theField, ALL);
+                if (field != null)
+                    return (T)field.GetValue(theTarget);
+            }
+            throw new MissingFieldException(theField);
+        }
+
+        /// <summary>
+        /// Clicks the button whose text, without its mnemonic, starts with the given text.
+        /// </summary>
+        public static void Click(Control theRoot, string theText)
+        {
+            Button button = All(theRoot).OfType<Button>().First(b => b.Visible && b.Text.Replace("&", "").StartsWith(theText));
+            Assert.True(button.Enabled, theText + " is disabled");
+            button.PerformClick();
+        }
+
+        public static IEnumerable<Control> All(Control theRoot)
+        {
+            foreach (Control child in theRoot.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child))
+                    yield return grandChild;
+            }
+        }
+
+        /// <summary>
+        /// The text that a message box shows.
+        /// </summary>
+        public static string Message(Form theBox)
+        {
+            for (Type type = theBox.GetType(); type != null; type = type.BaseType)
+            {
+                foreach (FieldInfo field in type.GetFields(ALL).Where(f => f.FieldType == typeof(string)))
+                {
+                    string value = (string)field.GetValue(theBox);
+                    if (!string.IsNullOrEmpty(value) && value != theBox.Text)
+                        return value;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Runs the step; each modal dialog that it opens is handed to the next handler, which
+        /// must close it. Returns the dialogs in the order they opened.
+        /// </summary>
+        public static List<Form> WithDialogs(Action theStep, params Action<Form>[] theHandlers)
+        {
+            List<Form> seen = new List<Form>();
+            Queue<Action<Form>> handlers = new Queue<Action<Form>>(theHandlers);
+            Timer timer = new Timer() { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !seen.Contains(f));
+                if (dialog == null)
+                    return;
+                seen.Add(dialog);
+                if (handlers.Count == 0)
+                {
+                    dialog.Close();
+                    return;
+                }
+                handlers.Dequeue()(dialog);
+            };
+            timer.Start();
+            try
+            {
+                theStep();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            Assert.Empty(handlers);
+            return seen;
+        }
+    }
+}
