@@ -87,6 +87,7 @@ namespace VirtualCamera.Tests
         {
             List<Form> seen = new List<Form>();
             Queue<Action<Form>> handlers = new Queue<Action<Form>>(theHandlers);
+            Exception failure = null;
             Timer timer = new Timer() { Interval = 50 };
             timer.Tick += delegate
             {
@@ -99,8 +100,24 @@ namespace VirtualCamera.Tests
                     dialog.Close();
                     return;
                 }
-                handlers.Dequeue()(dialog);
+                // Posted, so that dialogs the handler opens in turn are answered by later ticks.
+                // A failing handler closes its dialog and fails the step afterwards.
+                Action<Form> handler = handlers.Dequeue();
+                dialog.BeginInvoke((Action)delegate
+                {
+                    try
+                    {
+                        handler(dialog);
+                    }
+                    catch (Exception e)
+                    {
+                        failure = failure ?? e;
+                        dialog.Close();
+                    }
+                });
             };
+            System.Threading.ThreadExceptionEventHandler onError = (theSender, theArgs) => failure = failure ?? theArgs.Exception;
+            Application.ThreadException += onError;
             timer.Start();
             try
             {
@@ -109,7 +126,10 @@ namespace VirtualCamera.Tests
             finally
             {
                 timer.Dispose();
+                Application.ThreadException -= onError;
             }
+            if (failure != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
             Assert.Empty(handlers);
             return seen;
         }

@@ -11,206 +11,77 @@ using CameraEngine.Data.MJPEG;
 
 namespace CameraEngine.Config
 {
-    /// <summary>
-    /// The content of an MPEG stream. The order matches the program's MPEGContentTypeXml.
-    /// </summary>
+    // The order matches the program's MPEGContentTypeXml, which is cast to and from this enum.
     public enum MPEGContentType
     {
         MPEG4,
         H264
     }
 
-    /// <summary>
-    /// Where the video of an output comes from.
-    /// </summary>
     public enum SourceType
     {
         Live,
         File
     }
 
-    /// <summary>
-    /// A parameter the virtual camera reports in place of, or in addition to, the device's.
-    /// </summary>
+    // A parameter the virtual camera reports in place of, or in addition to, the device's.
     public class VirtualParameter
     {
-        private string myName;
-        private string myValue;
-        private bool myReadOnly;
-
         public VirtualParameter(string theName, string theValue, bool theReadOnly)
         {
-            myName = theName;
-            myValue = theValue;
-            myReadOnly = theReadOnly;
+            Name = theName;
+            Value = theValue;
+            ReadOnly = theReadOnly;
         }
 
-        public VirtualParameter(string theName, string theValue)
-            : this(theName, theValue, false)
-        {
-        }
+        public VirtualParameter(string theName, string theValue) : this(theName, theValue, false) { }
 
-        public string Name
-        {
-            get { return myName; }
-        }
-
-        public string Value
-        {
-            get { return myValue; }
-            set { myValue = value; }
-        }
-
-        public bool ReadOnly
-        {
-            get { return myReadOnly; }
-            set { myReadOnly = value; }
-        }
+        public string Name { get; }
+        public string Value { get; set; }
+        public bool ReadOnly { get; set; }
     }
 
-    /// <summary>
-    /// The virtual parameters of a camera and the flags that say how they combine with the
-    /// device's own parameters.
-    /// </summary>
     public class ParameterSettings
     {
-        private List<VirtualParameter> myParameters = new List<VirtualParameter>();
-        private bool myAutoAddVirtualParameters;
-        private bool myDeviceParametersReadOnly;
-        private bool myDisableVirtualParameters;
-        private bool myVirtualParametersReadOnly;
+        public List<VirtualParameter> Parameters { get; } = new List<VirtualParameter>();
+        public bool AutoAddVirtualParameters { get; set; }
+        public bool DeviceParametersReadOnly { get; set; }
+        public bool DisableVirtualParameters { get; set; }
+        public bool VirtualParametersReadOnly { get; set; }
 
-        public List<VirtualParameter> Parameters
-        {
-            get { return myParameters; }
-        }
-
-        public bool AutoAddVirtualParameters
-        {
-            get { return myAutoAddVirtualParameters; }
-            set { myAutoAddVirtualParameters = value; }
-        }
-
-        public bool DeviceParametersReadOnly
-        {
-            get { return myDeviceParametersReadOnly; }
-            set { myDeviceParametersReadOnly = value; }
-        }
-
-        public bool DisableVirtualParameters
-        {
-            get { return myDisableVirtualParameters; }
-            set { myDisableVirtualParameters = value; }
-        }
-
-        public bool VirtualParametersReadOnly
-        {
-            get { return myVirtualParametersReadOnly; }
-            set { myVirtualParametersReadOnly = value; }
-        }
-
-        /// <summary>
-        /// Finds the first parameter with the given name, ignoring case. Null when there is none.
-        /// </summary>
+        // The first parameter with the given name, ignoring case; null when there is none.
         public VirtualParameter LookupParameter(string theName)
         {
-            if (theName == null)
-            {
-                return null;
-            }
-            lock (myParameters)
-            {
-                foreach (VirtualParameter myParameter in myParameters)
-                {
-                    if (string.Compare(myParameter.Name, theName, StringComparison.OrdinalIgnoreCase) == 0)
-                    {
-                        return myParameter;
-                    }
-                }
-            }
-            return null;
+            lock (Parameters)
+                return Parameters.Find(p => theName != null
+                    && string.Equals(p.Name, theName, StringComparison.OrdinalIgnoreCase));
         }
     }
 
-    /// <summary>
-    /// RTP settings of a virtual camera. The default multicast addresses are the ones the
-    /// program's DefaultMulticastAddress gives for a serial number ending in 000000; a multicast
-    /// port of 0 means a port from the RTP range.
-    /// </summary>
+    // The default multicast addresses are the ones the program's DefaultMulticastAddress gives for
+    // a serial number ending in 000000; a multicast port of 0 means a port from the RTP range.
     public class RTPSettings
     {
-        private IPAddress myVideoMulticastAddress = IPAddress.Parse("239.192.0.0");
-        private IPAddress myAudioMulticastAddress = IPAddress.Parse("239.192.0.255");
-        private int myRTPMulticastVideoPort;
-        private int myRTPMulticastAudioPort;
-        private int myRTPMinPort = 50000;
-        private int myRTPMaxPort = 60999;
-
-        public IPAddress VideoMulticastAddress
-        {
-            get { return myVideoMulticastAddress; }
-            set { myVideoMulticastAddress = value; }
-        }
-
-        public IPAddress AudioMulticastAddress
-        {
-            get { return myAudioMulticastAddress; }
-            set { myAudioMulticastAddress = value; }
-        }
-
-        public int RTPMulticastVideoPort
-        {
-            get { return myRTPMulticastVideoPort; }
-            set { myRTPMulticastVideoPort = value; }
-        }
-
-        public int RTPMulticastAudioPort
-        {
-            get { return myRTPMulticastAudioPort; }
-            set { myRTPMulticastAudioPort = value; }
-        }
-
-        public int RTPMinPort
-        {
-            get { return myRTPMinPort; }
-            set { myRTPMinPort = value; }
-        }
-
-        public int RTPMaxPort
-        {
-            get { return myRTPMaxPort; }
-            set { myRTPMaxPort = value; }
-        }
+        public IPAddress VideoMulticastAddress { get; set; } = IPAddress.Parse("239.192.0.0");
+        public IPAddress AudioMulticastAddress { get; set; } = IPAddress.Parse("239.192.0.255");
+        public int RTPMulticastVideoPort { get; set; }
+        public int RTPMulticastAudioPort { get; set; }
+        public int RTPMinPort { get; set; } = 50000;
+        public int RTPMaxPort { get; set; } = 60999;
     }
 
-    /// <summary>
-    /// One video channel of a virtual camera with its MPEG and MJPEG sources. A null list given
-    /// to the constructor becomes an empty one, so both lists always exist.
-    /// </summary>
+    // One video channel with its MPEG and MJPEG sources; a null list given becomes an empty one.
     public class Channel
     {
-        private List<MPEG4Description> myMPEG4;
-        private SourceDescriptionList myMJPEG;
-
-        public Channel()
-            : this(null, null)
-        {
-        }
+        public Channel() : this(null, null) { }
 
         public Channel(List<MPEG4Description> theMPEG4, SourceDescriptionList theMJPEG)
         {
-            myMPEG4 = theMPEG4 ?? new List<MPEG4Description>();
-            myMJPEG = theMJPEG ?? new SourceDescriptionList();
+            MPEG4 = theMPEG4 ?? new List<MPEG4Description>();
+            MJPEG = theMJPEG ?? new SourceDescriptionList();
         }
 
-        public List<MPEG4Description> MPEG4
-        {
-            get { return myMPEG4; }
-        }
-
-        public SourceDescriptionList MJPEG
-        {
-            get { return myMJPEG; }
-        }
+        public List<MPEG4Description> MPEG4 { get; }
+        public SourceDescriptionList MJPEG { get; }
     }
 }

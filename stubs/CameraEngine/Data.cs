@@ -8,47 +8,25 @@ using CameraEngine.Config.MJPEG;
 
 namespace CameraEngine.Data
 {
-    /// <summary>
-    /// One parameter as a device reports it, e.g. "Network.RTSP.Port" = "554". A parameter the
-    /// device could not report has IsError set; its Value then holds the device's error text.
-    /// </summary>
+    // One parameter as a device reports it, e.g. "Network.RTSP.Port" = "554". A parameter the
+    // device could not report has IsError set; its Value then holds the device's error text.
     public class DeviceParameter
     {
-        private string myName;
-        private string myValue;
-        private bool myIsError;
-
-        public DeviceParameter(string theName)
-        {
-            myName = theName;
-        }
+        public DeviceParameter(string theName) : this(theName, null, false) { }
 
         internal DeviceParameter(string theName, string theValue, bool theIsError)
         {
-            myName = theName;
-            myValue = theValue;
-            myIsError = theIsError;
+            Name = theName;
+            Value = theValue;
+            IsError = theIsError;
         }
 
-        public string Name
-        {
-            get { return myName; }
-        }
-
-        public string Value
-        {
-            get { return myValue; }
-        }
-
-        public bool IsError
-        {
-            get { return myIsError; }
-        }
+        public string Name { get; }
+        public string Value { get; }
+        public bool IsError { get; }
     }
 
-    /// <summary>
-    /// Video formats. The program's FormatTypeContainer knows exactly these three.
-    /// </summary>
+    // The program's FormatTypeContainer knows exactly these three.
     public enum FormatTypes
     {
         MJPEG,
@@ -56,10 +34,7 @@ namespace CameraEngine.Data
         H264
     }
 
-    /// <summary>
-    /// How an MPEG-4 or H.264 stream travels. The order and ordinals match the program's
-    /// TransportMethodsXml, which is cast to and from this enum.
-    /// </summary>
+    // The order matches the program's TransportMethodsXml, which is cast to and from this enum.
     public enum TransportMethods
     {
         UnicastRTP,
@@ -70,23 +45,15 @@ namespace CameraEngine.Data
         HTTP
     }
 
-    /// <summary>
-    /// The kinds of problem a virtual camera reports in its status.
-    /// </summary>
     public enum StatusEnum
     {
-        /// <summary>The camera's address is not on this machine.</summary>
-        Network,
-        /// <summary>The camera's HTTP port is already taken on this machine.</summary>
-        Port
+        Network, // the camera's address is not on this machine
+        Port     // the camera's HTTP port is already taken on this machine
     }
 }
 
 namespace CameraEngine.Data.MJPEG
 {
-    /// <summary>
-    /// The MJPEG sources of one channel, live and file ones.
-    /// </summary>
     public class SourceDescriptionList : List<MJPEGBaseSourceDescription>
     {
     }

@@ -1,346 +1,207 @@
 // Stand-in for the camera engine library, written from the program's callers only.
-// Talking to devices: reading their parameters over HTTP, and small address helpers.
+// Talking to devices: reading their parameters over HTTP, and small address and text helpers.
 
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 
 using CameraEngine.Data;
+using CameraEngine.Utility;
 
 namespace CameraEngine.Network
 {
-    /// <summary>
-    /// Thrown when a device's address could not be resolved.
-    /// </summary>
+    // Thrown when a device's address could not be resolved.
     public class LookupIPException : Exception
     {
-        public LookupIPException(string theMessage)
-            : base(theMessage)
-        {
-        }
-
-        public LookupIPException(string theMessage, Exception theInnerException)
-            : base(theMessage, theInnerException)
-        {
-        }
+        public LookupIPException(string theMessage) : base(theMessage) { }
     }
 
-    /// <summary>
-    /// Reads a device's parameters through its param.cgi interface.
-    /// </summary>
+    // Reads a device's parameters through its param.cgi interface.
     public class ParamCGI
     {
-        private static readonly log4net.ILog log = log4net.LogManager.GetLogger("CameraEngine.ParamCGI");
-
-        /// <summary>How long a request may take, in milliseconds.</summary>
-        internal const int TIMEOUT = 5000;
-
-        public ParamCGI()
-        {
-        }
-
-        /// <summary>
-        /// Asks the device at theAddress:thePort for its parameters with
-        /// GET /param.cgi?action=list, limited to the names of theGroups when that is not null.
-        /// theCredentials, when given, are sent as HTTP Basic authentication. Each "root.Name=value"
-        /// line becomes a DeviceParameter named "Name" ("root.Name" when theKeepRootPrefix is
-        /// true); each "# Error: ..." line becomes a parameter with IsError set, named after the
-        /// group the error quotes, with the error text as value.
-        /// An HTTP error answer, such as 401 for wrong credentials, a refused connection or a
-        /// timeout throws the WebException of the request; a null address throws
-        /// LookupIPException.
-        /// </summary>
+        // Asks the device for GET /param.cgi?action=list, limited to the names of theGroups when
+        // that is not null, sending theCredentials as HTTP Basic authentication. Each
+        // "root.Name=value" line becomes a parameter named "Name" ("root.Name" when theKeepRoot is
+        // true); each "# Error: ..." line a parameter with IsError set, named after the group the
+        // error quotes. An HTTP error (such as 401), a refused connection or a timeout throws the
+        // request's WebException; a null address throws LookupIPException.
         public List<DeviceParameter> GetParameters(IPAddress theAddress, int thePort, NetworkCredential theCredentials,
-            List<DeviceParameter> theGroups, bool theKeepRootPrefix)
+            List<DeviceParameter> theGroups, bool theKeepRoot)
         {
             if (theAddress == null)
-            {
                 throw new LookupIPException("The device address could not be resolved.");
-            }
 
-            string myUrl = BuildUrl(theAddress, thePort, theGroups);
-            log.DebugFormat("GET {0}", myUrl);
-
-            HttpWebRequest myRequest = (HttpWebRequest)WebRequest.Create(myUrl);
-            myRequest.Method = "GET";
-            myRequest.Timeout = TIMEOUT;
-            myRequest.ReadWriteTimeout = TIMEOUT;
-            myRequest.Proxy = null;
-            myRequest.KeepAlive = false;
-            if (theCredentials != null)
-            {
-                string myToken = Convert.ToBase64String(Encoding.UTF8.GetBytes(theCredentials.UserName + ":" + theCredentials.Password));
-                myRequest.Headers[HttpRequestHeader.Authorization] = "Basic " + myToken;
-            }
-
-            string myBody;
-            using (HttpWebResponse myResponse = (HttpWebResponse)myRequest.GetResponse())
-            using (StreamReader myReader = new StreamReader(myResponse.GetResponseStream(), Encoding.UTF8))
-            {
-                myBody = myReader.ReadToEnd();
-            }
-
-            return ParseList(myBody, theKeepRootPrefix);
-        }
-
-        private static string BuildUrl(IPAddress theAddress, int thePort, List<DeviceParameter> theGroups)
-        {
-            string myHost = theAddress.AddressFamily == AddressFamily.InterNetworkV6
-                ? "[" + theAddress + "]"
+            string aHost = theAddress.AddressFamily == AddressFamily.InterNetworkV6 ? "[" + theAddress + "]"
                 : theAddress.ToString();
-            StringBuilder myUrl = new StringBuilder();
-            myUrl.Append("http://").Append(myHost).Append(':').Append(thePort).Append("/param.cgi?action=list");
+            string aUrl = "http://" + aHost + ":" + thePort + "/param.cgi?action=list";
             if (theGroups != null)
-            {
-                List<string> myNames = new List<string>();
-                foreach (DeviceParameter myGroup in theGroups)
-                {
-                    myNames.Add(Uri.EscapeDataString(myGroup.Name ?? ""));
-                }
-                myUrl.Append("&group=").Append(string.Join(",", myNames.ToArray()));
-            }
-            return myUrl.ToString();
-        }
+                aUrl += "&group=" + string.Join(",", theGroups.Select(g => Uri.EscapeDataString(g.Name ?? "")));
 
-        /// <summary>
-        /// Turns a param.cgi answer into parameters; other comment lines and lines without '='
-        /// are skipped.
-        /// </summary>
-        internal static List<DeviceParameter> ParseList(string theBody, bool theKeepRootPrefix)
-        {
-            List<DeviceParameter> myResult = new List<DeviceParameter>();
-            using (StringReader myReader = new StringReader(theBody ?? ""))
+            HttpWebRequest aRequest = (HttpWebRequest)WebRequest.Create(aUrl);
+            aRequest.Timeout = 5000;
+            aRequest.ReadWriteTimeout = 5000;
+            aRequest.Proxy = null;
+            aRequest.KeepAlive = false;
+            if (theCredentials != null)
+                aRequest.Headers[HttpRequestHeader.Authorization] = "Basic "
+                    + Convert.ToBase64String(Encoding.UTF8.GetBytes(theCredentials.UserName + ":" + theCredentials.Password));
+
+            List<DeviceParameter> aResult = new List<DeviceParameter>();
+            using (WebResponse aResponse = aRequest.GetResponse())
+            using (StreamReader aReader = new StreamReader(aResponse.GetResponseStream(), Encoding.UTF8))
             {
-                string myLine;
-                while ((myLine = myReader.ReadLine()) != null)
+                string aLine, aName, aValue;
+                while ((aLine = aReader.ReadLine()) != null)
                 {
-                    myLine = myLine.TrimEnd('\r');
-                    if (myLine.Length == 0)
+                    if (aLine.StartsWith("#"))
                     {
-                        continue;
+                        string aText = aLine.TrimStart('#').Trim();
+                        if (!aText.StartsWith("Error", StringComparison.OrdinalIgnoreCase))
+                            continue;
+                        int aColon = aText.IndexOf(':');
+                        string aMessage = aColon >= 0 ? aText.Substring(aColon + 1).Trim() : aText;
+                        string[] aQuoted = aMessage.Split('\'');
+                        aName = aQuoted.Length > 2 && aQuoted[1].Length > 0 ? aQuoted[1] : aMessage;
+                        aResult.Add(new DeviceParameter(theKeepRoot ? aName : TextHelper.StripRoot(aName), aMessage, true));
                     }
-                    if (myLine.StartsWith("#"))
-                    {
-                        string myText = myLine.TrimStart('#').Trim();
-                        if (myText.StartsWith("Error", StringComparison.OrdinalIgnoreCase))
-                        {
-                            int myColon = myText.IndexOf(':');
-                            string myMessage = myColon >= 0 ? myText.Substring(myColon + 1).Trim() : myText;
-                            string myName = QuotedName(myMessage) ?? myMessage;
-                            myResult.Add(new DeviceParameter(Name(myName, theKeepRootPrefix), myMessage, true));
-                        }
-                        continue;
-                    }
-                    int myEquals = myLine.IndexOf('=');
-                    if (myEquals <= 0)
-                    {
-                        continue;
-                    }
-                    myResult.Add(new DeviceParameter(Name(myLine.Substring(0, myEquals).Trim(), theKeepRootPrefix),
-                        myLine.Substring(myEquals + 1), false));
+                    else if (TextHelper.SplitKeyValue(aLine, out aName, out aValue))
+                        aResult.Add(new DeviceParameter(theKeepRoot ? aName : TextHelper.StripRoot(aName), aValue, false));
                 }
             }
-            return myResult;
-        }
-
-        private static string Name(string theName, bool theKeepRootPrefix)
-        {
-            if (!theKeepRootPrefix && theName.StartsWith("root.", StringComparison.OrdinalIgnoreCase))
-            {
-                return theName.Substring(5);
-            }
-            return theName;
-        }
-
-        private static string QuotedName(string theMessage)
-        {
-            int myStart = theMessage.IndexOf('\'');
-            int myEnd = myStart >= 0 ? theMessage.IndexOf('\'', myStart + 1) : -1;
-            if (myEnd > myStart + 1)
-            {
-                return theMessage.Substring(myStart + 1, myEnd - myStart - 1);
-            }
-            return null;
+            return aResult;
         }
     }
 
-    /// <summary>
-    /// Address helpers.
-    /// </summary>
     public static class Utils
     {
-        /// <summary>
-        /// Gives the address of a host: the text itself when it is an IP address, else the first
-        /// IPv4 address DNS gives (or the first address when it gives no IPv4 one). False, with a
-        /// null address, when the text is empty or cannot be resolved.
-        /// </summary>
+        // The address of a host: the text itself when it is an IP address, else the first IPv4
+        // address DNS gives (or its first address). False, with a null address, when it has none.
         public static bool LookupIPAddress(string theHost, out IPAddress theAddress)
         {
             theAddress = null;
             if (string.IsNullOrEmpty(theHost))
-            {
                 return false;
-            }
-            string myHost = theHost.Trim();
-            if (myHost.StartsWith("[") && myHost.EndsWith("]"))
-            {
-                myHost = myHost.Substring(1, myHost.Length - 2);
-            }
-            if (IPAddress.TryParse(myHost, out theAddress))
-            {
+            string aHost = theHost.Trim().TrimStart('[').TrimEnd(']');
+            if (IPAddress.TryParse(aHost, out theAddress))
                 return true;
-            }
             try
             {
-                IPAddress[] myAddresses = Dns.GetHostAddresses(myHost);
-                foreach (IPAddress myAddress in myAddresses)
-                {
-                    if (myAddress.AddressFamily == AddressFamily.InterNetwork)
-                    {
-                        theAddress = myAddress;
-                        return true;
-                    }
-                }
-                if (myAddresses.Length > 0)
-                {
-                    theAddress = myAddresses[0];
-                    return true;
-                }
+                IPAddress[] anAddresses = Dns.GetHostAddresses(aHost);
+                theAddress = anAddresses.FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork)
+                    ?? anAddresses.FirstOrDefault();
             }
-            catch (SocketException)
+            catch (Exception)
             {
+                theAddress = null;
             }
-            catch (ArgumentException)
-            {
-            }
-            theAddress = null;
-            return false;
+            return theAddress != null;
         }
 
-        /// <summary>
-        /// Splits "host:port" (or "[IPv6]:port") into its host and port. False when the host is
-        /// empty, the port is missing, or the port is not a number from 1 to 65535.
-        /// </summary>
+        // Splits "host:port" (or "[IPv6]:port"). False when the host is empty, the port is missing
+        // or not from 1 to 65535, or an IPv6 address is not in brackets.
         public static bool ExtractSocketParts(string theSocket, out string theHost, out int thePort)
         {
             theHost = null;
             thePort = 0;
-            if (string.IsNullOrEmpty(theSocket))
-            {
+            string aSocket = (theSocket ?? "").Trim();
+            int aColon = aSocket.LastIndexOf(':');
+            if (aColon <= 0)
                 return false;
-            }
-            string mySocket = theSocket.Trim();
-            int myColon = mySocket.LastIndexOf(':');
-            if (myColon <= 0 || myColon == mySocket.Length - 1)
-            {
+            string aHost = aSocket.Substring(0, aColon).Trim();
+            if (aHost.StartsWith("[") && aHost.EndsWith("]"))
+                aHost = aHost.Substring(1, aHost.Length - 2);
+            else if (aHost.Contains(":"))
                 return false;
-            }
-            string myHost = mySocket.Substring(0, myColon).Trim();
-            if (myHost.StartsWith("[") && myHost.EndsWith("]"))
-            {
-                myHost = myHost.Substring(1, myHost.Length - 2);
-            }
-            else if (myHost.IndexOf(':') >= 0)
-            {
-                // An IPv6 address with a port must be written in brackets.
+            int aPort;
+            string aPortText = aSocket.Substring(aColon + 1).Trim();
+            if (aHost.Length == 0 || !int.TryParse(aPortText, NumberStyles.None, CultureInfo.InvariantCulture, out aPort)
+                || aPort < 1 || aPort > 65535)
                 return false;
-            }
-            int myPort;
-            if (myHost.Length == 0
-                || !int.TryParse(mySocket.Substring(myColon + 1).Trim(), System.Globalization.NumberStyles.None,
-                    System.Globalization.CultureInfo.InvariantCulture, out myPort)
-                || myPort < 1 || myPort > 65535)
-            {
-                return false;
-            }
-            theHost = myHost;
-            thePort = myPort;
+            theHost = aHost;
+            thePort = aPort;
             return true;
         }
 
-        /// <summary>
-        /// Makes a MAC address such as "FF:40:8C:14:00:05" from a serial number in hex: the first
-        /// six hex digits (the vendor part) come from theOUI, the last six from the serial
-        /// number, padded with zeros on the left when it is shorter. Characters that are not hex
-        /// digits are ignored; a missing vendor part is zeros.
-        /// </summary>
+        // A MAC address such as "00:40:8C:12:AB:34": the vendor part is the first six hex digits of
+        // theOUI (zeros when missing), the rest the last six of the serial number, padded with
+        // zeros on the left. Characters that are not hex digits are ignored.
         public static string FormatMacAddress(string theSerialNumber, string theOUI)
         {
-            string mySerial = HexDigits(theSerialNumber).PadLeft(6, '0');
-            string myOUI = HexDigits(theOUI).PadRight(6, '0');
-            string myDigits = myOUI.Substring(0, 6) + mySerial.Substring(mySerial.Length - 6);
-            StringBuilder myResult = new StringBuilder();
-            for (int i = 0; i < 12; i += 2)
-            {
-                if (i > 0)
-                {
-                    myResult.Append(':');
-                }
-                myResult.Append(myDigits, i, 2);
-            }
-            return myResult.ToString();
+            string aSerial = HexDigits(theSerialNumber).PadLeft(6, '0');
+            string aDigits = HexDigits(theOUI).PadRight(6, '0').Substring(0, 6) + aSerial.Substring(aSerial.Length - 6);
+            return string.Join(":", Enumerable.Range(0, 6).Select(i => aDigits.Substring(2 * i, 2)));
         }
 
-        private static string HexDigits(string theText)
-        {
-            StringBuilder myResult = new StringBuilder();
-            if (theText != null)
-            {
-                foreach (char c in theText)
-                {
-                    if (Uri.IsHexDigit(c))
-                    {
-                        myResult.Append(char.ToUpperInvariant(c));
-                    }
-                }
-            }
-            return myResult.ToString();
-        }
+        private static string HexDigits(string theText) =>
+            new string((theText ?? "").Where(Uri.IsHexDigit).Select(char.ToUpperInvariant).ToArray());
     }
 }
 
 namespace CameraEngine.Process
 {
-    /// <summary>
-    /// Looks up values in a list of device parameters.
-    /// </summary>
     public class ParameterBrowser
     {
-        private List<DeviceParameter> myParameters;
+        private readonly List<DeviceParameter> myParameters;
 
         public ParameterBrowser(List<DeviceParameter> theParameters)
         {
             myParameters = theParameters ?? new List<DeviceParameter>();
         }
 
-        /// <summary>
-        /// The value of the named parameter, ignoring case and a "root." prefix on either name;
-        /// null when it is missing or the device reported an error for it.
-        /// </summary>
+        // The value of the named parameter, ignoring case and a "root." prefix on either name;
+        // null when it is missing or the device reported an error for it.
         public string LookupParameter(string theName)
         {
             if (theName == null)
-            {
                 return null;
-            }
-            string myName = StripRoot(theName);
-            foreach (DeviceParameter myParameter in myParameters)
-            {
-                if (!myParameter.IsError && myParameter.Name != null
-                    && string.Compare(StripRoot(myParameter.Name), myName, StringComparison.OrdinalIgnoreCase) == 0)
-                {
-                    return myParameter.Value;
-                }
-            }
-            return null;
+            string aName = TextHelper.StripRoot(theName);
+            DeviceParameter aParameter = myParameters.Find(p => !p.IsError && p.Name != null
+                && string.Equals(TextHelper.StripRoot(p.Name), aName, StringComparison.OrdinalIgnoreCase));
+            return aParameter?.Value;
+        }
+    }
+}
+
+namespace CameraEngine.Utility
+{
+    // Text helpers shared by the parameter reader and the recorded files.
+    internal static class TextHelper
+    {
+        public static string StripRoot(string theName) =>
+            theName.StartsWith("root.", StringComparison.OrdinalIgnoreCase) ? theName.Substring(5) : theName;
+
+        // Splits "key=value" at the first '='; false when there is no key.
+        public static bool SplitKeyValue(string theLine, out string theKey, out string theValue)
+        {
+            int anEquals = theLine.IndexOf('=');
+            theKey = anEquals > 0 ? theLine.Substring(0, anEquals).Trim() : null;
+            theValue = anEquals > 0 ? theLine.Substring(anEquals + 1) : null;
+            return anEquals > 0;
         }
 
-        private static string StripRoot(string theName)
+        // Writes "key=value" on one line: CR and LF in the value become spaces.
+        public static void WriteKeyValue(TextWriter theWriter, string theKey, object theValue)
         {
-            return theName.StartsWith("root.", StringComparison.OrdinalIgnoreCase) ? theName.Substring(5) : theName;
+            string aValue = Convert.ToString(theValue, CultureInfo.InvariantCulture);
+            theWriter.Write(theKey + "=" + aValue.Replace('\r', ' ').Replace('\n', ' ') + "\n");
+        }
+
+        // The file name of a path, or the path itself when it is not a valid one.
+        public static string FileName(string thePath)
+        {
+            try
+            {
+                return Path.GetFileName(thePath);
+            }
+            catch (ArgumentException)
+            {
+                return thePath;
+            }
         }
     }
 }

@@ -2,438 +2,167 @@
 // Descriptions of the sources a virtual camera plays: live streams from a device, and files the
 // Recorder wrote (see Recording.cs for their format).
 
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 
 using CameraEngine.Data;
 using CameraEngine.Recording;
+using CameraEngine.Utility;
 
 namespace CameraEngine.Config.MJPEG
 {
-    /// <summary>
-    /// An MJPEG source of a channel, live or file.
-    /// </summary>
     public abstract class MJPEGBaseSourceDescription
     {
-        private bool mySharable = true;
-        internal string myTextDescription;
-
-        /// <summary>
-        /// True when several clients may share one stream from this source.
-        /// </summary>
-        public bool Sharable
-        {
-            get { return mySharable; }
-            set { mySharable = value; }
-        }
-
-        public virtual string TextDescription
-        {
-            get { return myTextDescription; }
-            set { myTextDescription = value; }
-        }
+        public bool Sharable { get; set; } = true; // several clients may share one stream
+        public virtual string TextDescription { get; set; }
     }
 
-    /// <summary>
-    /// The resolution and frame rate of a recorded MJPEG file.
-    /// </summary>
+    // The resolution and frame rate (0: as fast as the source could deliver) of a recorded file.
     public class MediaDescription
     {
-        private int myFPS;
-        private string myResolutionString;
-
         internal MediaDescription(int theFPS, string theResolution)
         {
-            myFPS = theFPS;
-            myResolutionString = theResolution ?? "";
+            FPS = theFPS;
+            ResolutionString = theResolution ?? "";
         }
 
-        /// <summary>
-        /// Frames per second; 0 means as fast as the source could deliver.
-        /// </summary>
-        public int FPS
-        {
-            get { return myFPS; }
-        }
-
-        public string ResolutionString
-        {
-            get { return myResolutionString; }
-        }
+        public int FPS { get; }
+        public string ResolutionString { get; }
     }
 
-    /// <summary>
-    /// An MJPEG stream from a device's HTTP port.
-    /// </summary>
     public class MJPEGLiveSourceDescription : MJPEGBaseSourceDescription
     {
-        private string myAddress;
-        private int? myPort;
-        private int myChannel = 1;
-        private NetworkCredential myCredentials;
+        public string Address { get; set; }
+        public int? Port { get; set; } // null: 80
+        public int Channel { get; set; } = 1;
+        public NetworkCredential Credentials { get; set; }
 
-        public MJPEGLiveSourceDescription()
-        {
-        }
-
-        public string Address
-        {
-            get { return myAddress; }
-            set { myAddress = value; }
-        }
-
-        /// <summary>
-        /// The device's HTTP port; null means the default port 80.
-        /// </summary>
-        public int? Port
-        {
-            get { return myPort; }
-            set { myPort = value; }
-        }
-
-        /// <summary>
-        /// The device's channel, counted from 1.
-        /// </summary>
-        public int Channel
-        {
-            get { return myChannel; }
-            set { myChannel = value; }
-        }
-
-        public NetworkCredential Credentials
-        {
-            get { return myCredentials; }
-            set { myCredentials = value; }
-        }
-
-        /// <summary>
-        /// The text set, or else "address:port channel N".
-        /// </summary>
+        // The text set, or else "address:port channel N".
         public override string TextDescription
         {
             get
             {
-                if (!string.IsNullOrEmpty(myTextDescription))
-                {
-                    return myTextDescription;
-                }
-                return string.Format("{0}:{1} channel {2}", myAddress, myPort ?? 80, myChannel);
+                return string.IsNullOrEmpty(base.TextDescription)
+                    ? string.Format("{0}:{1} channel {2}", Address, Port ?? 80, Channel) : base.TextDescription;
             }
-            set { myTextDescription = value; }
+            set { base.TextDescription = value; }
         }
     }
 
-    /// <summary>
-    /// A recorded MJPEG file. Parse never throws: a file that is missing, unreadable, not a
-    /// recording, or a recording of another format gives a description that is not valid.
-    /// </summary>
+    // A recorded MJPEG file. Parse never throws: a file that is missing, unreadable, not a
+    // recording, or a recording of another format gives a description that is not valid.
     public class MJPEGFileSourceDescription : MJPEGBaseSourceDescription
     {
-        private string myFilename;
-        private bool myIsValid;
-        private MediaDescription myMediaDescription = new MediaDescription(0, "");
-        private List<DeviceParameter> myParameters = new List<DeviceParameter>();
+        private List<DeviceParameter> myParameters;
 
         private MJPEGFileSourceDescription(string theFilename)
         {
-            myFilename = theFilename;
+            Filename = theFilename;
         }
 
         public static MJPEGFileSourceDescription Parse(string theFilename)
         {
-            MJPEGFileSourceDescription myDescription = new MJPEGFileSourceDescription(theFilename);
-            myDescription.Reload();
-            return myDescription;
+            MJPEGFileSourceDescription aDescription = new MJPEGFileSourceDescription(theFilename);
+            aDescription.Reload();
+            return aDescription;
         }
 
-        /// <summary>
-        /// The parameters of the device the file was recorded from; empty when the file is not
-        /// a valid MJPEG recording.
-        /// </summary>
-        public static List<DeviceParameter> GetRecordedParameters(string theFilename)
-        {
-            return Parse(theFilename).myParameters;
-        }
+        // The parameters of the device the file was recorded from; empty when it is not valid.
+        public static List<DeviceParameter> GetRecordedParameters(string theFilename) => Parse(theFilename).myParameters;
 
-        public string Filename
-        {
-            get { return myFilename; }
-        }
+        public string Filename { get; }
+        public bool IsValid { get; private set; }
+        public MediaDescription MediaDescription { get; private set; }
 
-        public bool IsValid
-        {
-            get { return myIsValid; }
-        }
-
-        public MediaDescription MediaDescription
-        {
-            get { return myMediaDescription; }
-        }
-
-        /// <summary>
-        /// Reads the file again; the text description becomes the recorded one, or the file name
-        /// when the recording has none.
-        /// </summary>
+        // Reads the file again; the text description becomes the recorded one, or the file name.
         internal void Reload()
         {
-            RecordingFile myFile = RecordingFile.Read(myFilename);
-            myIsValid = myFile != null && myFile.Format == FormatTypes.MJPEG;
-            if (myIsValid)
-            {
-                myMediaDescription = new MediaDescription(myFile.FPS, myFile.Resolution);
-                myParameters = new List<DeviceParameter>(myFile.Parameters);
-                myTextDescription = string.IsNullOrEmpty(myFile.Description) ? SafeFileName(myFilename) : myFile.Description;
-            }
-            else
-            {
-                myMediaDescription = new MediaDescription(0, "");
-                myParameters = new List<DeviceParameter>();
-                myTextDescription = SafeFileName(myFilename);
-            }
-        }
-
-        internal static string SafeFileName(string thePath)
-        {
-            try
-            {
-                return Path.GetFileName(thePath);
-            }
-            catch (ArgumentException)
-            {
-                return thePath;
-            }
+            RecordingFile aFile = RecordingFile.Read(Filename);
+            IsValid = aFile != null && aFile.Format == FormatTypes.MJPEG;
+            MediaDescription = IsValid ? new MediaDescription(aFile.FPS, aFile.Resolution) : new MediaDescription(0, "");
+            myParameters = IsValid ? new List<DeviceParameter>(aFile.Parameters) : new List<DeviceParameter>();
+            TextDescription = IsValid && aFile.Description.Length > 0 ? aFile.Description : TextHelper.FileName(Filename);
         }
     }
 }
 
 namespace CameraEngine.Config.MPEG4
 {
-    using CameraEngine.Config.MJPEG;
-
-    /// <summary>
-    /// An MPEG-4 or H.264 source of a channel, live or file.
-    /// </summary>
     public abstract class MPEG4Description
     {
-        private MPEGContentType myContentType = MPEGContentType.MPEG4;
-        private int? myFPS;
-        private string myResolution;
-        private bool myIsDefault;
-        private bool myIsSharable = true;
+        // A copy of this description; lists and credentials it refers to are shared.
+        public MPEG4Description Clone() => (MPEG4Description)MemberwiseClone();
 
-        /// <summary>
-        /// A copy of this description; lists and credentials it refers to are shared.
-        /// </summary>
-        public MPEG4Description Clone()
-        {
-            return (MPEG4Description)MemberwiseClone();
-        }
-
-        public MPEGContentType ContentType
-        {
-            get { return myContentType; }
-            set { myContentType = value; }
-        }
-
-        /// <summary>
-        /// Frames per second; null means the source's own rate.
-        /// </summary>
-        public int? FPS
-        {
-            get { return myFPS; }
-            set { myFPS = value; }
-        }
-
-        /// <summary>
-        /// Resolution such as "640x480"; null means the source's own.
-        /// </summary>
-        public string Resolution
-        {
-            get { return myResolution; }
-            set { myResolution = value; }
-        }
-
-        /// <summary>
-        /// True when this is the stream served to clients that ask for no particular one.
-        /// </summary>
-        public bool IsDefault
-        {
-            get { return myIsDefault; }
-            set { myIsDefault = value; }
-        }
-
-        public bool IsSharable
-        {
-            get { return myIsSharable; }
-            set { myIsSharable = value; }
-        }
-
+        public MPEGContentType ContentType { get; set; } = MPEGContentType.MPEG4;
+        public int? FPS { get; set; } // null: the source's own
+        public string Resolution { get; set; } // null: the source's own
+        public bool IsDefault { get; set; } // the stream for clients that ask for no particular one
+        public bool IsSharable { get; set; } = true;
         public abstract string TextDescription { get; }
     }
 
-    /// <summary>
-    /// An MPEG-4 or H.264 stream from a device's RTSP (or HTTP) port.
-    /// </summary>
     public class MPEG4LiveDescription : MPEG4Description
     {
-        private IPAddress myAddress;
-        private int? myPort;
-        private int myChannel = 1;
-        private NetworkCredential myCredentials;
-        private TransportMethods myTransportMethod = TransportMethods.RTPoverRTSP;
-        private bool myAllowMultipleSourceStreams;
+        public IPAddress Address { get; set; }
+        public int? Port { get; set; } // RTSP port, or HTTP port for RTP over RTSP over HTTP
+        public int Channel { get; set; } = 1;
+        public NetworkCredential Credentials { get; set; }
+        public TransportMethods TransportMethod { get; set; } = TransportMethods.RTPoverRTSP;
+        public bool AllowMultipleSourceStreams { get; set; }
 
-        public MPEG4LiveDescription()
-        {
-        }
-
-        public IPAddress Address
-        {
-            get { return myAddress; }
-            set { myAddress = value; }
-        }
-
-        /// <summary>
-        /// The device's RTSP port, or its HTTP port for RTP over RTSP over HTTP; null when
-        /// unknown.
-        /// </summary>
-        public int? Port
-        {
-            get { return myPort; }
-            set { myPort = value; }
-        }
-
-        public int Channel
-        {
-            get { return myChannel; }
-            set { myChannel = value; }
-        }
-
-        public NetworkCredential Credentials
-        {
-            get { return myCredentials; }
-            set { myCredentials = value; }
-        }
-
-        public TransportMethods TransportMethod
-        {
-            get { return myTransportMethod; }
-            set { myTransportMethod = value; }
-        }
-
-        /// <summary>
-        /// True when the device can send several streams of one source at once.
-        /// </summary>
-        public bool AllowMultipleSourceStreams
-        {
-            get { return myAllowMultipleSourceStreams; }
-            set { myAllowMultipleSourceStreams = value; }
-        }
-
-        /// <summary>
-        /// "address:port channel N", or "address channel N" when the port is unknown.
-        /// </summary>
-        public override string TextDescription
-        {
-            get
-            {
-                if (myPort.HasValue)
-                {
-                    return string.Format("{0}:{1} channel {2}", myAddress, myPort.Value, myChannel);
-                }
-                return string.Format("{0} channel {1}", myAddress, myChannel);
-            }
-        }
+        // "address:port channel N", or "address channel N" when the port is unknown.
+        public override string TextDescription =>
+            Port.HasValue ? string.Format("{0}:{1} channel {2}", Address, Port, Channel)
+                : string.Format("{0} channel {1}", Address, Channel);
     }
 
-    /// <summary>
-    /// A recorded MPEG-4 or H.264 file. Setting File reads it: content type, resolution and frame
-    /// rate come from the recording. A file that is missing or not a recording gives a
-    /// description that is not valid. Setting File to a recording of MJPEG throws
-    /// InvalidDataException, so a caller can tell it is an MJPEG file.
-    /// </summary>
+    // A recorded MPEG-4 or H.264 file. Setting File reads it: content type, resolution and frame
+    // rate come from the recording; a file that is missing or not a recording is not valid.
+    // Setting File to an MJPEG recording throws InvalidDataException, by which the program's
+    // RecordingFileBrowserControl tells MJPEG files apart.
     public class MPEG4FileDescription : MPEG4Description
     {
         private string myFile;
-        private bool myIsValid;
         private string myRecordedDescription;
         private List<DeviceParameter> myParameters = new List<DeviceParameter>();
-
-        public MPEG4FileDescription()
-        {
-        }
 
         public string File
         {
             get { return myFile; }
             set
             {
-                RecordingFile myRecording = RecordingFile.Read(value);
-                if (myRecording != null && myRecording.Format == FormatTypes.MJPEG)
-                {
+                RecordingFile aRecording = RecordingFile.Read(value);
+                if (aRecording != null && aRecording.Format == FormatTypes.MJPEG)
                     throw new InvalidDataException("Not an MPEG-4 or H.264 recording: " + value);
-                }
                 myFile = value;
-                Load(myRecording);
+                Load(aRecording);
             }
         }
 
-        public bool IsValid
-        {
-            get { return myIsValid; }
-        }
+        public bool IsValid { get; private set; }
 
-        /// <summary>
-        /// The recorded description, or else the file name.
-        /// </summary>
-        public override string TextDescription
-        {
-            get
-            {
-                if (!string.IsNullOrEmpty(myRecordedDescription))
-                {
-                    return myRecordedDescription;
-                }
-                return MJPEGFileSourceDescription.SafeFileName(myFile);
-            }
-        }
+        // The recorded description, or else the file name.
+        public override string TextDescription =>
+            string.IsNullOrEmpty(myRecordedDescription) ? TextHelper.FileName(myFile) : myRecordedDescription;
 
-        /// <summary>
-        /// The parameters of the device the file was recorded from; empty when the file is not
-        /// a valid recording.
-        /// </summary>
-        public List<DeviceParameter> GetRecordedParameters()
-        {
-            return new List<DeviceParameter>(myParameters);
-        }
+        // The parameters of the device the file was recorded from; empty when it is not valid.
+        public List<DeviceParameter> GetRecordedParameters() => new List<DeviceParameter>(myParameters);
 
-        /// <summary>
-        /// Reads the file again. Unlike setting File this never throws; a file that has become an
-        /// MJPEG recording is simply not valid.
-        /// </summary>
-        internal void Reload()
-        {
-            Load(RecordingFile.Read(myFile));
-        }
+        // Reads the file again; unlike setting File this never throws: a file that has become an
+        // MJPEG recording is simply not valid.
+        internal void Reload() => Load(RecordingFile.Read(myFile));
 
         private void Load(RecordingFile theRecording)
         {
-            myIsValid = theRecording != null && theRecording.Format != FormatTypes.MJPEG;
-            if (myIsValid)
-            {
-                ContentType = theRecording.Format == FormatTypes.H264 ? MPEGContentType.H264 : MPEGContentType.MPEG4;
-                Resolution = theRecording.Resolution;
-                FPS = theRecording.FPS;
-                myRecordedDescription = theRecording.Description;
-                myParameters = new List<DeviceParameter>(theRecording.Parameters);
-            }
-            else
-            {
-                myRecordedDescription = null;
-                myParameters = new List<DeviceParameter>();
-            }
+            IsValid = theRecording != null && theRecording.Format != FormatTypes.MJPEG;
+            myRecordedDescription = IsValid ? theRecording.Description : null;
+            myParameters = IsValid ? new List<DeviceParameter>(theRecording.Parameters) : new List<DeviceParameter>();
+            if (!IsValid)
+                return;
+            ContentType = theRecording.Format == FormatTypes.H264 ? MPEGContentType.H264 : MPEGContentType.MPEG4;
+            Resolution = theRecording.Resolution;
+            FPS = theRecording.FPS;
         }
     }
 }

@@ -23,14 +23,10 @@ namespace CameraEngine.Statistics
 
     public delegate void RecordingInformationUpdateHandler(RecordingInformationList theList);
 
-    /// <summary>
-    /// Raises CameraEngineStatus2 about once a second between Start and Stop, on a background
-    /// thread.
-    /// </summary>
+    // Raises CameraEngineStatus2 about once a second between Start and Stop, on a background thread.
     public static class Information
     {
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger("CameraEngine.Statistics");
-
         private static readonly object myLock = new object();
         private static Timer myTimer;
         private static int myBusy;
@@ -40,23 +36,16 @@ namespace CameraEngine.Statistics
         public static void Start()
         {
             lock (myLock)
-            {
                 if (myTimer == null)
-                {
                     myTimer = new Timer(Tick, null, 500, 1000);
-                }
-            }
         }
 
         public static void Stop()
         {
             lock (myLock)
             {
-                if (myTimer != null)
-                {
-                    myTimer.Dispose();
-                    myTimer = null;
-                }
+                myTimer?.Dispose();
+                myTimer = null;
             }
         }
 
@@ -64,16 +53,10 @@ namespace CameraEngine.Statistics
         {
             // A tick that comes while the previous one is still being handled is skipped.
             if (Interlocked.Exchange(ref myBusy, 1) == 1)
-            {
                 return;
-            }
             try
             {
-                CameraEngineStatusUpdateHandler myHandler = CameraEngineStatus2;
-                if (myHandler != null)
-                {
-                    myHandler(CameraEngineInformation.Collect());
-                }
+                CameraEngineStatus2?.Invoke(CameraEngineInformation.Collect());
             }
             catch (Exception ex)
             {
@@ -86,463 +69,173 @@ namespace CameraEngine.Statistics
         }
     }
 
-    /// <summary>
-    /// A snapshot of the inputs and outputs of the started virtual cameras.
-    /// </summary>
     public class CameraEngineInformation
     {
-        private InputsInformation myInputs;
-        private VirtualCamerasInformation myVirtualCameras;
+        internal CameraEngineInformation() { }
 
-        private CameraEngineInformation(InputsInformation theInputs, VirtualCamerasInformation theVirtualCameras)
-        {
-            myInputs = theInputs;
-            myVirtualCameras = theVirtualCameras;
-        }
+        public InputsInformation Inputs { get; private set; }
+        public VirtualCamerasInformation VirtualCameras { get; private set; }
 
-        public InputsInformation Inputs
-        {
-            get { return myInputs; }
-        }
-
-        public VirtualCamerasInformation VirtualCameras
-        {
-            get { return myVirtualCameras; }
-        }
-
-        /// <summary>
-        /// Counts the distinct sources of the started cameras: a live source is one device
-        /// stream (format, address, port and channel), a file source one valid recorded file.
-        /// </summary>
+        // Counts the distinct sources of the started cameras: a live source is one device stream
+        // (format, address, port and channel), a file source one valid recorded file.
         internal static CameraEngineInformation Collect()
         {
-            Dictionary<string, bool> myLive = new Dictionary<string, bool>(StringComparer.OrdinalIgnoreCase);
-            Dictionary<string, bool> myFiles = new Dictionary<string, bool>(StringComparer.Ordinal);
-            foreach (VirtualCamera myCamera in VirtualCamera.GetStartedCameras())
+            HashSet<string> aLive = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            HashSet<string> aFiles = new HashSet<string>();
+            foreach (VirtualCamera aCamera in VirtualCamera.GetStartedCameras())
             {
-                foreach (Channel myChannel in Snapshot(myCamera.Channels))
+                foreach (Channel aChannel in aCamera.Channels.ToArray())
                 {
-                    if (myChannel == null)
-                    {
+                    if (aChannel == null)
                         continue;
-                    }
-                    foreach (MJPEGBaseSourceDescription mySource in Snapshot(myChannel.MJPEG))
+                    foreach (MJPEGBaseSourceDescription aSource in aChannel.MJPEG.ToArray())
                     {
-                        MJPEGLiveSourceDescription myLiveSource = mySource as MJPEGLiveSourceDescription;
-                        MJPEGFileSourceDescription myFileSource = mySource as MJPEGFileSourceDescription;
-                        if (myLiveSource != null)
-                        {
-                            myLive[string.Format("MJPEG|{0}|{1}|{2}", myLiveSource.Address, myLiveSource.Port ?? 80, myLiveSource.Channel)] = true;
-                        }
-                        else if (myFileSource != null && myFileSource.IsValid)
-                        {
-                            myFiles["MJPEG|" + FullPath(myFileSource.Filename)] = true;
-                        }
+                        MJPEGLiveSourceDescription aLiveSource = aSource as MJPEGLiveSourceDescription;
+                        MJPEGFileSourceDescription aFileSource = aSource as MJPEGFileSourceDescription;
+                        if (aLiveSource != null)
+                            aLive.Add(string.Format("MJPEG|{0}|{1}|{2}", aLiveSource.Address, aLiveSource.Port ?? 80,
+                                aLiveSource.Channel));
+                        else if (aFileSource != null && aFileSource.IsValid)
+                            aFiles.Add("MJPEG|" + Path.GetFullPath(aFileSource.Filename));
                     }
-                    foreach (MPEG4Description mySource in Snapshot(myChannel.MPEG4))
+                    foreach (MPEG4Description aSource in aChannel.MPEG4.ToArray())
                     {
-                        MPEG4LiveDescription myLiveSource = mySource as MPEG4LiveDescription;
-                        MPEG4FileDescription myFileSource = mySource as MPEG4FileDescription;
-                        if (myLiveSource != null)
-                        {
-                            myLive[string.Format("{0}|{1}|{2}|{3}", myLiveSource.ContentType, myLiveSource.Address, myLiveSource.Port, myLiveSource.Channel)] = true;
-                        }
-                        else if (myFileSource != null && myFileSource.IsValid)
-                        {
-                            myFiles["MPEG|" + FullPath(myFileSource.File)] = true;
-                        }
+                        MPEG4LiveDescription aLiveSource = aSource as MPEG4LiveDescription;
+                        MPEG4FileDescription aFileSource = aSource as MPEG4FileDescription;
+                        if (aLiveSource != null)
+                            aLive.Add(string.Format("{0}|{1}|{2}|{3}", aLiveSource.ContentType, aLiveSource.Address,
+                                aLiveSource.Port, aLiveSource.Channel));
+                        else if (aFileSource != null && aFileSource.IsValid)
+                            aFiles.Add("MPEG|" + Path.GetFullPath(aFileSource.File));
                     }
                 }
             }
-            return new CameraEngineInformation(
-                new InputsInformation(new InputInformationList(myLive.Count, 0), new InputInformationList(myFiles.Count, 0)),
-                new VirtualCamerasInformation(new List<OutputInformation>()));
-        }
-
-        /// <summary>
-        /// A copy of a list that another thread may be changing; empty when the copy fails.
-        /// </summary>
-        private static List<T> Snapshot<T>(List<T> theList)
-        {
-            if (theList == null)
+            return new CameraEngineInformation
             {
-                return new List<T>();
-            }
-            try
-            {
-                return new List<T>(theList);
-            }
-            catch (Exception)
-            {
-                return new List<T>();
-            }
-        }
-
-        private static string FullPath(string thePath)
-        {
-            try
-            {
-                return Path.GetFullPath(thePath);
-            }
-            catch (Exception)
-            {
-                return thePath ?? "";
-            }
+                Inputs = new InputsInformation
+                {
+                    LiveInputs = new InputInformationList(aLive.Count),
+                    FileInputs = new InputInformationList(aFiles.Count)
+                },
+                VirtualCameras = new VirtualCamerasInformation(new List<OutputInformation>())
+            };
         }
     }
 
-    /// <summary>
-    /// The live and file inputs of the started cameras.
-    /// </summary>
     public class InputsInformation
     {
-        private InputInformationList myLiveInputs;
-        private InputInformationList myFileInputs;
+        internal InputsInformation() { }
 
-        internal InputsInformation(InputInformationList theLiveInputs, InputInformationList theFileInputs)
-        {
-            myLiveInputs = theLiveInputs;
-            myFileInputs = theFileInputs;
-        }
-
-        public InputInformationList LiveInputs
-        {
-            get { return myLiveInputs; }
-        }
-
-        public InputInformationList FileInputs
-        {
-            get { return myFileInputs; }
-        }
+        public InputInformationList LiveInputs { get; internal set; }
+        public InputInformationList FileInputs { get; internal set; }
     }
 
-    /// <summary>
-    /// A number of inputs and the bytes per second they take in together.
-    /// </summary>
     public class InputInformationList
     {
-        private int myCount;
-        private double myTotalBPS;
-
-        internal InputInformationList(int theCount, double theTotalBPS)
+        internal InputInformationList(int theCount)
         {
-            myCount = theCount;
-            myTotalBPS = theTotalBPS;
+            Count = theCount;
         }
 
-        public int Count
-        {
-            get { return myCount; }
-        }
-
-        public double TotalBPS
-        {
-            get { return myTotalBPS; }
-        }
+        public int Count { get; }
+        public double TotalBPS { get; } // no data flows in this stand-in
     }
 
-    /// <summary>
-    /// The client connections of virtual cameras.
-    /// </summary>
+    // The client connections of virtual cameras.
     public class VirtualCamerasInformation
     {
-        private List<OutputInformation> myOutputs;
+        private readonly List<OutputInformation> myOutputs;
 
         internal VirtualCamerasInformation(List<OutputInformation> theOutputs)
         {
             myOutputs = theOutputs;
         }
 
-        public OutputInformationList Outputs
-        {
-            get { return new OutputInformationList(myOutputs); }
-        }
+        public OutputInformationList Outputs => new OutputInformationList(myOutputs);
 
-        /// <summary>
-        /// The same information limited to the given cameras.
-        /// </summary>
-        public VirtualCamerasInformation Select(Collection<VirtualCamera> theCameras)
-        {
-            List<OutputInformation> mySelected = new List<OutputInformation>();
-            if (theCameras != null)
-            {
-                foreach (OutputInformation myOutput in myOutputs)
-                {
-                    if (theCameras.Contains(myOutput.Camera))
-                    {
-                        mySelected.Add(myOutput);
-                    }
-                }
-            }
-            return new VirtualCamerasInformation(mySelected);
-        }
+        // The same information limited to the given cameras.
+        public VirtualCamerasInformation Select(Collection<VirtualCamera> theCameras) =>
+            new VirtualCamerasInformation(myOutputs.FindAll(o => theCameras != null && theCameras.Contains(o.Camera)));
     }
 
-    /// <summary>
-    /// A list of client connections.
-    /// </summary>
     public class OutputInformationList
     {
-        private List<OutputInformation> myOutputs;
+        private readonly List<OutputInformation> myOutputs;
 
         internal OutputInformationList(List<OutputInformation> theOutputs)
         {
             myOutputs = theOutputs;
         }
 
-        public int Count
-        {
-            get { return myOutputs.Count; }
-        }
+        public int Count => myOutputs.Count;
 
         public double TotalBPS
         {
             get
             {
-                double myTotal = 0;
-                foreach (OutputInformation myOutput in myOutputs)
-                {
-                    myTotal += myOutput.BPS;
-                }
-                return myTotal;
+                double aTotal = 0;
+                foreach (OutputInformation anOutput in myOutputs)
+                    aTotal += anOutput.BPS;
+                return aTotal;
             }
         }
 
-        public OutputInformation this[int theIndex]
-        {
-            get { return myOutputs[theIndex]; }
-        }
+        public OutputInformation this[int theIndex] => myOutputs[theIndex];
     }
 
-    /// <summary>
-    /// One client connection of a virtual camera: who receives what, from which source.
-    /// </summary>
+    // One client connection of a virtual camera: who receives what, from which source.
     public class OutputInformation
     {
-        private VirtualCamera myCamera;
-        private IPEndPoint myClient;
-        private int myChannel;
-        private string myResolution;
-        private int myFPS;
-        private FormatTypes myFormat;
-        private SourceType mySourceType;
-        private string myLiveAddress;
-        private int myLivePort;
-        private int myLiveChannel;
-        private string myFileName;
-        private double myBPS;
-        private DateTime myStartTime;
-        private object myTag;
+        internal OutputInformation() { }
 
-        internal OutputInformation(VirtualCamera theCamera, IPEndPoint theClient, int theChannel, string theResolution,
-            int theFPS, FormatTypes theFormat, SourceType theSourceType, string theLiveAddress, int theLivePort,
-            int theLiveChannel, string theFileName, double theBPS, DateTime theStartTime, object theTag)
-        {
-            myCamera = theCamera;
-            myClient = theClient;
-            myChannel = theChannel;
-            myResolution = theResolution;
-            myFPS = theFPS;
-            myFormat = theFormat;
-            mySourceType = theSourceType;
-            myLiveAddress = theLiveAddress;
-            myLivePort = theLivePort;
-            myLiveChannel = theLiveChannel;
-            myFileName = theFileName;
-            myBPS = theBPS;
-            myStartTime = theStartTime;
-            myTag = theTag;
-        }
-
-        /// <summary>The virtual camera the client is connected to.</summary>
-        internal VirtualCamera Camera
-        {
-            get { return myCamera; }
-        }
-
-        /// <summary>The receiving client.</summary>
-        public IPEndPoint Client
-        {
-            get { return myClient; }
-        }
-
-        public int Channel
-        {
-            get { return myChannel; }
-        }
-
-        public string Resolution
-        {
-            get { return myResolution; }
-        }
-
-        public int FPS
-        {
-            get { return myFPS; }
-        }
-
-        public FormatTypes Format
-        {
-            get { return myFormat; }
-        }
-
-        public SourceType SourceType
-        {
-            get { return mySourceType; }
-        }
-
-        public string LiveAddress
-        {
-            get { return myLiveAddress; }
-        }
-
-        public int LivePort
-        {
-            get { return myLivePort; }
-        }
-
-        public int LiveChannel
-        {
-            get { return myLiveChannel; }
-        }
-
-        public string FileName
-        {
-            get { return myFileName; }
-        }
-
-        /// <summary>Bytes per second sent to the client.</summary>
-        public double BPS
-        {
-            get { return myBPS; }
-        }
-
-        public DateTime StartTime
-        {
-            get { return myStartTime; }
-        }
-
-        /// <summary>Stays the same object for the same connection from one update to the next.</summary>
-        public object Tag
-        {
-            get { return myTag; }
-        }
+        internal VirtualCamera Camera { get; set; }
+        public IPEndPoint Client { get; internal set; }
+        public int Channel { get; internal set; }
+        public string Resolution { get; internal set; }
+        public int FPS { get; internal set; }
+        public FormatTypes Format { get; internal set; }
+        public SourceType SourceType { get; internal set; }
+        public string LiveAddress { get; internal set; }
+        public int LivePort { get; internal set; }
+        public int LiveChannel { get; internal set; }
+        public string FileName { get; internal set; }
+        public double BPS { get; internal set; } // bytes per second sent to the client
+        public DateTime StartTime { get; internal set; }
+        public object Tag { get; internal set; } // the same object for the same connection from one update to the next
     }
 
-    /// <summary>
-    /// The state of one recording at one moment.
-    /// </summary>
+    // The state of one recording at one moment.
     public class RecordingInformation
     {
-        private RecordingDescription myID;
-        private RecordingState myState;
-        private string myFilename;
-        private long myFileSize;
-        private TimeSpan myElapsedTime;
-        private FormatTypes myFormat;
-        private string mySourceAddress;
-        private int mySourceChannel;
-        private int mySourceVapixPort;
-        private int myOtherPort;
+        internal RecordingInformation() { }
 
-        internal RecordingInformation(RecordingDescription theID, RecordingState theState, string theFilename,
-            long theFileSize, TimeSpan theElapsedTime, FormatTypes theFormat, string theSourceAddress,
-            int theSourceChannel, int theSourceVapixPort, int theOtherPort)
-        {
-            myID = theID;
-            myState = theState;
-            myFilename = theFilename;
-            myFileSize = theFileSize;
-            myElapsedTime = theElapsedTime;
-            myFormat = theFormat;
-            mySourceAddress = theSourceAddress;
-            mySourceChannel = theSourceChannel;
-            mySourceVapixPort = theSourceVapixPort;
-            myOtherPort = theOtherPort;
-        }
-
-        /// <summary>The description this recording was made for.</summary>
-        public RecordingDescription ID
-        {
-            get { return myID; }
-        }
-
-        public RecordingState State
-        {
-            get { return myState; }
-        }
-
-        public string Filename
-        {
-            get { return myFilename; }
-        }
-
-        /// <summary>The size of the file so far, in bytes.</summary>
-        public long FileSize
-        {
-            get { return myFileSize; }
-        }
-
-        /// <summary>How long it has been recording.</summary>
-        public TimeSpan ElapsedTime
-        {
-            get { return myElapsedTime; }
-        }
-
-        public FormatTypes Format
-        {
-            get { return myFormat; }
-        }
-
-        public string SourceAddress
-        {
-            get { return mySourceAddress; }
-        }
-
-        public int SourceChannel
-        {
-            get { return mySourceChannel; }
-        }
-
-        public int SourceVapixPort
-        {
-            get { return mySourceVapixPort; }
-        }
-
-        /// <summary>The RTSP port of an MPEG-4 or H.264 recording; 0 for MJPEG.</summary>
-        public int OtherPort
-        {
-            get { return myOtherPort; }
-        }
+        public RecordingDescription ID { get; internal set; } // the description recorded
+        public RecordingState State { get; internal set; }
+        public string Filename { get; internal set; }
+        public long FileSize { get; internal set; } // bytes so far
+        public TimeSpan ElapsedTime { get; internal set; }
+        public FormatTypes Format { get; internal set; }
+        public string SourceAddress { get; internal set; }
+        public int SourceChannel { get; internal set; }
+        public int SourceVapixPort { get; internal set; }
+        public int OtherPort { get; internal set; } // the RTSP port of an MPEG-4 or H.264 recording; 0 for MJPEG
     }
 
-    /// <summary>
-    /// The states of a set of recordings.
-    /// </summary>
     public class RecordingInformationList : IEnumerable<RecordingInformation>
     {
-        private List<RecordingInformation> myList;
+        private readonly List<RecordingInformation> myList;
 
         internal RecordingInformationList(List<RecordingInformation> theList)
         {
             myList = theList;
         }
 
-        public int Count
-        {
-            get { return myList.Count; }
-        }
+        public int Count => myList.Count;
 
-        /// <summary>The recordings in the given state.</summary>
-        public RecordingInformationList FilterByState(RecordingState theState)
-        {
-            return new RecordingInformationList(myList.FindAll(delegate(RecordingInformation i) { return i.State == theState; }));
-        }
+        public RecordingInformationList FilterByState(RecordingState theState) =>
+            new RecordingInformationList(myList.FindAll(i => i.State == theState));
 
-        public IEnumerator<RecordingInformation> GetEnumerator()
-        {
-            return myList.GetEnumerator();
-        }
+        public IEnumerator<RecordingInformation> GetEnumerator() => myList.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator()
         {

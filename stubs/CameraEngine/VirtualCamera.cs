@@ -18,393 +18,163 @@ using CameraEngine.Data;
 
 namespace CameraEngine
 {
-    /// <summary>
-    /// An emulated network camera. Start opens a listener on Address:HTTPPort (any address when
-    /// Address is null or Any). When that fails the camera still counts as started, and Status
-    /// tells why: StatusEnum.Port when the port is taken, StatusEnum.Network when the address is
-    /// not on this machine, otherwise only IsError. Stop closes the listener and clears the
-    /// status. PropertyChanged is raised for "IsStarted" and "Status" on Start and Stop, and for
-    /// "Address", "Description" and "HTTPPort" when they change.
-    /// </summary>
+    // An emulated network camera. Start opens a listener on Address:HTTPPort (any address when
+    // Address is null); clients that connect wait in its backlog until Stop. When that fails the
+    // camera still counts as started, and Status tells why. PropertyChanged is raised for
+    // "IsStarted" and "Status" on Start and Stop, and for "Address", "Description" and "HTTPPort"
+    // when they change.
     public class VirtualCamera : INotifyPropertyChanged
     {
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger("CameraEngine.VirtualCamera");
-
-        private static readonly List<VirtualCamera> ourStartedCameras = new List<VirtualCamera>();
+        private static readonly List<VirtualCamera> myStartedCameras = new List<VirtualCamera>();
 
         private readonly object myLock = new object();
         private readonly bool myVerboseLogging;
-
         private IPAddress myAddress;
         private int myHTTPPort;
-        private NetworkCredential myCredentials;
-        private IPAddress myDeviceAddress;
-        private int myDeviceHTTPPort;
-        private NetworkCredential myDeviceCredentials;
-        private string myLocalWebRootPath;
-        private int myCacheTime;
         private string myDescription;
-        private bool myEnableAudio = true;
-        private bool myMJPEGEnabled = true;
-        private bool myMPEG4Enabled = true;
-        private bool myStClientEnabled;
-        private readonly List<Channel> myChannels = new List<Channel>();
-        private readonly ParameterSettings myParameters = new ParameterSettings();
-        private readonly RTPSettings myRTP = new RTPSettings();
-
-        private bool myIsStarted;
-        private HttpPortListener myListener;
-        private VirtualCameraStatus myStatus = VirtualCameraStatus.OK;
+        private TcpListener myListener;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        /// <summary>
-        /// theVerboseLogging logs starting and stopping at Info level instead of Debug.
-        /// </summary>
+        // theVerboseLogging logs starting and stopping at Info level instead of Debug.
         public VirtualCamera(bool theVerboseLogging)
         {
             myVerboseLogging = theVerboseLogging;
         }
 
-        #region Settings
+        public IPAddress Address { get => myAddress; set => Set(ref myAddress, value, "Address"); }
+        public int HTTPPort { get => myHTTPPort; set => Set(ref myHTTPPort, value, "HTTPPort"); }
+        public string Description { get => myDescription; set => Set(ref myDescription, value, "Description"); }
+        public NetworkCredential Credentials { get; set; } // what clients must give; null: none
+        public IPAddress DeviceAddress { get; set; } // the real device this camera fronts; null: none
+        public int DeviceHTTPPort { get; set; }
+        public NetworkCredential DeviceCredentials { get; set; }
+        public string LocalWebRootPath { get; set; } // web pages served in place of the device's; null: none
+        public int CacheTime { get; set; }
+        public bool EnableAudio { get; set; } = true;
+        public bool MJPEGEnabled { get; set; } = true;
+        public bool MPEG4Enabled { get; set; } = true;
+        public bool StClientEnabled { get; set; }
+        public List<Channel> Channels { get; } = new List<Channel>();
+        public ParameterSettings Parameters { get; } = new ParameterSettings();
+        public RTPSettings RTP { get; } = new RTPSettings();
+        public bool IsStarted { get; private set; }
+        public VirtualCameraStatus Status { get; private set; } = VirtualCameraStatus.OK;
 
-        /// <summary>The address the camera listens on; null means any address.</summary>
-        public IPAddress Address
-        {
-            get { return myAddress; }
-            set
-            {
-                if (!Equals(myAddress, value))
-                {
-                    myAddress = value;
-                    OnPropertyChanged("Address");
-                }
-            }
-        }
-
-        public int HTTPPort
-        {
-            get { return myHTTPPort; }
-            set
-            {
-                if (myHTTPPort != value)
-                {
-                    myHTTPPort = value;
-                    OnPropertyChanged("HTTPPort");
-                }
-            }
-        }
-
-        /// <summary>What clients must give to use the camera; null means none.</summary>
-        public NetworkCredential Credentials
-        {
-            get { return myCredentials; }
-            set { myCredentials = value; }
-        }
-
-        /// <summary>The real device this camera fronts; null when it has none.</summary>
-        public IPAddress DeviceAddress
-        {
-            get { return myDeviceAddress; }
-            set { myDeviceAddress = value; }
-        }
-
-        public int DeviceHTTPPort
-        {
-            get { return myDeviceHTTPPort; }
-            set { myDeviceHTTPPort = value; }
-        }
-
-        public NetworkCredential DeviceCredentials
-        {
-            get { return myDeviceCredentials; }
-            set { myDeviceCredentials = value; }
-        }
-
-        /// <summary>A folder of web pages served in place of the device's; null means none.</summary>
-        public string LocalWebRootPath
-        {
-            get { return myLocalWebRootPath; }
-            set { myLocalWebRootPath = value; }
-        }
-
-        public int CacheTime
-        {
-            get { return myCacheTime; }
-            set { myCacheTime = value; }
-        }
-
-        public string Description
-        {
-            get { return myDescription; }
-            set
-            {
-                if (myDescription != value)
-                {
-                    myDescription = value;
-                    OnPropertyChanged("Description");
-                }
-            }
-        }
-
-        public bool EnableAudio
-        {
-            get { return myEnableAudio; }
-            set { myEnableAudio = value; }
-        }
-
-        public bool MJPEGEnabled
-        {
-            get { return myMJPEGEnabled; }
-            set { myMJPEGEnabled = value; }
-        }
-
-        public bool MPEG4Enabled
-        {
-            get { return myMPEG4Enabled; }
-            set { myMPEG4Enabled = value; }
-        }
-
-        public bool StClientEnabled
-        {
-            get { return myStClientEnabled; }
-            set { myStClientEnabled = value; }
-        }
-
-        public List<Channel> Channels
-        {
-            get { return myChannels; }
-        }
-
-        public ParameterSettings Parameters
-        {
-            get { return myParameters; }
-        }
-
-        public RTPSettings RTP
-        {
-            get { return myRTP; }
-        }
-
-        #endregion
-
-        #region Running
-
-        public bool IsStarted
-        {
-            get { lock (myLock) { return myIsStarted; } }
-        }
-
-        public VirtualCameraStatus Status
-        {
-            get { lock (myLock) { return myStatus; } }
-        }
-
-        /// <summary>
-        /// Starts the camera; does nothing when it is already started.
-        /// </summary>
+        // Starts the camera; does nothing when it is already started.
         public void Start()
         {
             lock (myLock)
             {
-                if (myIsStarted)
-                {
+                if (IsStarted)
                     return;
+                IPAddress anAddress = myAddress ?? IPAddress.Any;
+                try
+                {
+                    myListener = new TcpListener(anAddress, myHTTPPort) { ExclusiveAddressUse = true };
+                    myListener.Start();
+                    Log("Virtual camera {0}:{1} started.", anAddress, myHTTPPort);
                 }
-                IPAddress myBindAddress = myAddress ?? IPAddress.Any;
-                myListener = new HttpPortListener(myBindAddress, myHTTPPort);
-                myStatus = myListener.Open();
-                if (myStatus.IsError)
+                catch (Exception ex)
                 {
                     myListener = null;
-                    log.WarnFormat("Virtual camera {0}:{1} started without its HTTP port: {2}", myBindAddress, myHTTPPort, myStatus);
+                    Status = new VirtualCameraStatus((ex as SocketException)?.SocketErrorCode ?? SocketError.SocketError,
+                        ex.Message);
+                    log.WarnFormat("Virtual camera {0}:{1} started without its HTTP port: {2}", anAddress, myHTTPPort,
+                        ex.Message);
                 }
-                else
-                {
-                    Log("Virtual camera {0}:{1} started.", myBindAddress, myHTTPPort);
-                }
-                myIsStarted = true;
+                IsStarted = true;
             }
-            lock (ourStartedCameras)
-            {
-                ourStartedCameras.Add(this);
-            }
+            lock (myStartedCameras)
+                myStartedCameras.Add(this);
             OnPropertyChanged("IsStarted");
             OnPropertyChanged("Status");
         }
 
-        /// <summary>
-        /// Stops the camera, freeing its port and clearing its status; does nothing when it is
-        /// not started.
-        /// </summary>
+        // Stops the camera, freeing its port and clearing its status; does nothing when it is not started.
         public void Stop()
         {
             lock (myLock)
             {
-                if (!myIsStarted)
-                {
+                if (!IsStarted)
                     return;
-                }
-                if (myListener != null)
-                {
-                    myListener.Close();
-                    myListener = null;
-                }
-                myStatus = VirtualCameraStatus.OK;
-                myIsStarted = false;
+                myListener?.Stop();
+                myListener = null;
+                Status = VirtualCameraStatus.OK;
+                IsStarted = false;
                 Log("Virtual camera {0}:{1} stopped.", myAddress ?? IPAddress.Any, myHTTPPort);
             }
-            lock (ourStartedCameras)
-            {
-                ourStartedCameras.Remove(this);
-            }
+            lock (myStartedCameras)
+                myStartedCameras.Remove(this);
             OnPropertyChanged("IsStarted");
             OnPropertyChanged("Status");
         }
 
-        /// <summary>
-        /// Reads the recorded files of all channels again, e.g. after they were re-recorded.
-        /// </summary>
+        // Reads the recorded files of all channels again, e.g. after they were re-recorded.
         public void ReloadFileDescriptions()
         {
-            foreach (Channel myChannel in myChannels.ToArray())
+            foreach (Channel aChannel in Channels.ToArray())
             {
-                foreach (MJPEGBaseSourceDescription mySource in myChannel.MJPEG.ToArray())
-                {
-                    MJPEGFileSourceDescription myFile = mySource as MJPEGFileSourceDescription;
-                    if (myFile != null)
-                    {
-                        myFile.Reload();
-                    }
-                }
-                foreach (MPEG4Description mySource in myChannel.MPEG4.ToArray())
-                {
-                    MPEG4FileDescription myFile = mySource as MPEG4FileDescription;
-                    if (myFile != null)
-                    {
-                        myFile.Reload();
-                    }
-                }
+                foreach (MJPEGBaseSourceDescription aSource in aChannel.MJPEG.ToArray())
+                    (aSource as MJPEGFileSourceDescription)?.Reload();
+                foreach (MPEG4Description aSource in aChannel.MPEG4.ToArray())
+                    (aSource as MPEG4FileDescription)?.Reload();
             }
         }
 
-        /// <summary>
-        /// Writes to the log the UPnP (SSDP) announcement this camera would make on the given
-        /// interface. Nothing is sent.
-        /// </summary>
+        // Writes to the log the SSDP announcement this camera would make on the given interface.
+        // Nothing is sent.
         public void SsdpAnnounce(IPAddress theInterface)
         {
-            VirtualParameter myName = myParameters.LookupParameter("Network.UPnP.FriendlyName");
-            VirtualParameter mySerial = myParameters.LookupParameter("Properties.System.SerialNumber");
-            IPAddress myAddressShown = (myAddress == null || IPAddress.Any.Equals(myAddress)) ? theInterface : myAddress;
+            VirtualParameter aName = Parameters.LookupParameter("Network.UPnP.FriendlyName");
+            VirtualParameter aSerial = Parameters.LookupParameter("Properties.System.SerialNumber");
+            IPAddress aShown = myAddress == null || IPAddress.Any.Equals(myAddress) ? theInterface : myAddress;
             log.InfoFormat("SSDP announcement (not sent): \"{0}\" ({1}), serial {2}, at http://{3}:{4}/ on interface {5}",
-                myName != null ? myName.Value : "", myDescription ?? "", mySerial != null ? mySerial.Value : "",
-                myAddressShown, myHTTPPort, theInterface);
+                aName?.Value, myDescription, aSerial?.Value, aShown, myHTTPPort, theInterface);
         }
 
-        #endregion
-
-        /// <summary>The cameras that are started now.</summary>
         internal static VirtualCamera[] GetStartedCameras()
         {
-            lock (ourStartedCameras)
-            {
-                return ourStartedCameras.ToArray();
-            }
+            lock (myStartedCameras)
+                return myStartedCameras.ToArray();
         }
 
         private void Log(string theFormat, params object[] theArguments)
         {
             if (myVerboseLogging)
-            {
                 log.InfoFormat(theFormat, theArguments);
-            }
             else
-            {
                 log.DebugFormat(theFormat, theArguments);
-            }
         }
 
-        private void OnPropertyChanged(string theName)
+        private void Set<T>(ref T theField, T theValue, string theName)
         {
-            PropertyChangedEventHandler myHandler = PropertyChanged;
-            if (myHandler != null)
-            {
-                myHandler(this, new PropertyChangedEventArgs(theName));
-            }
+            if (Equals(theField, theValue))
+                return;
+            theField = theValue;
+            OnPropertyChanged(theName);
         }
+
+        private void OnPropertyChanged(string theName) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(theName));
     }
 
-    /// <summary>
-    /// Whether a virtual camera runs as it should, and if not, why.
-    /// </summary>
-    public class VirtualCameraStatus
-    {
-        internal static readonly VirtualCameraStatus OK = new VirtualCameraStatus(false, false, null);
-
-        private readonly bool myPortError;
-        private readonly bool myNetworkError;
-        private readonly string myError;
-
-        internal VirtualCameraStatus(bool thePortError, bool theNetworkError, string theError)
-        {
-            myPortError = thePortError;
-            myNetworkError = theNetworkError;
-            myError = theError;
-        }
-
-        public bool IsError
-        {
-            get { return myPortError || myNetworkError || myError != null; }
-        }
-
-        /// <summary>True when the camera has the given kind of problem.</summary>
-        public bool GetStatus(StatusEnum theStatus)
-        {
-            switch (theStatus)
-            {
-                case StatusEnum.Port:
-                    return myPortError;
-                case StatusEnum.Network:
-                    return myNetworkError;
-                default:
-                    return false;
-            }
-        }
-
-        public override string ToString()
-        {
-            return IsError ? myError : "OK";
-        }
-    }
-
-    /// <summary>
-    /// Engine-wide helpers.
-    /// </summary>
     public static class Misc
     {
-        /// <summary>
-        /// Lets HTTP responses with slightly malformed headers through, as some devices send
-        /// them, by setting the framework's internal useUnsafeHeaderParsing switch. True when it
-        /// was set; false where the framework has no such switch (e.g. on Mono).
-        /// </summary>
+        // Lets HTTP responses with slightly malformed headers through, as some devices send them,
+        // by setting the framework's internal useUnsafeHeaderParsing switch. False where the
+        // framework has no such switch (e.g. on Mono).
         public static bool SetAllowUnsafeHeaderParsing20()
         {
             try
             {
-                Type myType = typeof(HttpWebRequest).Assembly.GetType("System.Net.Configuration.SettingsSectionInternal");
-                if (myType == null)
-                {
+                Type aType = typeof(HttpWebRequest).Assembly.GetType("System.Net.Configuration.SettingsSectionInternal");
+                object aSection = aType?.InvokeMember("Section", BindingFlags.Static | BindingFlags.GetProperty
+                    | BindingFlags.NonPublic, null, null, new object[0]);
+                FieldInfo aField = aType?.GetField("useUnsafeHeaderParsing", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (aSection == null || aField == null)
                     return false;
-                }
-                object mySection = myType.InvokeMember("Section",
-                    BindingFlags.Static | BindingFlags.GetProperty | BindingFlags.NonPublic, null, null, new object[0]);
-                FieldInfo myField = myType.GetField("useUnsafeHeaderParsing", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (mySection == null || myField == null)
-                {
-                    return false;
-                }
-                myField.SetValue(mySection, true);
+                aField.SetValue(aSection, true);
                 return true;
             }
             catch (Exception)
@@ -414,110 +184,48 @@ namespace CameraEngine
         }
     }
 
-    /// <summary>
-    /// Tuning of MJPEG recording buffers. Held only; this stand-in records no video.
-    /// </summary>
+    // Tuning of MJPEG recording buffers. Held only; this stand-in records no video.
     public static class Settings
     {
-        private static double myMJPEGRecordingBufferTime = 5;
-        private static int myMJPEGRecordingMaxNumberOfFrames = 1000;
-        private static int myMJPEGRecordingMaxNumConsecutiveReads = 10;
-
-        /// <summary>Seconds of video to buffer.</summary>
-        public static double MJPEGRecordingBufferTime
-        {
-            get { return myMJPEGRecordingBufferTime; }
-            set { myMJPEGRecordingBufferTime = value; }
-        }
-
-        public static int MJPEGRecordingMaxNumberOfFrames
-        {
-            get { return myMJPEGRecordingMaxNumberOfFrames; }
-            set { myMJPEGRecordingMaxNumberOfFrames = value; }
-        }
-
-        public static int MJPEGRecordingMaxNumConsecutiveReads
-        {
-            get { return myMJPEGRecordingMaxNumConsecutiveReads; }
-            set { myMJPEGRecordingMaxNumConsecutiveReads = value; }
-        }
+        public static double MJPEGRecordingBufferTime { get; set; } = 5; // seconds
+        public static int MJPEGRecordingMaxNumberOfFrames { get; set; } = 1000;
+        public static int MJPEGRecordingMaxNumConsecutiveReads { get; set; } = 10;
     }
 
-    /// <summary>
-    /// Developer tests; this stand-in only logs them.
-    /// </summary>
+    // Developer tests; this stand-in only logs them.
     public static class VirtualCameraTest
     {
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger("CameraEngine.VirtualCameraTest");
 
-        public static void StartMJPEGPlaybackTest(string theFilename, int thePort)
-        {
+        public static void StartMJPEGPlaybackTest(string theFilename, int thePort) =>
             log.InfoFormat("MJPEG playback test of {0} on port {1} (not run by this stand-in).", theFilename, thePort);
-        }
 
-        public static void StopMJPEGPlaybackTest()
-        {
-            log.Info("MJPEG playback test stopped.");
-        }
+        public static void StopMJPEGPlaybackTest() => log.Info("MJPEG playback test stopped.");
     }
 }
 
 namespace CameraEngine.Control
 {
-    /// <summary>
-    /// Holds a virtual camera's HTTP port open. It accepts no connections: clients that connect
-    /// wait in the backlog until the camera stops.
-    /// </summary>
-    internal class HttpPortListener
+    // Whether a virtual camera runs as it should, and if not, why.
+    public class VirtualCameraStatus
     {
-        private readonly IPAddress myAddress;
-        private readonly int myPort;
-        private TcpListener myListener;
+        internal static readonly VirtualCameraStatus OK = new VirtualCameraStatus(SocketError.Success, null);
 
-        public HttpPortListener(IPAddress theAddress, int thePort)
+        private readonly SocketError myError;
+        private readonly string myMessage;
+
+        internal VirtualCameraStatus(SocketError theError, string theMessage)
         {
-            myAddress = theAddress;
-            myPort = thePort;
+            myError = theError;
+            myMessage = theMessage;
         }
 
-        /// <summary>
-        /// Opens the port; the status says whether that worked.
-        /// </summary>
-        public VirtualCameraStatus Open()
-        {
-            try
-            {
-                TcpListener myNewListener = new TcpListener(myAddress, myPort);
-                myNewListener.ExclusiveAddressUse = true;
-                myNewListener.Start();
-                myListener = myNewListener;
-                return VirtualCameraStatus.OK;
-            }
-            catch (SocketException ex)
-            {
-                switch (ex.SocketErrorCode)
-                {
-                    case SocketError.AddressAlreadyInUse:
-                        return new VirtualCameraStatus(true, false, "Port " + myPort + " is already in use");
-                    case SocketError.AddressNotAvailable:
-                        return new VirtualCameraStatus(false, true, "Address " + myAddress + " is not on this machine");
-                    default:
-                        return new VirtualCameraStatus(false, false, ex.Message);
-                }
-            }
-            catch (ArgumentException ex)
-            {
-                return new VirtualCameraStatus(false, false, ex.Message);
-            }
-        }
+        public bool IsError => myMessage != null;
 
-        public void Close()
-        {
-            if (myListener != null)
-            {
-                myListener.Stop();
-                myListener = null;
-            }
-        }
+        // Port: the HTTP port is taken; Network: the address is not on this machine.
+        public bool GetStatus(StatusEnum theStatus) =>
+            myError == (theStatus == StatusEnum.Port ? SocketError.AddressAlreadyInUse : SocketError.AddressNotAvailable);
+
+        public override string ToString() => myMessage ?? "OK";
     }
 }

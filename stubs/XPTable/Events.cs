@@ -16,7 +16,7 @@ namespace XPTable.Events
     public class CellMouseEventArgs : MouseEventArgs
     {
         internal CellMouseEventArgs(MouseEventArgs theArgs)
-            : base(theArgs.Button, 2, theArgs.X, theArgs.Y, theArgs.Delta)
+            : base(theArgs.Button, theArgs.Clicks, theArgs.X, theArgs.Y, theArgs.Delta)
         {
         }
     }
@@ -33,23 +33,14 @@ namespace XPTable.Events
     /// <summary>Raised with SelectionChanged: the selected row indices, in row order, after the change.</summary>
     public class SelectionEventArgs : EventArgs
     {
-        private readonly TableModel myTableModel;
-        private readonly int[] myNewSelectedIndicies;
-
-        internal SelectionEventArgs(TableModel theTableModel, int[] theNewSelectedIndicies)
+        internal SelectionEventArgs(TableModel theTableModel)
         {
-            myTableModel = theTableModel;
-            myNewSelectedIndicies = theNewSelectedIndicies;
+            TableModel = theTableModel;
+            NewSelectedIndicies = theTableModel.Selections.SelectedIndicies;
         }
 
-        public int[] NewSelectedIndicies
-        {
-            get { return myNewSelectedIndicies; }
-        }
+        public int[] NewSelectedIndicies { get; }
 
-        public TableModel TableModel
-        {
-            get { return myTableModel; }
-        }
+        public TableModel TableModel { get; }
     }
 }

@@ -13,8 +13,6 @@ namespace XPTable.Models
     public class Cell
     {
         private string myText;
-        private object myData;
-        private Row myRow;
 
         public Cell()
             : this("")
@@ -30,35 +28,24 @@ namespace XPTable.Models
         public string Text
         {
             get { return myText; }
-            set { myText = value ?? ""; if (myRow != null) { myRow.NotifyChanged(); } }
+            set { myText = value ?? ""; Row?.NotifyChanged(); }
         }
 
         /// <summary>A value of the caller's own, not shown.</summary>
-        public object Data
-        {
-            get { return myData; }
-            set { myData = value; }
-        }
+        public object Data { get; set; }
 
         /// <summary>The row holding this cell, or null.</summary>
-        public Row Row
-        {
-            get { return myRow; }
-            internal set { myRow = value; }
-        }
+        public Row Row { get; internal set; }
     }
 
     /// <summary>One line of the table.</summary>
     public class Row
     {
-        private readonly CellCollection myCells;
         private Color myForeColor = Color.Empty;
-        private object myTag;
-        private TableModel myTableModel;
 
         public Row()
         {
-            myCells = new CellCollection(this);
+            Cells = new CellCollection(this);
         }
 
         public Row(Cell[] theCells)
@@ -66,14 +53,11 @@ namespace XPTable.Models
         {
             foreach (Cell cell in theCells)
             {
-                myCells.Add(cell);
+                Cells.Add(cell);
             }
         }
 
-        public CellCollection Cells
-        {
-            get { return myCells; }
-        }
+        public CellCollection Cells { get; }
 
         /// <summary>The text color; Color.Empty (the default) draws in the table's ForeColor.</summary>
         public Color ForeColor
@@ -82,24 +66,13 @@ namespace XPTable.Models
             set { myForeColor = value; NotifyChanged(); }
         }
 
-        public object Tag
-        {
-            get { return myTag; }
-            set { myTag = value; }
-        }
+        public object Tag { get; set; }
 
-        internal TableModel TableModel
-        {
-            get { return myTableModel; }
-            set { myTableModel = value; }
-        }
+        internal TableModel TableModel { get; set; }
 
         internal void NotifyChanged()
         {
-            if (myTableModel != null)
-            {
-                myTableModel.NotifyChanged();
-            }
+            TableModel?.NotifyChanged(false);
         }
     }
 
@@ -136,11 +109,7 @@ namespace XPTable.Models
         private string myText = "";
         private int myWidth = 75;
         private bool myVisible = true;
-        private bool myEditable = true;
         private bool myEnabled = true;
-        private Type myComparer;
-        private SortOrder mySortOrder = SortOrder.None;
-        private ColumnModel myColumnModel;
 
         /// <summary>The header text.</summary>
         public string Text
@@ -163,11 +132,7 @@ namespace XPTable.Models
         }
 
         /// <summary>Kept only: this table never edits cells.</summary>
-        public bool Editable
-        {
-            get { return myEditable; }
-            set { myEditable = value; }
-        }
+        public bool Editable { get; set; }
 
         /// <summary>A disabled column draws its header text greyed.</summary>
         public bool Enabled
@@ -177,34 +142,19 @@ namespace XPTable.Models
         }
 
         /// <summary>
-        /// A type implementing IComparer (normally a subclass of Sorting.ComparerBase) with a
-        /// constructor (TableModel, int, SortOrder). Null sorts by cell text.
+        /// A Sorting.ComparerBase subclass with a constructor (TableModel, int, SortOrder). Null
+        /// sorts by cell text.
         /// </summary>
-        public Type Comparer
-        {
-            get { return myComparer; }
-            set { myComparer = value; }
-        }
+        public Type Comparer { get; set; }
 
         /// <summary>The order the column is sorted in; None when it is not the sorting column.</summary>
-        public SortOrder SortOrder
-        {
-            get { return mySortOrder; }
-            internal set { mySortOrder = value; NotifyChanged(); }
-        }
+        public SortOrder SortOrder { get; internal set; }
 
-        internal ColumnModel ColumnModel
-        {
-            get { return myColumnModel; }
-            set { myColumnModel = value; }
-        }
+        internal ColumnModel ColumnModel { get; set; }
 
         private void NotifyChanged()
         {
-            if (myColumnModel != null)
-            {
-                myColumnModel.NotifyChanged();
-            }
+            ColumnModel?.NotifyChanged();
         }
     }
 
@@ -251,28 +201,19 @@ namespace XPTable.Models
     /// <summary>The columns a table shows.</summary>
     public class ColumnModel : Component
     {
-        private readonly ColumnCollection myColumns;
-
         public ColumnModel()
         {
-            myColumns = new ColumnCollection(this);
+            Columns = new ColumnCollection(this);
         }
 
-        public ColumnCollection Columns
-        {
-            get { return myColumns; }
-        }
+        public ColumnCollection Columns { get; }
 
-        /// <summary>Raised when a column is added or changed.</summary>
-        internal event EventHandler Changed;
+        /// <summary>Raised when a column is added or changed; the argument is always false.</summary>
+        internal event Action<bool> Changed;
 
         internal void NotifyChanged()
         {
-            EventHandler handler = Changed;
-            if (handler != null)
-            {
-                handler(this, EventArgs.Empty);
-            }
+            Changed?.Invoke(false);
         }
     }
 
@@ -296,38 +237,17 @@ namespace XPTable.Models
             return List.Add(theRow);
         }
 
-        /// <summary>Removes the row; a row not held is ignored.</summary>
         public void Remove(Row theRow)
         {
-            if (InnerList.Contains(theRow))
-            {
-                List.Remove(theRow);
-            }
+            List.Remove(theRow);
         }
 
-        /// <summary>Removes the rows (those not held are ignored), then tells of one change.</summary>
         public void RemoveRange(Row[] theRows)
         {
-            List<Row> removed = new List<Row>();
             foreach (Row row in theRows)
             {
-                if (row != null && InnerList.Contains(row))
-                {
-                    InnerList.Remove(row);
-                    row.TableModel = null;
-                    removed.Add(row);
-                }
+                List.Remove(row);
             }
-            if (removed.Count > 0)
-            {
-                myTableModel.Selections.Remove(removed);
-                myTableModel.NotifyChanged();
-            }
-        }
-
-        internal int IndexOf(Row theRow)
-        {
-            return InnerList.IndexOf(theRow);
         }
 
         /// <summary>Puts the same rows in a new order (used by sorting).</summary>
@@ -335,89 +255,54 @@ namespace XPTable.Models
         {
             InnerList.Clear();
             InnerList.AddRange(theRows);
-            myTableModel.NotifyChanged();
+            myTableModel.NotifyChanged(false);
         }
 
         protected override void OnInsertComplete(int theIndex, object theValue)
         {
             ((Row)theValue).TableModel = myTableModel;
-            myTableModel.NotifyChanged();
+            myTableModel.NotifyChanged(false);
         }
 
         protected override void OnRemoveComplete(int theIndex, object theValue)
         {
-            Row row = (Row)theValue;
-            row.TableModel = null;
-            myTableModel.Selections.Remove(new Row[] { row });
-            myTableModel.NotifyChanged();
-        }
-
-        protected override void OnClear()
-        {
-            foreach (Row row in InnerList)
-            {
-                row.TableModel = null;
-            }
+            myTableModel.Selections.Remove((Row)theValue);
+            myTableModel.NotifyChanged(false);
         }
 
         protected override void OnClearComplete()
         {
             myTableModel.Selections.Clear();
-            myTableModel.NotifyChanged();
+            myTableModel.NotifyChanged(false);
         }
     }
 
     /// <summary>The rows a table shows, and which of them are selected.</summary>
     public class TableModel : Component
     {
-        private readonly RowCollection myRows;
-        private readonly Selection mySelections;
-
         public TableModel()
         {
-            myRows = new RowCollection(this);
-            mySelections = new Selection(this);
+            Rows = new RowCollection(this);
+            Selections = new Selection(this);
         }
 
-        public RowCollection Rows
+        public RowCollection Rows { get; }
+
+        public Selection Selections { get; }
+
+        /// <summary>Raised when the rows change (false) or the set of selected rows changes (true).</summary>
+        internal event Action<bool> Changed;
+
+        internal void NotifyChanged(bool theSelection)
         {
-            get { return myRows; }
-        }
-
-        public Selection Selections
-        {
-            get { return mySelections; }
-        }
-
-        /// <summary>Raised when a row is added, removed, reordered or changed.</summary>
-        internal event EventHandler Changed;
-
-        /// <summary>Raised when the set of selected rows changes.</summary>
-        internal event EventHandler SelectionChanged;
-
-        internal void NotifyChanged()
-        {
-            EventHandler handler = Changed;
-            if (handler != null)
-            {
-                handler(this, EventArgs.Empty);
-            }
-        }
-
-        internal void NotifySelectionChanged()
-        {
-            EventHandler handler = SelectionChanged;
-            if (handler != null)
-            {
-                handler(this, EventArgs.Empty);
-            }
+            Changed?.Invoke(theSelection);
         }
     }
 
     /// <summary>
     /// The selected rows of a table model. Selection is by whole row: the column arguments of
-    /// the cell methods are ignored. Every change is told to the model, whose table then raises
-    /// SelectionChanged.
+    /// the cell methods are ignored. Every real change is told to the model, whose table then
+    /// raises SelectionChanged.
     /// </summary>
     public class Selection
     {
@@ -432,16 +317,7 @@ namespace XPTable.Models
         /// <summary>The selected rows, in row order.</summary>
         public Row[] SelectedItems
         {
-            get
-            {
-                int[] indices = SelectedIndicies;
-                Row[] result = new Row[indices.Length];
-                for (int i = 0; i < indices.Length; i++)
-                {
-                    result[i] = myTableModel.Rows[indices[i]];
-                }
-                return result;
-            }
+            get { return Array.ConvertAll(SelectedIndicies, theIndex => myTableModel.Rows[theIndex]); }
         }
 
         /// <summary>The indices of the selected rows, in row order.</summary>
@@ -450,7 +326,7 @@ namespace XPTable.Models
             get
             {
                 List<int> result = new List<int>();
-                for (int i = 0; i < myTableModel.Rows.Count && result.Count < myRows.Count; i++)
+                for (int i = 0; i < myTableModel.Rows.Count; i++)
                 {
                     if (myRows.Contains(myTableModel.Rows[i]))
                     {
@@ -464,24 +340,24 @@ namespace XPTable.Models
         /// <summary>Adds row theRow to the selection.</summary>
         public void AddCell(int theRow, int theColumn)
         {
-            Change(RowsBetween(theRow, theRow), false);
+            Change(theRow, theRow, false);
         }
 
         /// <summary>Adds the rows from theRow1 to theRow2 to the selection.</summary>
         public void AddCells(int theRow1, int theColumn1, int theRow2, int theColumn2)
         {
-            Change(RowsBetween(theRow1, theRow2), false);
+            Change(theRow1, theRow2, false);
         }
 
         /// <summary>Makes the rows from theRow1 to theRow2 the whole selection.</summary>
         public void SelectCells(int theRow1, int theColumn1, int theRow2, int theColumn2)
         {
-            Change(RowsBetween(theRow1, theRow2), true);
+            Change(theRow1, theRow2, true);
         }
 
         public void Clear()
         {
-            Change(new List<Row>(), true);
+            Change(-1, -1, true);
         }
 
         internal bool Contains(Row theRow)
@@ -495,48 +371,34 @@ namespace XPTable.Models
             {
                 myRows.Add(theRow);
             }
-            myTableModel.NotifySelectionChanged();
+            myTableModel.NotifyChanged(true);
         }
 
-        internal void Remove(IEnumerable<Row> theRows)
+        internal void Remove(Row theRow)
         {
-            bool changed = false;
-            foreach (Row row in theRows)
+            if (myRows.Remove(theRow))
             {
-                changed |= myRows.Remove(row);
-            }
-            if (changed)
-            {
-                myTableModel.NotifySelectionChanged();
+                myTableModel.NotifyChanged(true);
             }
         }
 
-        private List<Row> RowsBetween(int theRow1, int theRow2)
+        /// <summary>
+        /// Selects the rows from theRow1 to theRow2 (either way round, clipped to the rows held),
+        /// in place of the present selection if theReplace, and tells of a real change.
+        /// </summary>
+        private void Change(int theRow1, int theRow2, bool theReplace)
         {
-            List<Row> result = new List<Row>();
+            HashSet<Row> rows = theReplace ? new HashSet<Row>() : new HashSet<Row>(myRows);
             int last = Math.Min(myTableModel.Rows.Count - 1, Math.Max(theRow1, theRow2));
             for (int i = Math.Max(0, Math.Min(theRow1, theRow2)); i <= last; i++)
             {
-                result.Add(myTableModel.Rows[i]);
+                rows.Add(myTableModel.Rows[i]);
             }
-            return result;
-        }
-
-        private void Change(List<Row> theRows, bool theReplace)
-        {
-            bool changed = false;
-            if (theReplace && !myRows.SetEquals(theRows))
+            if (!rows.SetEquals(myRows))
             {
                 myRows.Clear();
-                changed = true;
-            }
-            foreach (Row row in theRows)
-            {
-                changed |= myRows.Add(row);
-            }
-            if (changed)
-            {
-                myTableModel.NotifySelectionChanged();
+                myRows.UnionWith(rows);
+                myTableModel.NotifyChanged(true);
             }
         }
     }

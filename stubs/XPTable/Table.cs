@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Reflection;
+using System.Linq;
 using System.Windows.Forms;
 using XPTable.Events;
 
@@ -13,36 +13,20 @@ namespace XPTable.Models
 {
     /// <summary>
     /// Shows the visible columns of ColumnModel as headers and, below them, one line per row of
-    /// TableModel. A click on a header sorts by that column (again: the other way round), and
-    /// dragging a header's right edge resizes the column.
+    /// TableModel. A click on a header sorts by that column (again: the other way round).
     /// </summary>
     public class Table : Control, ISupportInitialize
     {
-        private const int ResizeMargin = 3;
-        private const int CellPadding = 3;
-
         private const TextFormatFlags TextFlags = TextFormatFlags.Left | TextFormatFlags.VerticalCenter |
             TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix;
 
-        private readonly VScrollBar myScrollBar;
-        private bool myScrolling;
+        private readonly VScrollBar myScrollBar = new VScrollBar();
         private ColumnModel myColumnModel;
         private TableModel myTableModel;
-        private bool myFullRowSelect;
-        private bool myEnableHeaderContextMenu = true;
-        private bool myMultiSelect;
         private string myNoItemsText = "";
-        private int mySortingColumn = -1;
         private int myUpdateCount;
         private int myTopIndex;
         private Row myAnchorRow;
-        private int myPressedHeader = -1;
-        private int myResizeColumn = -1;
-        private int myResizeStartX;
-        private int myResizeStartWidth;
-        private Row myLastClickRow;
-        private DateTime myLastClickTime;
-        private Point myLastClickPoint;
 
         public event CellMouseEventHandler CellDoubleClick;
 
@@ -52,17 +36,16 @@ namespace XPTable.Models
 
         public Table()
         {
-            SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer |
-                     ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
+            DoubleBuffered = true;
+            ResizeRedraw = true;
             BackColor = SystemColors.Window;
-            myScrollBar = new VScrollBar();
             myScrollBar.Dock = DockStyle.Right;
             myScrollBar.Visible = false;
-            myScrollBar.ValueChanged += HandleScroll;
+            myScrollBar.ValueChanged += delegate { myTopIndex = myScrollBar.Value; Invalidate(); };
             Controls.Add(myScrollBar);
+            ColumnModel = new ColumnModel();
+            TableModel = new TableModel();
         }
-
-        #region Properties
 
         public ColumnModel ColumnModel
         {
@@ -71,15 +54,12 @@ namespace XPTable.Models
             {
                 if (myColumnModel != null)
                 {
-                    myColumnModel.Changed -= HandleModelChanged;
+                    myColumnModel.Changed -= HandleChanged;
                 }
                 myColumnModel = value;
-                mySortingColumn = -1;
-                if (myColumnModel != null)
-                {
-                    myColumnModel.Changed += HandleModelChanged;
-                }
-                ModelChanged();
+                myColumnModel.Changed += HandleChanged;
+                SortingColumn = -1;
+                HandleChanged(false);
             }
         }
 
@@ -90,64 +70,43 @@ namespace XPTable.Models
             {
                 if (myTableModel != null)
                 {
-                    myTableModel.Changed -= HandleModelChanged;
-                    myTableModel.SelectionChanged -= HandleSelectionChanged;
+                    myTableModel.Changed -= HandleChanged;
                 }
                 myTableModel = value;
+                myTableModel.Changed += HandleChanged;
                 myAnchorRow = null;
-                myTopIndex = 0;
-                if (myTableModel != null)
-                {
-                    myTableModel.Changed += HandleModelChanged;
-                    myTableModel.SelectionChanged += HandleSelectionChanged;
-                }
-                ModelChanged();
+                HandleChanged(false);
             }
         }
 
         /// <summary>The number of columns, hidden ones included, so one cell per column can be made.</summary>
         public int ColumnCount
         {
-            get { return myColumnModel == null ? 0 : myColumnModel.Columns.Count; }
+            get { return myColumnModel.Columns.Count; }
         }
 
         public int RowCount
         {
-            get { return myTableModel == null ? 0 : myTableModel.Rows.Count; }
+            get { return myTableModel.Rows.Count; }
         }
 
         /// <summary>The selected rows, in row order.</summary>
         public Row[] SelectedItems
         {
-            get { return myTableModel == null ? new Row[0] : myTableModel.Selections.SelectedItems; }
+            get { return myTableModel.Selections.SelectedItems; }
         }
 
         /// <summary>The column last sorted by, or -1.</summary>
-        public int SortingColumn
-        {
-            get { return mySortingColumn; }
-        }
+        public int SortingColumn { get; private set; } = -1;
 
         /// <summary>Selection is always by row; this only says whether the highlight spans the whole width.</summary>
-        public bool FullRowSelect
-        {
-            get { return myFullRowSelect; }
-            set { myFullRowSelect = value; Invalidate(); }
-        }
+        public bool FullRowSelect { get; set; }
 
         /// <summary>Kept only: this table has no header context menu.</summary>
-        public bool EnableHeaderContextMenu
-        {
-            get { return myEnableHeaderContextMenu; }
-            set { myEnableHeaderContextMenu = value; }
-        }
+        public bool EnableHeaderContextMenu { get; set; }
 
         /// <summary>Whether Ctrl and Shift clicks select more than one row.</summary>
-        public bool MultiSelect
-        {
-            get { return myMultiSelect; }
-            set { myMultiSelect = value; }
-        }
+        public bool MultiSelect { get; set; }
 
         /// <summary>Shown in place of the rows when there are none.</summary>
         public string NoItemsText
@@ -171,15 +130,6 @@ namespace XPTable.Models
             get { return Math.Max(1, (ClientSize.Height - HeaderHeight) / RowHeight); }
         }
 
-        private int DataWidth
-        {
-            get { return ClientSize.Width - (myScrolling ? myScrollBar.Width : 0); }
-        }
-
-        #endregion
-
-        #region Updates
-
         /// <summary>Holds back redrawing until the matching EndUpdate.</summary>
         public void BeginUpdate()
         {
@@ -188,11 +138,8 @@ namespace XPTable.Models
 
         public void EndUpdate()
         {
-            if (myUpdateCount > 0)
-            {
-                myUpdateCount--;
-            }
-            ModelChanged();
+            myUpdateCount = Math.Max(0, myUpdateCount - 1);
+            HandleChanged(false);
         }
 
         void ISupportInitialize.BeginInit()
@@ -205,44 +152,22 @@ namespace XPTable.Models
             EndUpdate();
         }
 
-        private void HandleModelChanged(object theSender, EventArgs theArgs)
+        /// <summary>Redraws unless updates are held back, and raises SelectionChanged if theSelection.</summary>
+        private void HandleChanged(bool theSelection)
         {
-            ModelChanged();
-        }
-
-        private void ModelChanged()
-        {
-            if (myUpdateCount == 0)
+            if (myUpdateCount == 0 && myTableModel != null)
             {
-                UpdateScrollBar();
-                Invalidate();
+                ScrollTo(myTopIndex);
+            }
+            if (theSelection)
+            {
+                SelectionChanged?.Invoke(this, new SelectionEventArgs(myTableModel));
             }
         }
 
-        private void HandleSelectionChanged(object theSender, EventArgs theArgs)
+        /// <summary>Scrolls row theRow into view.</summary>
+        public void EnsureVisible(int theRow, int theColumn)
         {
-            if (myUpdateCount == 0)
-            {
-                Invalidate();
-            }
-            SelectionEventHandler handler = SelectionChanged;
-            if (handler != null)
-            {
-                handler(this, new SelectionEventArgs(myTableModel, myTableModel.Selections.SelectedIndicies));
-            }
-        }
-
-        #endregion
-
-        #region Scrolling
-
-        /// <summary>Scrolls row theRow into view. False when there is no such row.</summary>
-        public bool EnsureVisible(int theRow, int theColumn)
-        {
-            if (theRow < 0 || theRow >= RowCount)
-            {
-                return false;
-            }
             if (theRow < myTopIndex)
             {
                 ScrollTo(theRow);
@@ -251,78 +176,41 @@ namespace XPTable.Models
             {
                 ScrollTo(theRow - VisibleRowCount + 1);
             }
-            return true;
         }
 
+        /// <summary>Makes theTopIndex, kept within the rows, the first row shown, and redraws.</summary>
         private void ScrollTo(int theTopIndex)
         {
-            myTopIndex = theTopIndex;
-            UpdateScrollBar();
-            Invalidate();
-        }
-
-        private void UpdateScrollBar()
-        {
-            int count = RowCount;
             int page = VisibleRowCount;
-            int top = Math.Max(0, Math.Min(myTopIndex, count - page));
-            myScrolling = count > page;
-            if (myScrolling)
+            int top = Math.Max(0, Math.Min(theTopIndex, RowCount - page));
+            bool scrolling = RowCount > page;
+            myScrollBar.Visible = scrolling;
+            if (scrolling)
             {
-                myScrollBar.Maximum = count - 1;
+                myScrollBar.Maximum = RowCount - 1;
                 myScrollBar.LargeChange = page;
-                myScrollBar.SmallChange = 1;
                 myScrollBar.Value = top;
-                myScrollBar.Visible = true;
-            }
-            else
-            {
-                myScrollBar.Visible = false;
             }
             myTopIndex = top;
-        }
-
-        private void HandleScroll(object theSender, EventArgs theArgs)
-        {
-            if (myScrolling && myTopIndex != myScrollBar.Value)
-            {
-                myTopIndex = myScrollBar.Value;
-                Invalidate();
-            }
+            Invalidate();
         }
 
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             base.OnMouseWheel(e);
-            int lines = e.Delta * SystemInformation.MouseWheelScrollLines / 120;
-            if (lines == 0)
-            {
-                lines = Math.Sign(e.Delta);
-            }
-            ScrollTo(myTopIndex - lines);
+            ScrollTo(myTopIndex - Math.Sign(e.Delta) * SystemInformation.MouseWheelScrollLines);
         }
 
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            UpdateScrollBar();
+            ScrollTo(myTopIndex);
         }
-
-        protected override void OnFontChanged(EventArgs e)
-        {
-            base.OnFontChanged(e);
-            UpdateScrollBar();
-            Invalidate();
-        }
-
-        #endregion
-
-        #region Sorting
 
         /// <summary>
-        /// Orders the rows by column theColumn: with the column's Comparer type when it has one,
-        /// else by cell text. Descending reverses the order; a stable sort keeps equal rows in
-        /// their present order. SortOrder.None sorts ascending. A column out of range does
+        /// Orders the rows by column theColumn, keeping equal rows in their present order: with
+        /// the column's Comparer type when it has one, else by cell text ignoring case.
+        /// Descending reverses the order; None sorts ascending. A column out of range does
         /// nothing. The rows keep their order if the comparer throws.
         /// </summary>
         public void Sort(int theColumn, SortOrder theOrder, bool theStable)
@@ -331,222 +219,110 @@ namespace XPTable.Models
             {
                 return;
             }
-            if (theOrder == SortOrder.None)
+            if (SortingColumn >= 0)
             {
-                theOrder = SortOrder.Ascending;
-            }
-            if (mySortingColumn >= 0 && mySortingColumn < ColumnCount && mySortingColumn != theColumn)
-            {
-                myColumnModel.Columns[mySortingColumn].SortOrder = SortOrder.None;
+                myColumnModel.Columns[SortingColumn].SortOrder = SortOrder.None;
             }
             Column column = myColumnModel.Columns[theColumn];
-            mySortingColumn = theColumn;
-            column.SortOrder = theOrder;
-            if (myTableModel == null)
-            {
-                return;
-            }
+            column.SortOrder = theOrder == SortOrder.Descending ? SortOrder.Descending : SortOrder.Ascending;
+            SortingColumn = theColumn;
 
-            IComparer comparer = new TextComparer();
-            if (column.Comparer != null)
+            IComparer comparer = column.Comparer == null ? null
+                : (IComparer)Activator.CreateInstance(column.Comparer, myTableModel, theColumn, column.SortOrder);
+            IComparer<Cell> cellComparer = Comparer<Cell>.Create(delegate(Cell theA, Cell theB)
             {
-                comparer = (IComparer)Activator.CreateInstance(column.Comparer,
-                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
-                    new object[] { myTableModel, theColumn, theOrder }, null);
-            }
-
-            int count = myTableModel.Rows.Count;
-            Row[] rows = new Row[count];
-            Cell[] keys = new Cell[count];
-            int[] order = new int[count];
-            for (int i = 0; i < count; i++)
-            {
-                rows[i] = myTableModel.Rows[i];
-                keys[i] = theColumn < rows[i].Cells.Count ? rows[i].Cells[theColumn] : null;
-                order[i] = i;
-            }
-            bool descending = (theOrder == SortOrder.Descending);
-            Array.Sort(order, delegate(int theA, int theB)
-            {
-                int result = Math.Sign(comparer.Compare(keys[theA], keys[theB]));
-                if (descending)
-                {
-                    result = -result;
-                }
-                if (result == 0 && theStable)
-                {
-                    result = theA.CompareTo(theB);
-                }
-                return result;
+                return comparer != null ? comparer.Compare(theA, theB)
+                    : string.Compare(theA?.Text ?? "", theB?.Text ?? "", StringComparison.CurrentCultureIgnoreCase);
             });
-
-            Row[] sorted = new Row[count];
-            for (int i = 0; i < count; i++)
-            {
-                sorted[i] = rows[order[i]];
-            }
-            myTableModel.Rows.Reorder(sorted);
+            Func<Row, Cell> key = theRow => theColumn < theRow.Cells.Count ? theRow.Cells[theColumn] : null;
+            IEnumerable<Row> rows = myTableModel.Rows.Cast<Row>();
+            rows = column.SortOrder == SortOrder.Descending ? rows.OrderByDescending(key, cellComparer) : rows.OrderBy(key, cellComparer);
+            myTableModel.Rows.Reorder(rows.ToArray());
         }
-
-        /// <summary>The default comparer: by cell text, ignoring case; a missing cell counts as "".</summary>
-        private class TextComparer : IComparer
-        {
-            public int Compare(object theA, object theB)
-            {
-                Cell a = theA as Cell;
-                Cell b = theB as Cell;
-                return string.Compare(a == null ? "" : a.Text, b == null ? "" : b.Text,
-                    StringComparison.CurrentCultureIgnoreCase);
-            }
-        }
-
-        #endregion
-
-        #region Painting
 
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = e.Graphics;
-            g.Clear(BackColor);
-            if (myColumnModel == null)
-            {
-                return;
-            }
-            int width = DataWidth;
+            int width = ClientSize.Width;
             int headerHeight = HeaderHeight;
             int rowHeight = RowHeight;
-            List<int> columns = VisibleColumns();
-
-            // Headers
             g.FillRectangle(SystemBrushes.Control, 0, 0, width, headerHeight);
             int x = 0;
-            foreach (int index in columns)
+            foreach (int index in VisibleColumns())
             {
                 Column column = myColumnModel.Columns[index];
-                Rectangle bounds = new Rectangle(x, 0, column.Width, headerHeight);
-                g.DrawLine(SystemPens.ControlDark, bounds.Right - 1, 2, bounds.Right - 1, headerHeight - 3);
-                int arrowSpace = (index == mySortingColumn && column.SortOrder != SortOrder.None) ? 12 : 0;
-                Rectangle textBounds = new Rectangle(x + CellPadding, 0, column.Width - 2 * CellPadding - arrowSpace, headerHeight);
-                TextRenderer.DrawText(g, column.Text, Font, textBounds,
-                    column.Enabled ? SystemColors.ControlText : SystemColors.GrayText, TextFlags);
-                if (arrowSpace > 0)
-                {
-                    DrawSortArrow(g, bounds.Right - arrowSpace, headerHeight / 2, column.SortOrder);
-                }
+                DrawText(g, column.Text, x, 0, column.Width, headerHeight, column.Enabled ? SystemColors.ControlText : SystemColors.GrayText);
                 x += column.Width;
+                g.DrawLine(SystemPens.ControlDark, x - 1, 2, x - 1, headerHeight - 3);
             }
             g.DrawLine(SystemPens.ControlDark, 0, headerHeight - 1, width, headerHeight - 1);
-            int columnsWidth = x;
-
-            // Rows
             if (RowCount == 0)
             {
-                Rectangle bounds = new Rectangle(0, headerHeight + rowHeight / 2, width, rowHeight * 2);
-                TextRenderer.DrawText(g, myNoItemsText, Font, bounds, SystemColors.GrayText,
-                    TextFormatFlags.HorizontalCenter | TextFormatFlags.Top | TextFormatFlags.WordBreak | TextFormatFlags.NoPrefix);
-                return;
+                TextRenderer.DrawText(g, myNoItemsText, Font, new Rectangle(0, headerHeight + rowHeight / 2, width, rowHeight * 2),
+                    SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.WordBreak | TextFormatFlags.NoPrefix);
             }
-            Selection selection = myTableModel.Selections;
-            int y = headerHeight;
-            for (int i = myTopIndex; i < myTableModel.Rows.Count && y < ClientSize.Height; i++)
+            int columnsWidth = x;
+            for (int i = myTopIndex, y = headerHeight; i < RowCount && y < ClientSize.Height; i++, y += rowHeight)
             {
                 Row row = myTableModel.Rows[i];
-                Color foreColor = row.ForeColor.IsEmpty ? ForeColor : row.ForeColor;
-                if (selection.Contains(row))
+                Color color = row.ForeColor.IsEmpty ? ForeColor : row.ForeColor;
+                if (myTableModel.Selections.Contains(row))
                 {
-                    g.FillRectangle(SystemBrushes.Highlight, 0, y, myFullRowSelect ? width : columnsWidth, rowHeight);
-                    foreColor = SystemColors.HighlightText;
+                    g.FillRectangle(SystemBrushes.Highlight, 0, y, FullRowSelect ? width : columnsWidth, rowHeight);
+                    color = SystemColors.HighlightText;
                 }
                 x = 0;
-                foreach (int index in columns)
+                foreach (int index in VisibleColumns())
                 {
-                    Column column = myColumnModel.Columns[index];
+                    int columnWidth = myColumnModel.Columns[index].Width;
                     if (index < row.Cells.Count)
                     {
-                        Rectangle bounds = new Rectangle(x + CellPadding, y, column.Width - 2 * CellPadding, rowHeight);
-                        TextRenderer.DrawText(g, row.Cells[index].Text, Font, bounds, foreColor, TextFlags);
+                        DrawText(g, row.Cells[index].Text, x, y, columnWidth, rowHeight, color);
                     }
-                    x += column.Width;
+                    x += columnWidth;
                 }
-                y += rowHeight;
             }
         }
 
-        private static void DrawSortArrow(Graphics theGraphics, int theX, int theMiddleY, SortOrder theOrder)
+        private void DrawText(Graphics theGraphics, string theText, int theX, int theY, int theWidth, int theHeight, Color theColor)
         {
-            Point[] points = theOrder == SortOrder.Ascending
-                ? new Point[] { new Point(theX, theMiddleY + 2), new Point(theX + 8, theMiddleY + 2), new Point(theX + 4, theMiddleY - 2) }
-                : new Point[] { new Point(theX, theMiddleY - 2), new Point(theX + 8, theMiddleY - 2), new Point(theX + 4, theMiddleY + 2) };
-            theGraphics.FillPolygon(SystemBrushes.ControlDark, points);
+            TextRenderer.DrawText(theGraphics, theText, Font, new Rectangle(theX + 3, theY, theWidth - 6, theHeight), theColor, TextFlags);
         }
 
-        #endregion
-
-        #region Mouse
-
+        /// <summary>
+        /// A left click on a header sorts by its column and raises HeaderClick. A click on a row
+        /// selects it; with MultiSelect, Ctrl toggles it and Shift selects from the last clicked
+        /// row. A right click on a selected row keeps the selection.
+        /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
             Focus();
-            if (myColumnModel == null || myTableModel == null)
+            int column = e.Y < HeaderHeight ? ColumnAt(e.X) : -1;
+            if (column >= 0 && e.Button == MouseButtons.Left)
             {
-                return;
+                bool reverse = column == SortingColumn && myColumnModel.Columns[column].SortOrder == SortOrder.Ascending;
+                Sort(column, reverse ? SortOrder.Descending : SortOrder.Ascending, true);
+                HeaderClick?.Invoke(this, new HeaderMouseEventArgs(e));
             }
-            if (e.Y < HeaderHeight)
-            {
-                if (e.Button == MouseButtons.Left)
-                {
-                    myResizeColumn = HeaderEdgeAt(e.X);
-                    if (myResizeColumn >= 0)
-                    {
-                        myResizeStartX = e.X;
-                        myResizeStartWidth = myColumnModel.Columns[myResizeColumn].Width;
-                    }
-                    else
-                    {
-                        myPressedHeader = HeaderAt(e.X);
-                    }
-                }
-                return;
-            }
-
             int index = RowAt(e.Y);
-            Row row = index >= 0 ? myTableModel.Rows[index] : null;
-            if (e.Button == MouseButtons.Left && IsDoubleClick(row, e.Location))
-            {
-                CellMouseEventHandler handler = CellDoubleClick;
-                if (handler != null)
-                {
-                    handler(this, new CellMouseEventArgs(e));
-                }
-                return;
-            }
-            if (e.Button != MouseButtons.Left && e.Button != MouseButtons.Right)
+            if (index < 0 || (e.Button != MouseButtons.Left && e.Button != MouseButtons.Right))
             {
                 return;
             }
+            Row row = myTableModel.Rows[index];
             Selection selection = myTableModel.Selections;
-            if (row == null)
-            {
-                if (e.Button == MouseButtons.Left && ModifierKeys == Keys.None)
-                {
-                    selection.Clear();
-                }
-                return;
-            }
+            int anchor = ((IList)myTableModel.Rows).IndexOf(myAnchorRow);
             if (e.Button == MouseButtons.Right && selection.Contains(row))
             {
                 return;
             }
-            bool control = (ModifierKeys & Keys.Control) != 0;
-            bool shift = (ModifierKeys & Keys.Shift) != 0;
-            int anchor = myAnchorRow == null ? -1 : myTableModel.Rows.IndexOf(myAnchorRow);
-            if (myMultiSelect && control && e.Button == MouseButtons.Left)
+            if (MultiSelect && e.Button == MouseButtons.Left && (ModifierKeys & Keys.Control) != 0)
             {
                 selection.Toggle(row);
                 myAnchorRow = row;
             }
-            else if (myMultiSelect && shift && anchor >= 0)
+            else if (MultiSelect && (ModifierKeys & Keys.Shift) != 0 && anchor >= 0)
             {
                 selection.SelectCells(anchor, 0, index, 0);
             }
@@ -557,70 +333,23 @@ namespace XPTable.Models
             }
         }
 
-        protected override void OnMouseMove(MouseEventArgs e)
+        protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
-            base.OnMouseMove(e);
-            if (myResizeColumn >= 0)
+            base.OnMouseDoubleClick(e);
+            if (e.Button == MouseButtons.Left && RowAt(e.Y) >= 0)
             {
-                myColumnModel.Columns[myResizeColumn].Width = Math.Max(10, myResizeStartWidth + e.X - myResizeStartX);
-                return;
-            }
-            bool onEdge = myColumnModel != null && e.Y < HeaderHeight && HeaderEdgeAt(e.X) >= 0;
-            Cursor = onEdge ? Cursors.VSplit : Cursors.Default;
-        }
-
-        protected override void OnMouseUp(MouseEventArgs e)
-        {
-            base.OnMouseUp(e);
-            int pressed = myPressedHeader;
-            myPressedHeader = -1;
-            myResizeColumn = -1;
-            if (pressed >= 0 && e.Y >= 0 && e.Y < HeaderHeight && HeaderAt(e.X) == pressed)
-            {
-                Column column = myColumnModel.Columns[pressed];
-                bool reverse = (pressed == mySortingColumn && column.SortOrder == SortOrder.Ascending);
-                Sort(pressed, reverse ? SortOrder.Descending : SortOrder.Ascending, true);
-                HeaderMouseEventHandler handler = HeaderClick;
-                if (handler != null)
-                {
-                    handler(this, new HeaderMouseEventArgs(e));
-                }
+                CellDoubleClick?.Invoke(this, new CellMouseEventArgs(e));
             }
         }
 
-        private bool IsDoubleClick(Row theRow, Point thePoint)
+        /// <summary>The indices of the visible columns, left to right.</summary>
+        private IEnumerable<int> VisibleColumns()
         {
-            DateTime now = DateTime.Now;
-            Size area = SystemInformation.DoubleClickSize;
-            bool result = theRow != null && theRow == myLastClickRow &&
-                (now - myLastClickTime).TotalMilliseconds <= SystemInformation.DoubleClickTime &&
-                Math.Abs(thePoint.X - myLastClickPoint.X) <= area.Width &&
-                Math.Abs(thePoint.Y - myLastClickPoint.Y) <= area.Height;
-            myLastClickRow = result ? null : theRow;
-            myLastClickTime = now;
-            myLastClickPoint = thePoint;
-            return result;
-        }
-
-        #endregion
-
-        #region Hit testing
-
-        private List<int> VisibleColumns()
-        {
-            List<int> result = new List<int>();
-            for (int i = 0; i < ColumnCount; i++)
-            {
-                if (myColumnModel.Columns[i].Visible)
-                {
-                    result.Add(i);
-                }
-            }
-            return result;
+            return Enumerable.Range(0, ColumnCount).Where(theIndex => myColumnModel.Columns[theIndex].Visible);
         }
 
         /// <summary>The column whose header holds theX, or -1.</summary>
-        private int HeaderAt(int theX)
+        private int ColumnAt(int theX)
         {
             int x = 0;
             foreach (int index in VisibleColumns())
@@ -628,55 +357,17 @@ namespace XPTable.Models
                 x += myColumnModel.Columns[index].Width;
                 if (theX < x)
                 {
-                    return theX >= 0 ? index : -1;
-                }
-            }
-            return -1;
-        }
-
-        /// <summary>The column whose right edge is at theX, or -1.</summary>
-        private int HeaderEdgeAt(int theX)
-        {
-            int x = 0;
-            foreach (int index in VisibleColumns())
-            {
-                x += myColumnModel.Columns[index].Width;
-                if (Math.Abs(theX - x) <= ResizeMargin)
-                {
                     return index;
                 }
             }
             return -1;
         }
 
-        /// <summary>The row at theY, or -1.</summary>
+        /// <summary>The row shown at theY, or -1.</summary>
         private int RowAt(int theY)
         {
-            if (theY < HeaderHeight)
-            {
-                return -1;
-            }
             int index = myTopIndex + (theY - HeaderHeight) / RowHeight;
-            return index < RowCount ? index : -1;
-        }
-
-        #endregion
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                if (myTableModel != null)
-                {
-                    myTableModel.Changed -= HandleModelChanged;
-                    myTableModel.SelectionChanged -= HandleSelectionChanged;
-                }
-                if (myColumnModel != null)
-                {
-                    myColumnModel.Changed -= HandleModelChanged;
-                }
-            }
-            base.Dispose(disposing);
+            return theY >= HeaderHeight && index < RowCount ? index : -1;
         }
     }
 }
