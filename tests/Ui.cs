@@ -33,11 +33,21 @@ namespace VirtualCamera.Tests
 
         public static T Get<T>(object theTarget, string theField)
         {
+            return (T)Field(theTarget, theField).GetValue(theTarget);
+        }
+
+        public static void Set(object theTarget, string theField, object theValue)
+        {
+            Field(theTarget, theField).SetValue(theTarget, theValue);
+        }
+
+        private static FieldInfo Field(object theTarget, string theField)
+        {
             for (Type type = theTarget.GetType(); type != null; type = type.BaseType)
             {
                 FieldInfo field = type.GetField(theField, ALL);
                 if (field != null)
-                    return (T)field.GetValue(theTarget);
+                    return field;
             }
             throw new MissingFieldException(theField);
         }

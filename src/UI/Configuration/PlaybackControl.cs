@@ -312,7 +312,7 @@ namespace VirtualCamera.UI.Configuration
 			}
 			else if (theNewSource is MPEG4LiveDescription)
 			{
-				// Any content type other than Mpeg4 is matched against H.264 live sources.
+				// Any content type other than MPEG4 is matched against H.264 live sources.
 				theOldLiveSource	= this.SearchForExistingLiveSource(theItem, ((MPEG4LiveDescription)theNewSource).ContentType == MPEGContentType.MPEG4 ? CameraEngine.Data.FormatTypes.MPEG4 : CameraEngine.Data.FormatTypes.H264);
 			}
 
@@ -382,7 +382,7 @@ namespace VirtualCamera.UI.Configuration
 			}
 			else
 			{
-				// Every format other than MPEG4Video is searched as H.264.
+				// Every format other than MPEG4 is searched as H.264.
 				MPEGContentType type	= theFormat == CameraEngine.Data.FormatTypes.MPEG4 ? MPEGContentType.MPEG4 : MPEGContentType.H264;
 
 				foreach (MPEG4Description description in theItem.Channel.MPEG4)
