@@ -377,5 +377,227 @@ namespace VirtualCamera.Tests
             Assert.Equal(2, live.Channel);
             Assert.Empty(camera.Channels[0].MJPEG);
         }
+    
+        private string StatusText(IGenericVirtualCamera theCamera)
+        {
+            Table table = Ui.Get<Table>(CameraList, "tableDevices");
+            return table.TableModel.Rows.Cast<Row>().Single(r => r.Tag == theCamera).Cells[1].Text;
+        }
+
+        private bool Enabled(string theItem)
+        {
+            return Ui.Get<ToolStripItem>(myForm, theItem).Enabled;
+        }
+
+        [Fact]
+        public void StartAndStop_TheStatusColumnAndButtonsFollow_AndASharedPortShowsItsError()
+        {
+            VirtualCameraInstance first = AddBlankCamera(44001);
+            VirtualCameraInstance second = AddBlankCamera(44001);
+            SelectRows(CameraList, c => c == first);
+            Assert.True(Enabled("toolStripButtonStart"));
+            Assert.False(Enabled("toolStripButtonStop"));
+
+            Ui.Call(myForm, "toolStripButtonStart_Click", null, EventArgs.Empty);
+            Assert.True(first.VirtualCamera.IsStarted);
+            Assert.Equal(Resources.Device_Status_OK, StatusText(first));
+            Assert.False(Enabled("toolStripButtonStart"));
+            Assert.True(Enabled("toolStripButtonStop"));
+
+            SelectRows(CameraList, c => c == second);
+            Ui.Call(myForm, "toolStripButtonStart_Click", null, EventArgs.Empty);
+            Assert.Equal(Resources.Device_Status_PortConflict, StatusText(second));
+
+            SelectRows(CameraList, c => true);
+            Ui.Call(myForm, "toolStripButtonStop_Click", null, EventArgs.Empty);
+            Assert.False(first.VirtualCamera.IsStarted);
+            Assert.Equal(Resources.Device_Status_Stopped, StatusText(first));
+            Assert.Equal(Resources.Device_Status_Stopped, StatusText(second));
+            Assert.True(Enabled("toolStripButtonStart"));
+            Assert.False(Enabled("toolStripButtonStop"));
+        }
+
+        [Fact]
+        public void Remove_TakesTheSelectedCamerasAfterTheConfirmation()
+        {
+            VirtualCameraInstance kept = AddBlankCamera(44011);
+            VirtualCameraInstance removed = AddBlankCamera(44012);
+            removed.VirtualCamera.Start();
+            SelectRows(CameraList, c => c == removed);
+
+            Ui.WithDialogs(() => Ui.Call(myForm, "toolStripButtonRemove_Click", null, EventArgs.Empty), box => Ui.Click(box, "No"));
+            Assert.Equal(2, Cameras().Length);
+
+            Ui.WithDialogs(() => Ui.Call(myForm, "toolStripButtonRemove_Click", null, EventArgs.Empty), box => Ui.Click(box, "Yes"));
+            Assert.Equal(new[] { kept }, Cameras());
+            Assert.False(removed.VirtualCamera.IsStarted);
+            Assert.Equal(1, CameraList.Count);
+        }
+
+        [Fact]
+        public void Duplicate_AddsStoppedCopiesOnNewPortsAndSerials_AfterRefusingBadInput()
+        {
+            VirtualCameraInstance source = AddBlankCamera(44021);
+            source.Parameters.Parameters.Add(new CameraEngine.Config.VirtualParameter("Test.Marker", "source", false));
+            SelectRows(CameraList, c => c == source);
+            System.Collections.Generic.List<string> messages = new System.Collections.Generic.List<string>();
+
+            Ui.WithDialogs(() => Ui.Call(myForm, "toolStripMenuItemDuplicate_Click", null, EventArgs.Empty),
+                form =>
+                {
+                    Assert.Equal("44022", Ui.Get<TextBox>(form, "textBoxFirstPortNumber").Text);
+                    Assert.Equal("FF408C140002", Ui.Get<TextBox>(form, "textBoxSerialNumber").Text);
+                    Ui.Get<TextBox>(form, "textBoxNumberOfCopies").Text = "x";
+                    Ui.Click(form, "OK");
+                    Ui.Get<TextBox>(form, "textBoxNumberOfCopies").Text = "2";
+                    Ui.Get<TextBox>(form, "textBoxSerialNumber").Text = "FF408C";
+                    Ui.Click(form, "OK");
+                    Ui.Get<TextBox>(form, "textBoxSerialNumber").Text = "FF408C140005";
+                    Ui.Click(form, "OK");
+                }, Answer(messages), Answer(messages));
+
+            Assert.Equal(new[] { Resources.NumberOfCopies_Invalid, Resources.SerialNumber_LengthIsNot12 }, messages);
+            VirtualCameraInstance[] copies = Cameras().Where(c => c != source).ToArray();
+            Assert.Equal(new[] { 44022, 44023 }, copies.Select(c => c.HTTPPort));
+            Assert.Equal(new[] { "FF408C140005", "FF408C140006" }, copies.Select(c => c.Parameters.LookupParameter("Properties.System.SerialNumber").Value));
+            Assert.All(copies, c => Assert.Equal("source", c.Parameters.LookupParameter("Test.Marker").Value));
+            Assert.All(copies, c => Assert.False(c.VirtualCamera.IsStarted));
+        }
+
+        [Fact]
+        public void Revert_RestoresTheLastSavedState_AfterTheConfirmation()
+        {
+            VirtualCameraInstance camera = AddBlankCamera(44031);
+            camera.Description = "saved";
+            ServiceMgr.Instance.Engine.BackupVirtualCameraConfig(camera);
+            camera.Description = "changed";
+            camera.HTTPPort = 44032;
+            SelectRows(CameraList, c => c == camera);
+
+            Ui.WithDialogs(() => Ui.Call(myForm, "toolStripMenuItemRevert_Click", null, EventArgs.Empty), box => Ui.Click(box, "Yes"));
+
+            Assert.Equal("saved", camera.Description);
+            Assert.Equal(44031, camera.HTTPPort);
+        }
+    
+        [Fact]
+        public void Announce_TheRunningCamerasOnTheChosenInterface_AfterListingTheStoppedOnes()
+        {
+            VirtualCameraInstance running = AddBlankCamera(44051);
+            VirtualCameraInstance stopped = AddBlankCamera(44052);
+            running.VirtualCamera.Start();
+            SelectRows(CameraList, c => true);
+            log4net.Appender.MemoryAppender log = new log4net.Appender.MemoryAppender();
+            log4net.Config.BasicConfigurator.Configure(log);
+            System.Net.IPAddress chosen = null;
+
+            Ui.WithDialogs(() => Ui.Call(myForm, "toolStripButtonAnnounce_Click", null, EventArgs.Empty),
+                list =>
+                {
+                    ListView devices = Ui.Get<ListView>(list, "listViewDevices");
+                    Assert.Equal(Resources.Device_Status_Stopped, devices.Items.Cast<ListViewItem>().Single().SubItems[1].Text);
+                    Ui.Click(list, "OK");
+                },
+                announce =>
+                {
+                    chosen = (System.Net.IPAddress)Ui.Get<ComboBox>(announce, "comboBoxInterfaces").SelectedItem;
+                    Ui.Click(announce, "OK");
+                },
+                done => done.Close());
+
+            string[] announced = log.GetEvents().Select(e => e.RenderedMessage).Where(m => m.Contains("SSDP")).ToArray();
+            Assert.Single(announced);
+            Assert.Contains(":44051/ on interface " + chosen, announced[0]);
+            log4net.LogManager.ResetConfiguration();
+        }
+
+        [Fact]
+        public void StatusBar_CountsTheRunningCamerasSources_AboutOnceASecond()
+        {
+            VirtualCameraInstance camera = AddBlankCamera(44061);
+            CameraEngine.Config.MJPEG.MJPEGLiveSourceDescription live = new CameraEngine.Config.MJPEG.MJPEGLiveSourceDescription() { Address = "127.0.0.1", Port = myDevice.Port, Channel = 1 };
+            camera.Channels.Add(new CameraEngine.Config.Channel(new System.Collections.Generic.List<CameraEngine.Config.MPEG4.MPEG4Description>(), new CameraEngine.Data.MJPEG.SourceDescriptionList() { live }));
+            ToolStripItem liveInputs = Ui.Get<ToolStripItem>(myForm, "toolStripStatusLabelLiveInputs");
+            string none = liveInputs.Text;
+
+            camera.VirtualCamera.Start();
+            Pump(() => liveInputs.Text != none);
+            Assert.StartsWith(string.Format(Resources.MainForm_StatusBar_LiveInputs, 1, "").TrimEnd(')', '(', ' '), liveInputs.Text);
+            SelectRows(CameraList, c => c == camera);
+            Assert.Equal(string.Format(Resources.MainForm_StatusBar_SelectionCount, 1), Ui.Get<ToolStripItem>(myForm, "toolStripStatusLabelGenericDescription").Text);
+        }
+
+        [Fact]
+        public void Options_AreSaved_RefuseABadPort_AndANewRtpRangeReachesEveryCamera()
+        {
+            VirtualCameraInstance camera = AddBlankCamera(44071);
+            Settings saved = Settings.Default;
+            int port = saved.VirtualCamera_PortNumber, min = saved.RTP_Min_Port, max = saved.RTP_Max_Port;
+            bool advanced = saved.VirtualCamera_UseAdvancedRecording, tray = saved.MainForm_MinimizeToTray;
+            System.Collections.Generic.List<string> messages = new System.Collections.Generic.List<string>();
+            try
+            {
+                Ui.WithDialogs(() => Ui.Call(myForm, "toolStripMenuItemOptions_Click", null, EventArgs.Empty),
+                    options =>
+                    {
+                        Ui.Get<TextBox>(options, "textBoxDefaultPort").Text = "80a";
+                        Ui.Click(options, "OK");
+                        Ui.Get<TextBox>(options, "textBoxDefaultPort").Text = "45000";
+                        Ui.Get<TextBox>(options, "textBoxMinPort").Text = "52000";
+                        Ui.Get<TextBox>(options, "textBoxMaxPort").Text = "52099";
+                        Ui.Get<CheckBox>(options, "checkBoxEnabledAdvancedRecording").Checked = !advanced;
+                        Ui.Get<CheckBox>(options, "checkBoxMinimizeToTray").Checked = !tray;
+                        Ui.Click(options, "OK");
+                    }, Answer(messages));
+
+                Assert.Equal(new[] { Resources.PortNumber_Invalid }, messages);
+                Assert.Equal(45000, saved.VirtualCamera_PortNumber);
+                Assert.Equal(!advanced, saved.VirtualCamera_UseAdvancedRecording);
+                Assert.Equal(!tray, Ui.Get<NotifyIcon>(myForm, "notifyIconMainForm").Visible);
+                Assert.Equal(52000, camera.RTPSettings.RTPMinPort);
+                Assert.Equal(52099, camera.RTPSettings.RTPMaxPort);
+            }
+            finally
+            {
+                saved.VirtualCamera_PortNumber = port;
+                saved.RTP_Min_Port = min;
+                saved.RTP_Max_Port = max;
+                saved.VirtualCamera_UseAdvancedRecording = advanced;
+                saved.MainForm_MinimizeToTray = tray;
+                saved.Save();
+            }
+        }
+
+        [Fact]
+        public void View_TogglesPanelsAndFolders_SelectAllSelectsEveryRow_AndAboutShowsTheVersion()
+        {
+            AddBlankCamera(44081);
+            AddBlankCamera(44082);
+            ToolStripMenuItem details = Ui.Get<ToolStripMenuItem>(myForm, "toolStripMenuItemViewDetails");
+            details.Checked = !details.Checked;
+            Ui.Call(myForm, "toolStripMenuItemViewDetails_Click", null, EventArgs.Empty);
+            Assert.Equal(!details.Checked, Ui.Get<SplitContainer>(myForm, "splitContainerDevicesDetails").Panel2Collapsed);
+            ToolStripMenuItem folders = Ui.Get<ToolStripMenuItem>(myForm, "toolStripMenuItemViewItemBar");
+            folders.Checked = !folders.Checked;
+            Ui.Call(myForm, "toolStripMenuItemItemBar_Click", null, EventArgs.Empty);
+            Assert.Equal(!folders.Checked, Ui.Get<SplitContainer>(myForm, "splitContainerFolderDevices").Panel1Collapsed);
+
+            Label folder = Ui.Get<Label>(myForm, "labelCurrentFolder");
+            Ui.Call(myForm, "labelCurrentFolder_Click", null, EventArgs.Empty);
+            Assert.Equal(Resources.MainForm_Folder_Blueprints, folder.Text);
+            Ui.Call(myForm, "labelCurrentFolder_Click", null, EventArgs.Empty);
+            Assert.Equal(Resources.MainForm_Folder_VirtualCameras, folder.Text);
+
+            Ui.Call(myForm, "toolStripMenuItemSelectAll_Click", null, EventArgs.Empty);
+            Assert.Equal(2, CameraList.SelectionCount);
+            Assert.True(Enabled("toolStripButtonStart"));
+
+            string about = null;
+            Ui.WithDialogs(() => Ui.Call(myForm, "aboutToolStripMenuItem_Click", null, EventArgs.Empty),
+                form => { about = string.Join(" ", Ui.All(form).Select(c => c.Text)); Ui.Click(form, "OK"); });
+            Assert.Contains(typeof(MainForm).Assembly.GetName().Version.ToString(3), about);
+        }
+
+
     }
 }
