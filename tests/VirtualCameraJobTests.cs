@@ -599,5 +599,16 @@ namespace VirtualCamera.Tests
         }
 
 
+    
+        [Fact]
+        public void AWindowStartedWithAnId_NamesItInItsTitle()
+        {
+            using (MainForm form = new MainForm() { InstanceId = "7" })
+            {
+                form.Show();
+                Assert.EndsWith("id=7", form.Text);
+                form.Close();
+            }
+        }
     }
 }

@@ -222,6 +222,8 @@ namespace VirtualCamera.UI
     {
       // Restore current settings
       RestoreUserSettings();
+      // InstanceId is set after the constructor has built the title.
+      UpdateMainFormTitle();
 
       // Set default folder
       treeViewFolders.SelectedNode = treeViewFolders.Nodes[0];
