@@ -52,6 +52,16 @@ namespace VirtualCamera.UI
                     DeletePressed();
             };
             Controls.Add(tableDescriptions);
+
+            // A changed source sets the resolution and fps of every description on its channel.
+            RecordingManager.SourceChanged += delegate
+            {
+                foreach (Row row in tableDescriptions.TableModel.Rows)
+                {
+                    FillRow(row, (RecordingDescription)row.Tag);
+                }
+                tableDescriptions.Invalidate();
+            };
         }
 
         public RecordingDescription[] SelectedDescriptions
@@ -120,7 +130,7 @@ namespace VirtualCamera.UI
             if (mjpeg != null)
             {
                 resolution = mjpeg.Resolution;
-                fps = mjpeg.FPS.ToString();
+                fps = DataToStringHelper.FPSToString(mjpeg.FPS);
             }
             else
             {
@@ -128,7 +138,7 @@ namespace VirtualCamera.UI
                 if (source != null && source.MPEG4Settings != null)
                 {
                     resolution = source.MPEG4Settings.Resolution;
-                    fps = source.MPEG4Settings.FPS.ToString();
+                    fps = DataToStringHelper.FPSToString(source.MPEG4Settings.FPS);
                 }
             }
 
