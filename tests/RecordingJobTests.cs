@@ -104,15 +104,15 @@ namespace VirtualCamera.Tests
             Dictionary<string, string> final = null;
             string doneMessage = null;
 
-            Dialogs(() => Ui.Call(myForm, "toolStripButtonRecord_Click", null, EventArgs.Empty),
+            Ui.WithDialogs(() => Ui.Call(myForm, "toolStripButtonRecord_Click", null, EventArgs.Empty),
                 wizard =>
                 {
                     // An unreachable camera, then a wrong password: each is reported and the
                     // wizard stays on the camera page.
                     EnterCamera(wizard, "127.0.0.1:" + ClosedPort(), Password);
-                    Dialogs(() => Ui.Click(wizard, "Next"), box => { wizardMessages.Add(Ui.Message(box)); Ui.Click(box, "OK"); });
+                    Ui.WithDialogs(() => Ui.Click(wizard, "Next"), box => { wizardMessages.Add(Ui.Message(box)); Ui.Click(box, "OK"); });
                     EnterCamera(wizard, Address, "wrong");
-                    Dialogs(() => Ui.Click(wizard, "Next"), box => { wizardMessages.Add(Ui.Message(box)); Ui.Click(box, "OK"); });
+                    Ui.WithDialogs(() => Ui.Click(wizard, "Next"), box => { wizardMessages.Add(Ui.Message(box)); Ui.Click(box, "OK"); });
                     Assert.True(Ui.Get<TextBox>(wizard, "textBoxCameraAddress").Visible);
 
                     proposed = CompleteWizard(wizard, 2, FormatTypeContainer.MJPEG, "320x240", 10, "simple");
@@ -170,17 +170,17 @@ namespace VirtualCamera.Tests
             string editResolution = null, editFile = null, doneMessage = null;
             List<Dictionary<string, string>> samples = new List<Dictionary<string, string>>();
 
-            Dialogs(() => Ui.Call(myForm, "toolStripButtonRecord_Click", null, EventArgs.Empty),
+            Ui.WithDialogs(() => Ui.Call(myForm, "toolStripButtonRecord_Click", null, EventArgs.Empty),
                 form =>
                 {
                     Table table = Ui.Get<Table>(Ui.Get<RecordingDescriptionControl>(form, "recordingDescriptionControl"), "tableDescriptions");
-                    Dialogs(() => Ui.Click(form, "Add"), wizard => CompleteWizard(wizard, 1, FormatTypeContainer.MJPEG, "320x240", 10, "motion"));
-                    Dialogs(() => Ui.Click(form, "Add"), wizard => CompleteWizard(wizard, 1, FormatTypeContainer.MPEG4, "640x480", 15, "stream"));
+                    Ui.WithDialogs(() => Ui.Click(form, "Add"), wizard => CompleteWizard(wizard, 1, FormatTypeContainer.MJPEG, "320x240", 10, "motion"));
+                    Ui.WithDialogs(() => Ui.Click(form, "Add"), wizard => CompleteWizard(wizard, 1, FormatTypeContainer.MPEG4, "640x480", 15, "stream"));
                     added = Rows(table);
 
                     // Edit the MPEG-4 one: the wizard comes filled in; change its resolution.
                     table.TableModel.Selections.SelectCells(1, 0, 1, 0);
-                    Dialogs(() => Ui.Click(form, "Edit"), wizard =>
+                    Ui.WithDialogs(() => Ui.Click(form, "Edit"), wizard =>
                     {
                         Ui.Click(wizard, "Next");
                         Ui.Click(wizard, "Next");
@@ -199,11 +199,11 @@ namespace VirtualCamera.Tests
                     table.TableModel.Selections.SelectCells(0, 0, 0, 0);
                     Ui.Click(form, "Remove");
                     removed = Rows(table);
-                    Dialogs(() => Ui.Click(form, "Add"), wizard => CompleteWizard(wizard, 1, FormatTypeContainer.MJPEG, "320x240", 10, "motion"));
+                    Ui.WithDialogs(() => Ui.Click(form, "Add"), wizard => CompleteWizard(wizard, 1, FormatTypeContainer.MJPEG, "320x240", 10, "motion"));
                     addedBack = Rows(table);
 
                     Stopwatch watch = Stopwatch.StartNew();
-                    Dialogs(() => Ui.Click(form, "Record"),
+                    Ui.WithDialogs(() => Ui.Click(form, "Record"),
                         status => StopAfter(status, TimeSpan.FromSeconds(4.5), delegate
                         {
                             samples.Add(Sample(status, watch.Elapsed.TotalSeconds < 2.5 ? "motion.vcc" : "stream.vcc"));
@@ -251,12 +251,12 @@ namespace VirtualCamera.Tests
             List<Form> seen = null;
             string message = null;
 
-            Dialogs(() => Ui.Call(myForm, "toolStripButtonRecord_Click", null, EventArgs.Empty),
+            Ui.WithDialogs(() => Ui.Call(myForm, "toolStripButtonRecord_Click", null, EventArgs.Empty),
                 form =>
                 {
                     RecordingManager.AddNewDescription(Description(new MJPEGRecordingDescription(), twice));
                     RecordingManager.AddNewDescription(Description(new MPEG4RecordingDescription(), twice));
-                    seen = Dialogs(() => Ui.Click(form, "Record"), box => { message = Ui.Message(box); Ui.Click(box, "OK"); });
+                    seen = Ui.WithDialogs(() => Ui.Click(form, "Record"), box => { message = Ui.Message(box); Ui.Click(box, "OK"); });
                     Ui.Click(form, "Close");
                 });
 
@@ -289,11 +289,11 @@ namespace VirtualCamera.Tests
             AddCamera();
             string[][] offered = null, shown = null;
 
-            Dialogs(() => Ui.Call(myForm, "toolStripButtonEditItem_Click", null, EventArgs.Empty),
+            Ui.WithDialogs(() => Ui.Call(myForm, "toolStripButtonEditItem_Click", null, EventArgs.Empty),
                 configure =>
                 {
                     PlaybackControl page = ShowPage<PlaybackControl>(configure, "NodeBasicPlayback");
-                    Dialogs(() => Ui.Get<Button>(page, "buttonAddRecording").PerformClick(),
+                    Ui.WithDialogs(() => Ui.Get<Button>(page, "buttonAddRecording").PerformClick(),
                         select =>
                         {
                             Table files = Ui.Get<Table>(Ui.Get<PlaybackSourcesControl>(Ui.Get<RecordingFileBrowserControl>(select, "recordingFileBrowserControl"), "playbackSourcesControl"), "tableSources");
@@ -353,13 +353,13 @@ namespace VirtualCamera.Tests
             string[] offered = null, before = null;
             Dictionary<string, string> after = null;
 
-            Dialogs(() => Ui.Call(myForm, "toolStripButtonEditItem_Click", null, EventArgs.Empty),
+            Ui.WithDialogs(() => Ui.Call(myForm, "toolStripButtonEditItem_Click", null, EventArgs.Empty),
                 configure =>
                 {
                     ParametersControl page = ShowPage<ParametersControl>(configure, "NodeBasicParameters");
                     Table parameters = Ui.Get<Table>(page, "tableParameters");
                     before = Rows(parameters).Select(r => r[0]).ToArray();
-                    Dialogs(() => Ui.Get<Button>(page, "buttonImport").PerformClick(),
+                    Ui.WithDialogs(() => Ui.Get<Button>(page, "buttonImport").PerformClick(),
                         wizard =>
                         {
                             Ui.Get<RadioButton>(wizard, "radioButtonSourceRecording").Checked = true;
@@ -424,63 +424,6 @@ namespace VirtualCamera.Tests
         #endregion
 
         #region Helpers
-
-        /// <summary>
-        /// Like Ui.WithDialogs, but it can be nested in a handler: only dialogs that open during
-        /// the step are handed on, none while a handler is still running, and a handler that fails
-        /// closes its dialog. The "connecting to camera" box is left alone; it closes itself when
-        /// the connection ends. Returns the dialogs handed on or closed.
-        /// </summary>
-        private static List<Form> Dialogs(Action theStep, params Action<Form>[] theHandlers)
-        {
-            // Dialogs already open (those of an outer step) are not this step's.
-            List<Form> before = Application.OpenForms.Cast<Form>().ToList();
-            List<Form> seen = new List<Form>();
-            Queue<Action<Form>> handlers = new Queue<Action<Form>>(theHandlers);
-            bool busy = false;
-            ExceptionDispatchInfo failure = null;
-            using (Timer timer = new Timer() { Interval = 50 })
-            {
-                timer.Tick += delegate
-                {
-                    if (busy)
-                        return;
-                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible
-                        && !before.Contains(f) && !seen.Contains(f) && !(f is ConnectingToCameraForm));
-                    if (dialog == null)
-                        return;
-                    seen.Add(dialog);
-                    if (handlers.Count == 0)
-                    {
-                        dialog.Close();
-                        return;
-                    }
-                    busy = true;
-                    try
-                    {
-                        handlers.Dequeue()(dialog);
-                    }
-                    catch (Exception e)
-                    {
-                        // A failed handler closes its dialog so the step can end; the failure is
-                        // raised once it has.
-                        if (failure == null)
-                            failure = ExceptionDispatchInfo.Capture(e);
-                        dialog.Close();
-                    }
-                    finally
-                    {
-                        busy = false;
-                    }
-                };
-                timer.Start();
-                theStep();
-            }
-            if (failure != null)
-                failure.Throw();
-            Assert.Empty(handlers);
-            return seen;
-        }
 
         private static T OpenDialog<T>() where T : Form
         {

@@ -89,19 +89,28 @@ namespace VirtualCamera.Tests
             return null;
         }
 
+        private static int myDepth;
+
         /// <summary>
         /// Runs the step; each modal dialog that it opens is handed to the next handler, which
-        /// must close it. Returns the dialogs in the order they opened.
+        /// must close it. Dialogs open before the step, and the connecting box that closes
+        /// itself, are left alone; a step run inside a handler answers its own dialogs. Returns
+        /// the dialogs in the order they opened.
         /// </summary>
         public static List<Form> WithDialogs(Action theStep, params Action<Form>[] theHandlers)
         {
+            List<Form> before = Application.OpenForms.Cast<Form>().ToList();
             List<Form> seen = new List<Form>();
             Queue<Action<Form>> handlers = new Queue<Action<Form>>(theHandlers);
             Exception failure = null;
+            int depth = ++myDepth;
             Timer timer = new Timer() { Interval = 50 };
             timer.Tick += delegate
             {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !seen.Contains(f));
+                if (depth != myDepth)
+                    return;
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible
+                    && !before.Contains(f) && !seen.Contains(f) && !(f is VirtualCamera.UI.ConnectingToCameraForm));
                 if (dialog == null)
                     return;
                 seen.Add(dialog);
@@ -136,6 +145,7 @@ namespace VirtualCamera.Tests
             finally
             {
                 timer.Dispose();
+                myDepth--;
                 Application.ThreadException -= onError;
             }
             if (failure != null)
