@@ -43,6 +43,9 @@ namespace VirtualCamera.Tests
             // Blueprints are named after the test run, so the shared library's other files are left alone.
             myName = "PJT " + Guid.NewGuid().ToString("N").Substring(0, 8);
             myLastFolder = Settings.Default.LastFolder_Projects;
+            // The file dialogs open here; otherwise Mono's dialog goes to the folder it last
+            // showed, which a previous run may have deleted.
+            Settings.Default.LastFolder_Projects = myFolder;
             myStartOnLoad = Settings.Default.VirtualCamera_StartOnLoad;
             myForm = new MainForm();
             Show(myForm);
