@@ -297,7 +297,7 @@ namespace VirtualCamera.Tests
                         select =>
                         {
                             Table files = Ui.Get<Table>(Ui.Get<PlaybackSourcesControl>(Ui.Get<RecordingFileBrowserControl>(select, "recordingFileBrowserControl"), "playbackSourcesControl"), "tableSources");
-                            WaitFor(() => files.RowCount == 2);
+                            Ui.WaitFor(() => files.RowCount == 2, 10);
                             offered = Rows(files);
                             files.TableModel.Selections.SelectCells(0, 0, 1, 0);
                             Ui.Click(select, "OK");
@@ -325,7 +325,7 @@ namespace VirtualCamera.Tests
             AssertPlays(reopened, motion, stream);
             // The main window's status bar counts both files as inputs of the started camera.
             ToolStripStatusLabel fileInputs = Ui.Get<ToolStripStatusLabel>(myForm, "toolStripStatusLabelFileInputs");
-            WaitFor(() => fileInputs.Text == string.Format(Resources.MainForm_StatusBar_FileInputs, 2, DataToStringHelper.BytesPerSecondToString(0)));
+            Ui.WaitFor(() => fileInputs.Text == string.Format(Resources.MainForm_StatusBar_FileInputs, 2, DataToStringHelper.BytesPerSecondToString(0)), 10);
         }
 
         private static void AssertPlays(VirtualCameraInstance theCamera, string theMJPEGFile, string theMPEG4File)
@@ -366,7 +366,7 @@ namespace VirtualCamera.Tests
                             Ui.Get<CheckBox>(wizard, "checkBoxSelectAll").Checked = false;
                             Ui.Click(wizard, "Next");
                             Table files = Ui.Get<Table>(Ui.Get<PlaybackSourcesControl>(Ui.Get<RecordingFileBrowserControl>(wizard, "recordingFileBrowserControl"), "playbackSourcesControl"), "tableSources");
-                            WaitFor(() => files.RowCount == 1);
+                            Ui.WaitFor(() => files.RowCount == 1, 10);
                             files.TableModel.Selections.SelectCells(0, 0, 0, 0);
                             Ui.Click(wizard, "Next");
 
@@ -428,18 +428,6 @@ namespace VirtualCamera.Tests
         private static T OpenDialog<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().Single();
-        }
-
-        /// <summary>Runs the message loop until the condition holds (10 s at most).</summary>
-        private static void WaitFor(Func<bool> theCondition)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!theCondition())
-            {
-                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(10), "timed out");
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
         }
 
         /// <summary>
@@ -596,7 +584,7 @@ namespace VirtualCamera.Tests
         {
             // The camera details of a selection are drawn from the engine status, which the main
             // window first gets half a second after it loads.
-            WaitFor(() => Ui.Get<CameraEngine.Statistics.CameraEngineInformation>(Ui.Get<CameraDetailControl>(myForm, "cameraDetailControl"), "myEngineInformation") != null);
+            Ui.WaitFor(() => Ui.Get<CameraEngine.Statistics.CameraEngineInformation>(Ui.Get<CameraDetailControl>(myForm, "cameraDetailControl"), "myEngineInformation") != null, 10);
             Engine engine = ServiceMgr.Instance.Engine;
             VirtualCameraConfig config = ServiceMgr.Instance.VirtualCameraFactory.CreateFromBlank(1, engine.GetUnusedPortNumber(),
                 engine.GetUnusedSerialNumber(), true, IPAddress.Any, false, null).Single();

@@ -89,6 +89,20 @@ namespace VirtualCamera.Tests
             return null;
         }
 
+        /// <summary>
+        /// Runs the message loop until the condition holds, failing after the given seconds.
+        /// </summary>
+        public static void WaitFor(Func<bool> theCondition, int theSeconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(theSeconds);
+            while (!theCondition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
         private static int myDepth;
 
         /// <summary>

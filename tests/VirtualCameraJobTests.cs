@@ -25,18 +25,7 @@ namespace VirtualCamera.Tests
             myForm = new MainForm();
             myForm.Show();
             // The details panel needs the engine's first statistics before a selection.
-            Pump(() => Ui.Get<object>(Ui.Get<CameraDetailControl>(myForm, "cameraDetailControl"), "myEngineInformation") != null);
-        }
-
-        private static void Pump(Func<bool> theDone)
-        {
-            DateTime end = DateTime.Now.AddSeconds(5);
-            while (!theDone())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
+            Ui.WaitFor(() => Ui.Get<object>(Ui.Get<CameraDetailControl>(myForm, "cameraDetailControl"), "myEngineInformation") != null, 5);
         }
 
         public void Dispose()
@@ -521,7 +510,7 @@ namespace VirtualCamera.Tests
             string none = liveInputs.Text;
 
             camera.VirtualCamera.Start();
-            Pump(() => liveInputs.Text != none);
+            Ui.WaitFor(() => liveInputs.Text != none, 5);
             Assert.StartsWith(string.Format(Resources.MainForm_StatusBar_LiveInputs, 1, "").TrimEnd(')', '(', ' '), liveInputs.Text);
             SelectRows(CameraList, c => c == camera);
             Assert.Equal(string.Format(Resources.MainForm_StatusBar_SelectionCount, 1), Ui.Get<ToolStripItem>(myForm, "toolStripStatusLabelGenericDescription").Text);
