@@ -406,6 +406,41 @@ namespace VirtualCamera.Tests
             Assert.False(Enabled("toolStripButtonStop"));
         }
 
+        /// <summary>
+        /// Mono's shell launch first tries the URL as a path under the current folder, so an
+        /// executable at "http:/localhost:port" there takes the browser's place and records the launch.
+        /// </summary>
+        [Fact]
+        public void Browse_OpensTheSingleRunningCameraOnLocalhost()
+        {
+            VirtualCameraInstance camera = AddBlankCamera(44005);
+            SelectRows(CameraList, c => c == camera);
+            Assert.False(Enabled("toolStripButtonBrowse"));
+            camera.VirtualCamera.Start();
+            SelectRows(CameraList, c => c == camera);
+            Assert.True(Enabled("toolStripButtonBrowse"));
+
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Browse" + Guid.NewGuid().ToString("N"));
+            string browser = System.IO.Path.Combine(folder, "http:", "localhost:44005");
+            string opened = System.IO.Path.Combine(folder, "opened");
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(browser));
+            System.IO.File.WriteAllText(browser, "#!/bin/sh\necho \"$0\" > " + opened + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + browser).WaitForExit();
+            string current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                Ui.Get<ToolStripItem>(myForm, "toolStripButtonBrowse").PerformClick();
+                Ui.WaitFor(() => System.IO.File.Exists(opened) && System.IO.File.ReadAllText(opened).EndsWith("\n"), 10);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+            }
+            Assert.Equal(folder + "/http://localhost:44005", System.IO.File.ReadAllText(opened).Trim());
+            System.IO.Directory.Delete(folder, true);
+        }
+
         [Fact]
         public void Remove_TakesTheSelectedCamerasAfterTheConfirmation()
         {
