@@ -143,6 +143,7 @@ namespace VirtualCamera.Tests
             Assert.Equal(new[] { "FF408C140001", "FF408C140002", "FF408C140003" }, cameras.Select(c => c.Parameters.LookupParameter("Properties.System.SerialNumber").Value));
             Assert.All(cameras, c => Assert.True(c.VirtualCamera.IsStarted));
             Assert.All(cameras, c => Assert.NotNull(c.Parameters.LookupParameter("Network.UPnP.FriendlyName")));
+            Assert.Equal(string.Format(Resources.MainForm_StatusBar_ItemCount, 3), Ui.Get<ToolStripItem>(myForm, "toolStripStatusLabelGenericDescription").Text);
         }
 
         [Fact]
@@ -619,7 +620,8 @@ namespace VirtualCamera.Tests
             string about = null;
             Ui.WithDialogs(() => Ui.Call(myForm, "aboutToolStripMenuItem_Click", null, EventArgs.Empty),
                 form => { about = string.Join(" ", Ui.All(form).Select(c => c.Text)); Ui.Click(form, "OK"); });
-            Assert.Contains(typeof(MainForm).Assembly.GetName().Version.ToString(3), about);
+            // The version stands alone, with no source revision appended to it.
+            Assert.Contains(" " + typeof(MainForm).Assembly.GetName().Version.ToString(3) + " ", about);
         }
 
 

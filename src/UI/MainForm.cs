@@ -695,6 +695,7 @@ namespace VirtualCamera.UI
             }
           }
           ProjectIsChanged = true;
+          UpdateSelectionStatus();
         }
       }
     }
@@ -726,6 +727,7 @@ namespace VirtualCamera.UI
             ServiceMgr.Instance.Engine.AddVirtualCamera(newCamera);
 
           ProjectIsChanged = true;
+          UpdateSelectionStatus();
         }
       }
     }
