@@ -594,6 +594,34 @@ namespace VirtualCamera.Tests
         }
 
         [Fact]
+        public void Settings_KeepTheirDefaultsAndAChangedValue_AfterASaveAndANewStart()
+        {
+            // The test run's own settings file is removed before and after, so every setting
+            // starts at its default.
+            Action removeFiles = () =>
+            {
+                string folder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+                foreach (string file in System.IO.Directory.GetFiles(folder, "user.config", System.IO.SearchOption.AllDirectories).Where(f => f.Contains("VirtualCamera.Tests")))
+                    System.IO.File.Delete(file);
+            };
+            removeFiles();
+            try
+            {
+                Settings first = new Settings();
+                first.VirtualCamera_PortNumber = 40500;
+                first.Save();
+
+                Settings next = new Settings();
+                Assert.Equal(40500, next.VirtualCamera_PortNumber);
+                Assert.Equal("FF408C140001", next.VirtualCamera_SerialNumber);
+            }
+            finally
+            {
+                removeFiles();
+            }
+        }
+
+        [Fact]
         public void View_TogglesPanelsAndFolders_SelectAllSelectsEveryRow_AndAboutShowsTheVersion()
         {
             AddBlankCamera(44081);
