@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -53,12 +54,16 @@ namespace VirtualCamera.Tests
         }
 
         /// <summary>
-        /// Clicks the button whose text, without its mnemonic, starts with the given text.
+        /// Clicks the button whose text, without its mnemonic, starts with the given text, after
+        /// checking that its centre lies inside its form, where a user can click it.
         /// </summary>
         public static void Click(Control theRoot, string theText)
         {
             Button button = All(theRoot).OfType<Button>().First(b => b.Visible && b.Text.Replace("&", "").StartsWith(theText));
             Assert.True(button.Enabled, theText + " is disabled");
+            Form form = button.FindForm();
+            Point centre = new Point(button.Width / 2, button.Height / 2);
+            Assert.True(form.ClientRectangle.Contains(form.PointToClient(button.PointToScreen(centre))), theText + " lies outside " + form.GetType().Name);
             button.PerformClick();
         }
 

@@ -314,7 +314,10 @@ namespace VirtualCamera.Tests
                 Ui.Get<CheckBox>(wizard, "checkBoxSelectAll").Checked = true;
                 TreeView tree = Ui.Get<TreeView>(Ui.Get<Control>(wizard, "parameterTreeControl"), "treeViewParameters");
                 TreeNode image = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Image");
-                Ui.Call(tree, "ToggleNode", tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Brand"));
+                TreeNode brand = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Brand");
+                ClickNode(tree, brand, TreeViewHitTestLocations.PlusMinus);
+                Assert.Equal(1, brand.StateImageIndex);
+                ClickNode(tree, brand, TreeViewHitTestLocations.StateImage);
                 Ui.Call(tree, "ToggleNode", image.Nodes[0]);
                 Assert.Equal(2, image.StateImageIndex);
                 Ui.Click(wizard, "Next");
@@ -324,6 +327,14 @@ namespace VirtualCamera.Tests
             Assert.Null(camera.Parameters.LookupParameter("Brand.ProdShortName"));
             Assert.Null(camera.Parameters.LookupParameter("Image.I0.Appearance.Resolution"));
             Assert.NotNull(camera.Parameters.LookupParameter("Image.I1.Appearance.Resolution"));
+        }
+
+        /// <summary>Clicks the node at the first point where the tree shows the given part of it.</summary>
+        private static void ClickNode(TreeView theTree, TreeNode theNode, TreeViewHitTestLocations thePart)
+        {
+            int y = theNode.Bounds.Top + theNode.Bounds.Height / 2;
+            int x = Enumerable.Range(0, theNode.Bounds.Left).First(i => theTree.HitTest(i, y).Location == thePart);
+            Ui.Call(theTree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(theNode, MouseButtons.Left, 1, x, y));
         }
 
         private Action<Form> AddLiveSource(CameraEngine.Data.FormatTypes theFormat)

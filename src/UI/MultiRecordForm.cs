@@ -45,9 +45,9 @@ namespace VirtualCamera.UI
             recordingDescriptionControl.EditDescription += EditDescription;
             recordingDescriptionControl.DeletePressed += RecordingManager.RemoveSelectedDescriptions;
 
+            ClientSize = new Size(624, 319);
             Controls.AddRange(new Control[] { recordingDescriptionControl, buttonAdd, buttonEdit, buttonRemove, buttonRecord, buttonClose });
             Text = Resources.Recording_RecordingDialogLabel;
-            ClientSize = new Size(624, 319);
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;

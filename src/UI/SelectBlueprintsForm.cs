@@ -24,9 +24,9 @@ namespace VirtualCamera.UI
             deviceControlBlueprints.SelectionChanged += delegate { buttonOK.Enabled = deviceControlBlueprints.SelectionCount == 1; };
             deviceControlBlueprints.RowDoubleClicked += delegate { if (buttonOK.Enabled) buttonOK.PerformClick(); };
 
+            ClientSize = new Size(584, 341);
             Controls.AddRange(new Control[] { deviceControlBlueprints, buttonOK, buttonCancel });
             Text = Properties.Resources.MainForm_Folder_Blueprints;
-            ClientSize = new Size(584, 341);
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;

@@ -29,8 +29,8 @@ namespace VirtualCamera.UI
             buttonOK = new Button() { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(256, 224), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
             buttonCancel = new Button() { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(337, 224), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
 
-            Controls.AddRange(new Control[] { labelDescription, listViewDevices, buttonOK, buttonCancel });
             ClientSize = new Size(424, 259);
+            Controls.AddRange(new Control[] { labelDescription, listViewDevices, buttonOK, buttonCancel });
             MinimizeBox = false;
             MaximizeBox = false;
             ShowInTaskbar = false;

@@ -25,9 +25,9 @@ namespace VirtualCamera.UI.Configuration
             recordingFileBrowserControl.SelectionChanged += delegate { buttonOK.Enabled = recordingFileBrowserControl.SelectionCount > 0; };
             recordingFileBrowserControl.DoubleClickRow += delegate { if (buttonOK.Enabled) buttonOK.PerformClick(); };
 
+            ClientSize = new Size(584, 361);
             Controls.AddRange(new Control[] { recordingFileBrowserControl, buttonOK, buttonCancel });
             Text = "Select Recorded File";
-            ClientSize = new Size(584, 361);
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;

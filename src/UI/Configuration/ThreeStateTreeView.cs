@@ -97,8 +97,8 @@ namespace VirtualCamera.UI.Configuration
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
         {
             base.OnNodeMouseClick(e);
-            // The state image stands left of the node's text.
-            if (e.Button == MouseButtons.Left && e.X < e.Node.Bounds.Left)
+            // Only a click on the state image toggles; the +/- sign beside it only opens or closes.
+            if (e.Button == MouseButtons.Left && HitTest(e.Location).Location == TreeViewHitTestLocations.StateImage)
             {
                 ToggleNode(e.Node);
             }
