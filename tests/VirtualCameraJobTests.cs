@@ -664,7 +664,39 @@ namespace VirtualCamera.Tests
         }
 
 
-    
+        [Fact]
+        public void ColumnWidth_DraggedAtTheHeaderBorder_IsKeptForTheNextWindow_AndAHeaderClickStillSorts()
+        {
+            Table table = Ui.Get<Table>(CameraList, "tableDevices");
+            Column name = table.ColumnModel.Columns.Cast<Column>().First(c => c.Visible);
+            int width = name.Width;
+            SortOrder order = name.SortOrder;
+            ColumnSettings[] saved = Settings.Default.DeviceView_VirtualCamera;
+            try
+            {
+                Ui.Call(table, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, width, 5, 0));
+                Ui.Call(table, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, width + 60, 5, 0));
+                Ui.Call(table, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, width + 60, 5, 0));
+                Assert.Equal(width + 60, name.Width);
+                Assert.Equal(order, name.SortOrder);
+                Ui.Call(table, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, width / 2, 5, 0));
+                Assert.NotEqual(order, name.SortOrder);
+
+                Ui.Call(myForm, "SaveUserSettings");
+                using (MainForm next = new MainForm())
+                {
+                    next.Show();
+                    Table nextTable = Ui.Get<Table>(Ui.Get<DeviceControl>(next, "deviceControl"), "tableDevices");
+                    Assert.Equal(width + 60, nextTable.ColumnModel.Columns.Cast<Column>().Single(c => c.Text == name.Text).Width);
+                    next.Close();
+                }
+            }
+            finally
+            {
+                Settings.Default.DeviceView_VirtualCamera = saved;
+            }
+        }
+
         [Fact]
         public void AWindowStartedWithAnId_NamesItInItsTitle()
         {

@@ -1,5 +1,6 @@
 // A small replacement for the XPTable table control, written from the program's callers.
-// The control: draws the headers and rows, selects rows by mouse, scrolls, sorts and raises the events.
+// The control: draws the headers and rows, selects rows by mouse, scrolls, sorts, resizes columns and
+// raises the events.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,10 +14,14 @@ namespace XPTable.Models
 {
     /// <summary>
     /// Shows the visible columns of ColumnModel as headers and, below them, one line per row of
-    /// TableModel. A click on a header sorts by that column (again: the other way round).
+    /// TableModel. A click on a header sorts by that column (again: the other way round); dragging
+    /// a header's right border sets that column's width.
     /// </summary>
     public class Table : Control, ISupportInitialize
     {
+        /// <summary>How far from a header's right border, in pixels, a drag still resizes.</summary>
+        private const int ResizeMargin = 3;
+
         private const TextFormatFlags TextFlags = TextFormatFlags.Left | TextFormatFlags.VerticalCenter |
             TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix;
 
@@ -27,6 +32,8 @@ namespace XPTable.Models
         private int myUpdateCount;
         private int myTopIndex;
         private Row myAnchorRow;
+        private int myResizingColumn = -1;
+        private int myResizeOffset;
 
         public event CellMouseEventHandler CellDoubleClick;
 
@@ -290,7 +297,8 @@ namespace XPTable.Models
         }
 
         /// <summary>
-        /// A left click on a header sorts by its column and raises HeaderClick. A click on a row
+        /// A left press on a header's right border starts resizing that column. Elsewhere, a left
+        /// click on a header sorts by its column and raises HeaderClick. A click on a row
         /// selects it; with MultiSelect, Ctrl toggles it and Shift selects from the last clicked
         /// row. A right click on a selected row keeps the selection.
         /// </summary>
@@ -298,6 +306,13 @@ namespace XPTable.Models
         {
             base.OnMouseDown(e);
             Focus();
+            int border = e.Y < HeaderHeight ? BorderAt(e.X) : -1;
+            if (border >= 0 && e.Button == MouseButtons.Left)
+            {
+                myResizingColumn = border;
+                myResizeOffset = myColumnModel.Columns[border].Width - e.X;
+                return;
+            }
             int column = e.Y < HeaderHeight ? ColumnAt(e.X) : -1;
             if (column >= 0 && e.Button == MouseButtons.Left)
             {
@@ -333,6 +348,27 @@ namespace XPTable.Models
             }
         }
 
+        /// <summary>While resizing, the column's right border follows the mouse; otherwise the cursor
+        /// shows where a header border can be dragged.</summary>
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (myResizingColumn >= 0)
+            {
+                myColumnModel.Columns[myResizingColumn].Width = e.X + myResizeOffset;
+            }
+            else
+            {
+                Cursor = e.Y < HeaderHeight && BorderAt(e.X) >= 0 ? Cursors.VSplit : Cursors.Default;
+            }
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            myResizingColumn = -1;
+        }
+
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
             base.OnMouseDoubleClick(e);
@@ -356,6 +392,21 @@ namespace XPTable.Models
             {
                 x += myColumnModel.Columns[index].Width;
                 if (theX < x)
+                {
+                    return index;
+                }
+            }
+            return -1;
+        }
+
+        /// <summary>The visible column whose header's right border lies within ResizeMargin of theX, or -1.</summary>
+        private int BorderAt(int theX)
+        {
+            int x = 0;
+            foreach (int index in VisibleColumns())
+            {
+                x += myColumnModel.Columns[index].Width;
+                if (Math.Abs(theX - x) <= ResizeMargin)
                 {
                     return index;
                 }
