@@ -63,10 +63,10 @@ namespace VirtualCamera
             {
                 try
                 {
-                    // Fallback if the detailed dialog fails; the arguments put the product name in
-                    // the text and the message in the title.
-                    result = MessageBox.Show(Application.ProductName,
-                        Properties.Resources.ExceptionHandler_Fatal_WinFormsError, MessageBoxButtons.RetryCancel,
+                    // Fallback if the detailed dialog fails: the message as text, the product name
+                    // as title.
+                    result = MessageBox.Show(Properties.Resources.ExceptionHandler_Fatal_WinFormsError,
+                        Application.ProductName, MessageBoxButtons.RetryCancel,
                         MessageBoxIcon.Error);
                 }
                 catch
@@ -103,8 +103,8 @@ namespace VirtualCamera
                 try
                 {
                     result = MessageBox.Show(
-                        Application.ProductName,
                         string.Format(Properties.Resources.ExceptionHandler_Fatal_NonUINoEventLog, ex.Message),
+                        Application.ProductName,
                         MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
                 }
                 catch
@@ -132,10 +132,12 @@ namespace VirtualCamera
             if (!EventLog.SourceExists("ThreadException"))
                 EventLog.CreateEventSource("ThreadException", "Application");
 
-            EventLog log = new EventLog();
-            log.Source = Application.ProductName;
-            // Fills the format with the assembly full name as {0} and the exception as {1}.
-            log.WriteEntry(string.Format(errorFormat, Assembly.GetExecutingAssembly().FullName, ex), entryType);
+            using (EventLog log = new EventLog())
+            {
+                log.Source = "ThreadException";
+                // Fills the format with the assembly full name as {0} and the exception as {1}.
+                log.WriteEntry(string.Format(errorFormat, Assembly.GetExecutingAssembly().FullName, ex), entryType);
+            }
         }
         #endregion
 

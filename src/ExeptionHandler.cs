@@ -102,9 +102,11 @@ namespace VirtualCamera
             if(!EventLog.SourceExists("ThreadException"))
                 EventLog.CreateEventSource("ThreadException", "Application");
 
-            EventLog log = new EventLog() { Source = Application.ProductName };
-            // The format gets the assembly's full name as {0} and the exception text as {1}.
-            log.WriteEntry(string.Format(errorFormat, Assembly.GetExecutingAssembly().FullName, ex), entryType);
+            using(EventLog log = new EventLog() { Source = "ThreadException" })
+            {
+                // The format gets the assembly's full name as {0} and the exception text as {1}.
+                log.WriteEntry(string.Format(errorFormat, Assembly.GetExecutingAssembly().FullName, ex), entryType);
+            }
         }
 
         static DialogResult ShowThreadExceptionDialog(string title, Exception e, bool errorIsLogged)

@@ -22,6 +22,7 @@ namespace VirtualCamera
         private static SingleInstanceApplication Instance;
         private static MainForm myMainForm = null;
         private static Mutex myInstallerMutex = null;
+        private static bool myInstallerMutexOwned = false;
         private static ILog log = null;
 
         // We used to be a "Console" application, so need attribute to tell compiler we are STA (Single-Threaded Apartment).
@@ -156,8 +157,8 @@ namespace VirtualCamera
             {
                 // The mutex is only created for the shared window, not for id instances. A failure
                 // is logged and startup continues without it, and the null check at shutdown
-                // covers that case.
-                myInstallerMutex = new Mutex(true, INSTALLER_MUTEX);
+                // covers that case. Ownership is not granted while another process holds it.
+                myInstallerMutex = new Mutex(true, INSTALLER_MUTEX, out myInstallerMutexOwned);
             }
             catch (Exception exception)
             {
@@ -195,9 +196,9 @@ namespace VirtualCamera
         {
             if (myInstallerMutex != null)
             {
-                // The mutex was created with initial ownership by this thread, so it is released
-                // before it is closed.
-                myInstallerMutex.ReleaseMutex();
+                // Only a mutex this thread was granted at startup is released before it is closed.
+                if (myInstallerMutexOwned)
+                    myInstallerMutex.ReleaseMutex();
                 myInstallerMutex.Close();
             }
             SaveProperties();

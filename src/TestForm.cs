@@ -41,6 +41,8 @@ namespace VirtualCamera
 			{
 				myMPEG4VirtualCamera.Stop();
 			}
+			if (myManyCameras != null)
+				myManyCameras.ForEach(c => c.Stop());
 		}
 
 		private void recordstartbutton_Click(object sender, EventArgs e)
@@ -101,6 +103,9 @@ namespace VirtualCamera
 
 		private void buttonPlayback_Click(object sender, EventArgs e)
 		{
+			// A camera from an earlier click is stopped first, so it frees port 554.
+			if (myMPEG4VirtualCamera != null)
+				myMPEG4VirtualCamera.Stop();
 			myMPEG4VirtualCamera = new CameraEngine.VirtualCamera(false);
 
 			// HTTP 
@@ -181,6 +186,9 @@ namespace VirtualCamera
 
 		private void buttonMany_Click(object sender, EventArgs e)
 		{
+			// Cameras from an earlier click are stopped first, so they free their ports.
+			if (this.myManyCameras != null)
+				this.myManyCameras.ForEach(c => c.Stop());
 			this.myManyCameras = new List<CameraEngine.VirtualCamera>();
 
 			// The serial is parsed as hex so each camera can count up from it; camera 15 gets
@@ -188,7 +196,7 @@ namespace VirtualCamera
 			long start = long.Parse("FF408C182147", System.Globalization.NumberStyles.HexNumber);
 
 			// Camera i listens on HTTP port 554 + i, so the hundred cameras take ports 554 to 653
-			// without clashing.
+			// without clashing with each other.
 			for (int i = 0; i < 100; i++)
 			{
 				CameraEngine.VirtualCamera c = new CameraEngine.VirtualCamera(false);

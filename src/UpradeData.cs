@@ -5,6 +5,8 @@ namespace VirtualCamera
 {
     class UpradeData
     {
+        private static readonly log4net.ILog log = log4net.LogManager.GetLogger("UpgradeData");
+
         public void Upgrade()
         {
             // Upgrade must run first: values carried over from the previous version take
@@ -60,7 +62,7 @@ namespace VirtualCamera
         }
 
         /// <summary>
-        /// Any failure while creating is ignored, so the path is still recorded.
+        /// A failure while creating is logged, and the path is still recorded.
         /// </summary>
         private void CreateDirectory( string thePath )
         {
@@ -70,8 +72,10 @@ namespace VirtualCamera
                 {
                     Directory.CreateDirectory( thePath );
                 }
-                catch ( Exception )
-                { }
+                catch ( Exception ex )
+                {
+                    log.ErrorFormat( "Failed to create path '{0}' {1}\n{2}", thePath, ex.Message, ex );
+                }
             }
         }
     }

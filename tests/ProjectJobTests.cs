@@ -211,6 +211,47 @@ namespace VirtualCamera.Tests
         }
 
         [Fact]
+        public void SharedWindow_StartedWhileAnotherHoldsTheInstallerMutex_ShutsDownAndSavesTheSettings()
+        {
+            FieldInfo mainForm = typeof(Program).GetField("myMainForm", BindingFlags.Static | BindingFlags.NonPublic);
+            FieldInfo instance = typeof(Program).GetField("Instance", BindingFlags.Static | BindingFlags.NonPublic);
+            FieldInfo log = typeof(Program).GetField("log", BindingFlags.Static | BindingFlags.NonPublic);
+            FieldInfo mutex = typeof(Program).GetField("myInstallerMutex", BindingFlags.Static | BindingFlags.NonPublic);
+            mainForm.SetValue(null, myForm);
+            instance.SetValue(null, Activator.CreateInstance(typeof(Program).Assembly.GetType("VirtualCamera.Process.SingleInstanceApplication")));
+            log.SetValue(null, log4net.LogManager.GetLogger("Program"));
+            // Another holder keeps the installer mutex from before the start until after the shutdown.
+            var held = new System.Threading.ManualResetEvent(false);
+            var release = new System.Threading.ManualResetEvent(false);
+            var holder = new System.Threading.Thread(() =>
+            {
+                using (var other = new System.Threading.Mutex(true, "CDFC1D17-A595-4E1A-93FD-56DEA692CE97"))
+                {
+                    held.Set();
+                    release.WaitOne();
+                    other.ReleaseMutex();
+                }
+            });
+            holder.Start();
+            held.WaitOne();
+            try
+            {
+                Ui.Call(typeof(Program), "Instance_Startup", null, Activator.CreateInstance(Type.GetType("Microsoft.VisualBasic.ApplicationServices.StartupEventArgs, Microsoft.VisualBasic"), new ReadOnlyCollection<string>(new string[0])));
+                Settings.Default.LastFolder_Projects = Path.Combine(myFolder, "saved");
+                Ui.Call(typeof(Program), "Instance_Shutdown", null, EventArgs.Empty);
+                Assert.Equal(Path.Combine(myFolder, "saved"), new Settings().LastFolder_Projects);
+            }
+            finally
+            {
+                release.Set();
+                holder.Join();
+                mainForm.SetValue(null, null);
+                instance.SetValue(null, null);
+                mutex.SetValue(null, null);
+            }
+        }
+
+        [Fact]
         public void CreateBlueprint_WritesEachSelectedCameraToTheLibrary_ListedAndStillThereAfterRestart()
         {
             VirtualCameraInstance first = AddCamera(Named(FullCamera(47701, "AB0061"), myName + " a/1"), true);

@@ -107,8 +107,12 @@ namespace VirtualCamera.Tests
             Ui.WithDialogs(() => Ui.Call(myForm, "toolStripButtonRecord_Click", null, EventArgs.Empty),
                 wizard =>
                 {
-                    // An unreachable camera, then a wrong password: each is reported and the
-                    // wizard stays on the camera page.
+                    // An empty port, a port past 65535, an unreachable camera, then a wrong
+                    // password: each is reported and the wizard stays on the camera page.
+                    EnterCamera(wizard, "127.0.0.1:", Password);
+                    Ui.WithDialogs(() => Ui.Click(wizard, "Next"), box => { wizardMessages.Add(Ui.Message(box)); Ui.Click(box, "OK"); });
+                    EnterCamera(wizard, "127.0.0.1:70000", Password);
+                    Ui.WithDialogs(() => Ui.Click(wizard, "Next"), box => { wizardMessages.Add(Ui.Message(box)); Ui.Click(box, "OK"); });
                     EnterCamera(wizard, "127.0.0.1:" + ClosedPort(), Password);
                     Ui.WithDialogs(() => Ui.Click(wizard, "Next"), box => { wizardMessages.Add(Ui.Message(box)); Ui.Click(box, "OK"); });
                     EnterCamera(wizard, Address, "wrong");
@@ -128,7 +132,7 @@ namespace VirtualCamera.Tests
                     Ui.Click(done, "OK");
                 });
 
-            Assert.Equal(new[] { Resources.Network_ConnectionFailure, Resources.Network_CredentialsFailure }, wizardMessages);
+            Assert.Equal(new[] { Resources.Network_InvalidAddressFailure, Resources.Network_ConnectionFailure, Resources.Network_ConnectionFailure, Resources.Network_CredentialsFailure }, wizardMessages);
             Assert.Equal(new object[] { 1, 2 }, channels);
             Assert.Equal(new object[] { FormatTypeContainer.MJPEG, FormatTypeContainer.MPEG4, FormatTypeContainer.H264 }, formats);
             Assert.Equal(new object[] { "640x480", "320x240", "160x120" }, resolutions);
@@ -139,6 +143,7 @@ namespace VirtualCamera.Tests
             Dictionary<string, string>[] recording = samples.Where(s => s["State"] == "Recording" && s.ContainsKey("labelTimeValue")).ToArray();
             Assert.All(recording, s => Assert.Equal("MJPEGRecordingDetailControl", s["Panel"]));
             Assert.All(recording, s => Assert.Equal("simple.vcc", s["labelFileValue"]));
+            Assert.All(recording, s => Assert.Equal("simple.vcc", s["Selected"]));
             Assert.All(recording, s => Assert.Equal("2", s["labelChannelValue"]));
             double[] seconds = recording.Select(s => Number(s["labelTimeValue"])).Distinct().ToArray();
             Assert.True(seconds.Length >= 3, "elapsed times seen: " + string.Join(", ", seconds));
@@ -459,7 +464,8 @@ namespace VirtualCamera.Tests
         private static Dictionary<string, string> Sample(Form theStatus, string theFile)
         {
             Dictionary<string, string> result = new Dictionary<string, string>();
-            Table table = Ui.Get<Table>(Ui.Get<RecordingStatusControl>(theStatus, "recordingStatusControl1"), "tableRecordings");
+            RecordingStatusControl control = Ui.Get<RecordingStatusControl>(theStatus, "recordingStatusControl1");
+            Table table = Ui.Get<Table>(control, "tableRecordings");
             Row row = table.TableModel.Rows.Cast<Row>().FirstOrDefault(r => Path.GetFileName(r.Cells[1].Text) == theFile);
             if (row == null)
             {
@@ -474,6 +480,7 @@ namespace VirtualCamera.Tests
             result["State"] = row.Cells[0].Text;
             result["Target"] = row.Cells[1].Text;
             result["Size"] = row.Cells[2].Text;
+            result["Selected"] = control.SelectedRecording == null ? null : Path.GetFileName(control.SelectedRecording.Filename);
             foreach (UserControl detail in new[] { "mjpegRecordingDetailControl1", "mpeg4RecordingDetailControl1" }.Select(n => Ui.Get<UserControl>(theStatus, n)).Where(d => d.Visible))
             {
                 result["Panel"] = detail.GetType().Name;
@@ -523,7 +530,10 @@ namespace VirtualCamera.Tests
             TextBox filename = Ui.Get<TextBox>(theWizard, "textBoxFilename");
             string proposed = filename.Text;
             filename.Text = proposed + theName;
+            // Braces in the description are shown as typed.
+            Ui.Get<TextBox>(theWizard, "textBoxDescription").Text = "{" + theName + "}";
             Ui.Click(theWizard, "Next");
+            Assert.Contains("{" + theName + "}", Ui.Get<TextBox>(theWizard, "textBoxSummary").Text);
             Ui.Click(theWizard, "Finish");
             return proposed;
         }

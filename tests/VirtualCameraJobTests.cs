@@ -186,6 +186,11 @@ namespace VirtualCamera.Tests
             Assert.Equal("640x480", camera.Parameters.LookupParameter("Image.I0.Appearance.Resolution").Value);
             Assert.Equal(2, camera.Channels.Count);
             Assert.True(camera.VirtualCamera.IsStarted);
+
+            // A host that does not resolve when the copies are made stays named in their MJPEG source.
+            VirtualCameraConfig unresolved = ServiceMgr.Instance.VirtualCameraFactory.CreateFromRealCamera("camera.invalid", 80, null,
+                new System.Collections.Generic.List<CameraEngine.Data.DeviceParameter>(), 1, 42002, "AB0001", false, System.Net.IPAddress.Any, false, "")[0];
+            Assert.Equal("camera.invalid", ((CameraEngine.Config.MJPEG.MJPEGLiveSourceDescription)unresolved.Channels[0].MJPEG[0]).Address);
         }
 
         [Fact]
@@ -244,6 +249,12 @@ namespace VirtualCamera.Tests
             Assert.Equal(5000, camera.RTPSettings.RTPMulticastVideoPort);
             Assert.True(camera.VirtualCamera.IsStarted);
             Assert.Equal(2, startsAndStops);
+
+            // An address that is not one of this machine's interfaces is kept by OK.
+            VirtualCameraInstance away = ServiceMgr.Instance.Engine.AddVirtualCamera(ServiceMgr.Instance.VirtualCameraFactory.CreateFromBlank(1, 43002, "FF408C140002", true,
+                System.Net.IPAddress.Parse("192.0.2.1"), false, "")[0]);
+            EditProperties(away, form => Press(form, "buttonOK"));
+            Assert.Equal("192.0.2.1", away.Address.ToString());
         }
 
         [Fact]
@@ -694,6 +705,29 @@ namespace VirtualCamera.Tests
             finally
             {
                 Settings.Default.DeviceView_VirtualCamera = saved;
+            }
+        }
+
+        [Fact]
+        public void AnException_IsLoggedUnderTheEventSourceThatIsCheckedAndCreated()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "EventLog-" + Guid.NewGuid().ToString("N"));
+            // Mono keeps this event log in a folder, with one subfolder per registered source.
+            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + folder);
+            try
+            {
+                Ui.Call(typeof(ExceptionHandler), "LogException", new InvalidOperationException("lost"), "{0}: {1}", System.Diagnostics.EventLogEntryType.Warning);
+
+                System.Diagnostics.EventLogEntry entry = new System.Diagnostics.EventLog("Application").Entries.Cast<System.Diagnostics.EventLogEntry>().Single();
+                Assert.Equal("ThreadException", entry.Source);
+                Assert.Contains("lost", entry.Message);
+                Assert.False(System.Diagnostics.EventLog.SourceExists(Application.ProductName));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", null);
+                if (System.IO.Directory.Exists(folder))
+                    System.IO.Directory.Delete(folder, true);
             }
         }
 

@@ -84,10 +84,7 @@ namespace VirtualCamera.Process
                 {
                     myBlueprints.AddLast(theBlueprint);
                 }
-                if (h != null)
-                {
-                    h(this, new ConfigChangedEventArgs(ConfigChangeType.Added, theBlueprint));
-                }
+                h?.Invoke(this, new ConfigChangedEventArgs(ConfigChangeType.Added, theBlueprint));
                 return true;
             }
             return false;
@@ -115,10 +112,7 @@ namespace VirtualCamera.Process
                 myBlueprints.Remove(theBlueprint);
             }
 
-            if (h != null)
-            {
-                h(this, new ConfigChangedEventArgs(ConfigChangeType.Removed, theBlueprint));
-            }
+            h?.Invoke(this, new ConfigChangedEventArgs(ConfigChangeType.Removed, theBlueprint));
             return true;
         }
 
@@ -138,10 +132,7 @@ namespace VirtualCamera.Process
 
         public void TriggerVirtualCameraChanged(VirtualCameraConfig theCamera, ConfigChangeType theChangeType)
         {
-            if (h != null)
-            {
-                h(this, new ConfigChangedEventArgs(theChangeType, theCamera));
-            }
+            h?.Invoke(this, new ConfigChangedEventArgs(theChangeType, theCamera));
         }
 
         #region Blueprint Library Management

@@ -42,16 +42,19 @@ namespace VirtualCamera.Process
         {
             try
             {
-                var reader = new XmlTextReader(new FileStream(theFileName, FileMode.Open));
-                // With no resolver, the reader fetches no external DTD or entity while a file is
-                // loaded.
-                reader.XmlResolver = null;
-                var ser = new XmlSerializer(typeof(ProjectXml));
-                var newProject = (ProjectXml)ser.Deserialize(reader);
-                reader.Close();
-                // Any failure during conversion, such as a malformed address or credential string,
-                // lands in the catch below, so the caller gets null and never a partial project.
-                return ConvertFromXmlProject(newProject);
+                // The using closes the file also when it does not deserialize.
+                using (var reader = new XmlTextReader(new FileStream(theFileName, FileMode.Open)))
+                {
+                    // With no resolver, the reader fetches no external DTD or entity while a file is
+                    // loaded.
+                    reader.XmlResolver = null;
+                    var ser = new XmlSerializer(typeof(ProjectXml));
+                    var newProject = (ProjectXml)ser.Deserialize(reader);
+                    reader.Close();
+                    // Any failure during conversion, such as a malformed address or credential string,
+                    // lands in the catch below, so the caller gets null and never a partial project.
+                    return ConvertFromXmlProject(newProject);
+                }
             }
             catch (Exception ex)
             {
@@ -87,12 +90,14 @@ namespace VirtualCamera.Process
         {
             try
             {
-                var reader = new XmlTextReader(new FileStream(theFileName, FileMode.Open));
-                reader.XmlResolver = null;
-                var ser = new XmlSerializer(typeof(VirtualCameraConfigXml));
-                var newVirtualCamera = (VirtualCameraConfigXml)ser.Deserialize(reader);
-                reader.Close();
-                return ConvertFromVirtualCameraXml(newVirtualCamera);
+                using (var reader = new XmlTextReader(new FileStream(theFileName, FileMode.Open)))
+                {
+                    reader.XmlResolver = null;
+                    var ser = new XmlSerializer(typeof(VirtualCameraConfigXml));
+                    var newVirtualCamera = (VirtualCameraConfigXml)ser.Deserialize(reader);
+                    reader.Close();
+                    return ConvertFromVirtualCameraXml(newVirtualCamera);
+                }
             }
             catch (Exception ex)
             {

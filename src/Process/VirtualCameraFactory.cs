@@ -140,7 +140,7 @@ namespace VirtualCamera.Process
                     myProductShortName, myFirstSerialNumber+i, myCamera, theStServerSocketAddress);
 
                 //Create the live sources for this instance.
-                CreateLiveSources(GetIPAddress(theAddress), thePort, myRTSPPort, theCredentials,
+                CreateLiveSources(GetIPAddress(theAddress), theAddress, thePort, myRTSPPort, theCredentials,
                     myNbrOfSources, myCamera, myMPEG4Capable, myH264Capable, myMultiMpegStreamCapable);
 
                 //Store the virtual camera.
@@ -151,8 +151,8 @@ namespace VirtualCamera.Process
         }
 
         /// <summary>
-        /// Returns whatever Utils.LookupIPAddress gives in its out value. Its success result is
-        /// ignored.
+        /// Returns whatever Utils.LookupIPAddress gives in its out value, null when the host does
+        /// not resolve.
         /// </summary>
         private IPAddress GetIPAddress(string theAddress)
         {
@@ -183,7 +183,8 @@ namespace VirtualCamera.Process
         /// Populates the specified configuration with live source descriptions
         /// determined from the other specified parameters.
         /// </summary>
-        /// <param name="theAddress">The IP Address of the camera.</param>
+        /// <param name="theAddress">The IP Address of the camera, null if its host did not resolve.</param>
+        /// <param name="theHost">The camera's address as given.</param>
         /// <param name="thePort">The HTTP port on the camera for MJPEG access.</param>
         /// <param name="theRTSPPort">The RTSP port for MJPEG access.</param>
         /// <param name="theCredentials">The credentials to use to access the camera.</param>
@@ -193,7 +194,7 @@ namespace VirtualCamera.Process
         /// <param name="theH264Capable">A boolean indicating if the camera supports H264.</param>
         /// <param name="theMultiMpegStreamCapable">A boolean indicating if the camera supports 
         /// API Version 3. This will be true for cameras with multiple source/channel support.</param>
-        private static void CreateLiveSources(IPAddress theAddress, int thePort, int? theRTSPPort,
+        private static void CreateLiveSources(IPAddress theAddress, string theHost, int thePort, int? theRTSPPort,
             NetworkCredential theCredentials, int theNumberOfChannels, VirtualCameraConfig theConfig, 
             bool theMPEG4Capable, bool theH264Capable, bool theMultiMpegStreamCapable)
         {
@@ -250,8 +251,9 @@ namespace VirtualCamera.Process
                 //Add a source to the channel.
                 MJPEGLiveSourceDescription myMJPEGDescription = new MJPEGLiveSourceDescription();
                 // MJPEG is always added, whatever the codec support, so every channel has at least
-                // one source.
-                myMJPEGDescription.Address = theAddress.ToString();
+                // one source. Its address may be a host name, so one that does not resolve now is
+                // kept as given.
+                myMJPEGDescription.Address = theAddress != null ? theAddress.ToString() : theHost;
                 myMJPEGDescription.Port = thePort;
                 myMJPEGDescription.Channel = i + 1;
                 myMJPEGDescription.Credentials = theCredentials;

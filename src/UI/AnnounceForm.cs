@@ -33,12 +33,12 @@ namespace VirtualCamera.UI
             }
 
             // The remembered address is static, so every later dialog in this process reopens on
-            // the interface last confirmed with OK.
+            // the interface last confirmed with OK, while the host still has it.
             if(IPAddress_LastInterface != null)
             {
                 comboBoxInterfaces.SelectedItem = IPAddress_LastInterface;
             }
-            else
+            if(comboBoxInterfaces.SelectedIndex == -1)
             {
                 comboBoxInterfaces.SelectedIndex = 0;
             }

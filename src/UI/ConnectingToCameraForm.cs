@@ -79,6 +79,13 @@ namespace VirtualCamera.UI
                 DialogResult = DialogResult.Abort;
                 return;
             }
+            catch (Exception)
+            {
+                // Any other failure, such as a port that makes no valid URL, is reported too.
+                myResult = CameraResult.Unknown;
+                DialogResult = DialogResult.Abort;
+                return;
+            }
 
             myResult = CameraResult.OK;
             DialogResult = DialogResult.OK;

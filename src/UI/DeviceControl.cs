@@ -684,6 +684,12 @@ namespace VirtualCamera.UI
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // The engine and the blueprint manager outlive this control.
+                ServiceMgr.Instance.Engine.VirtualCameraChanged -= myEngineHandler;
+                ServiceMgr.Instance.BlueprintManager.BlueprintChanged -= myEngineHandler;
+            }
             base.Dispose(disposing);
         }
 

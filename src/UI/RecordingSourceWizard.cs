@@ -492,12 +492,12 @@ namespace VirtualCamera.UI
             summaryText += String.Format(Resources.RecordSourceWizard_SummaryText_Resolution, MJPEGResolution) + Environment.NewLine;
             summaryText += String.Format(Resources.RecordSourceWizard_SummaryText_FPS, DataToStringHelper.FPSToString(MJPEGFPS)) + Environment.NewLine;
             summaryText += String.Format(Resources.RecordSourceWizard_SummaryText_Description, description) + Environment.NewLine;
-            // The filename resource is appended last, then literal "\t" sequences from the
-            // resources become tabs, and only then is Filename inserted as {0}. Inserting the path
-            // after the Replace keeps a path such as "C:\temp" from gaining a tab.
-            summaryText += Resources.RecordSourceWizard_SummaryText_Filename;
+            // Literal "\t" sequences from the resources become tabs, and only then is Filename
+            // inserted into the filename line. Inserting the path after the Replace keeps a path
+            // such as "C:\temp" from gaining a tab, and formatting that line alone keeps braces
+            // in the user's text from being read as placeholders.
             summaryText = summaryText.Replace(@"\t", "\t");
-            summaryText = String.Format(summaryText, Filename);
+            summaryText += String.Format(Resources.RecordSourceWizard_SummaryText_Filename.Replace(@"\t", "\t"), Filename);
 
             return summaryText;
         }
@@ -541,11 +541,10 @@ namespace VirtualCamera.UI
             if (rtspport != null)
                 summaryText += String.Format(Resources.RecordSourceWizard_SummaryText_RTSP, rtspport) + Environment.NewLine;
             summaryText += String.Format(Resources.RecordSourceWizard_SummaryText_Description, description) + Environment.NewLine;
-            summaryText += Resources.RecordSourceWizard_SummaryText_Filename;
-            // Same order as the MJPEG summary: expand "\t" first, then insert Filename, so
-            // backslash sequences in the path stay intact.
+            // Same order as the MJPEG summary: expand "\t" first, then insert Filename into its
+            // own line, so backslash sequences in the path and braces in the text stay intact.
             summaryText = summaryText.Replace(@"\t", "\t");
-            summaryText = String.Format(summaryText, Filename);
+            summaryText += String.Format(Resources.RecordSourceWizard_SummaryText_Filename.Replace(@"\t", "\t"), Filename);
 
             return summaryText;
         }
@@ -815,7 +814,18 @@ namespace VirtualCamera.UI
         {
             using (ConnectingToCameraForm dlg = new ConnectingToCameraForm())
             {
-                Camera theCamera = new Camera(Address, VAPIXPort, Credentials);
+                Camera theCamera;
+                try
+                {
+                    theCamera = new Camera(Address, VAPIXPort, Credentials);
+                }
+                catch (Exception)
+                {
+                    // An empty or non-numeric port, or more than one colon, is reported here.
+                    MessageBox.Show(this, Resources.Network_InvalidAddressFailure, Resources.RecordSourceWizard_ErrorDialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    e.Page = wizardPageDeviceSelect;
+                    return;
+                }
                 dlg.ShowWhile(this, new CameraDelegate(ConnectToDevice), theCamera);
                 if (dlg.Result == CameraResult.OK)
                 {

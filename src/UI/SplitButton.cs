@@ -559,9 +559,13 @@ namespace VirtualCamera.UI
 
             private void SetButtonDrawState()
             {
-                // Checked in order: cursor over the button gives Hot, then focus gives Default,
-                // then a disabled button gives Disabled, else Normal. The first match wins.
-                if (Parent != null && Bounds.Contains(Parent.PointToClient(Cursor.Position)))
+                // Checked in order: a disabled button gives Disabled, then cursor over the button
+                // gives Hot, then focus gives Default, else Normal. The first match wins.
+                if (!Enabled)
+                {
+                    State = PushButtonState.Disabled;
+                }
+                else if (Parent != null && Bounds.Contains(Parent.PointToClient(Cursor.Position)))
                 {
                     State = PushButtonState.Hot;
                 }
@@ -571,10 +575,6 @@ namespace VirtualCamera.UI
                         State = PushButtonState.Default;
                         // Only this branch re-arms the menu flag.
                         myClickShouldShowContextMenuStrip = true;
-                    }
-                    else if (!Enabled)
-                    {
-                        State = PushButtonState.Disabled;
                     }
                     else
                     {

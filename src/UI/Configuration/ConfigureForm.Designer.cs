@@ -18,6 +18,11 @@ namespace VirtualCamera.UI.Configuration
             {
                 components.Dispose();
             }
+            // Pages not shown at closing are detached from the form, so they are disposed here.
+            if (disposing && (myConfigPages != null))
+            {
+                myConfigPages.ForEach(page => ((System.Windows.Forms.Control)page).Dispose());
+            }
             base.Dispose(disposing);
         }
 

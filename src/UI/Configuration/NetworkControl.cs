@@ -61,10 +61,11 @@ namespace VirtualCamera.UI.Configuration
 		void IConfigPage.ConfigureCamera(IGenericVirtualCamera theCamera)
 		{
 			// Index 0 is the resource text added by UpdateInterfaceList, not an IPAddress, so it
-			// maps to IPAddress.Any. Every later item is an IPAddress and can be cast.
+			// maps to IPAddress.Any. Every later item is an IPAddress and can be cast. With no item
+			// selected, the saved address is not a local interface now, and the camera keeps it.
 			if (comboBoxVirtualAddress.SelectedIndex == 0)
 				theCamera.Address = IPAddress.Any;
-			else
+			else if (comboBoxVirtualAddress.SelectedIndex > 0)
 				theCamera.Address = (IPAddress)comboBoxVirtualAddress.Items[comboBoxVirtualAddress.SelectedIndex];
 			
 			// Int32.Parse throws FormatException for non-numeric text and OverflowException beyond

@@ -25,11 +25,11 @@ namespace VirtualCamera.UI.Recording
             {
                 Row[] selectedItems = tableRecordings.SelectedItems;
 
-                // Only the first selected row is used. Nothing selected gives null, and so does a
-                // tag that is not a RecordingInformation.
+                // Only the first selected row is used, and nothing selected gives null. The row's
+                // tag is the recording's ID; its latest information is kept in the state cell.
                 if (selectedItems.Length > 0)
                 {
-                    RecordingInformation recordingStatus = selectedItems[0].Tag as RecordingInformation;
+                    RecordingInformation recordingStatus = selectedItems[0].Cells[StateColumn].Data as RecordingInformation;
                     return recordingStatus;
                 }
 
@@ -133,6 +133,7 @@ namespace VirtualCamera.UI.Recording
             // The cell indices follow the designer's column order: State, Target, File size.
             // AcquireRow gives every row one cell per column, so all three cells exist.
             theRow.Cells[StateColumn].Text = ExtractStateString(theStatus.State);
+            theRow.Cells[StateColumn].Data = theStatus;
             theRow.Cells[TargetColumn].Text = theStatus.Filename;
             theRow.Cells[FileSizeColumn].Text = DataToStringHelper.FileSizeToString(theStatus.FileSize);
         }
