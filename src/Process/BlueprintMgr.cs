@@ -21,7 +21,7 @@ namespace VirtualCamera.Process
                                             System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name);
 
         private LinkedList<VirtualCameraConfig> myBlueprints;
-        private ConfigChangedHandler h;
+        private ConfigChangedHandler myBlueprintChangedHandler;
 
         private ServiceMgr myService;
 
@@ -38,24 +38,24 @@ namespace VirtualCamera.Process
             add
             {
                 ConfigChangedHandler compareExchange;
-                ConfigChangedHandler oldHandler = h;
+                ConfigChangedHandler oldHandler = myBlueprintChangedHandler;
                 do
                 {
                     compareExchange = oldHandler;
                     ConfigChangedHandler newHandler = (ConfigChangedHandler)Delegate.Combine(compareExchange, value);
-                    oldHandler = System.Threading.Interlocked.CompareExchange<ConfigChangedHandler>(ref h, newHandler, compareExchange);
+                    oldHandler = System.Threading.Interlocked.CompareExchange<ConfigChangedHandler>(ref myBlueprintChangedHandler, newHandler, compareExchange);
                 }
                 while (oldHandler != compareExchange);
             }
             remove
             {
                 ConfigChangedHandler compareExchange;
-                ConfigChangedHandler oldHandler = h;
+                ConfigChangedHandler oldHandler = myBlueprintChangedHandler;
                 do
                 {
                     compareExchange = oldHandler;
                     ConfigChangedHandler rHandler = (ConfigChangedHandler)Delegate.Remove(compareExchange, value);
-                    oldHandler = System.Threading.Interlocked.CompareExchange<ConfigChangedHandler>(ref h, rHandler, compareExchange);
+                    oldHandler = System.Threading.Interlocked.CompareExchange<ConfigChangedHandler>(ref myBlueprintChangedHandler, rHandler, compareExchange);
                 }
                 while (oldHandler != compareExchange);
             }
@@ -84,7 +84,7 @@ namespace VirtualCamera.Process
                 {
                     myBlueprints.AddLast(theBlueprint);
                 }
-                h?.Invoke(this, new ConfigChangedEventArgs(ConfigChangeType.Added, theBlueprint));
+                myBlueprintChangedHandler?.Invoke(this, new ConfigChangedEventArgs(ConfigChangeType.Added, theBlueprint));
                 return true;
             }
             return false;
@@ -112,7 +112,7 @@ namespace VirtualCamera.Process
                 myBlueprints.Remove(theBlueprint);
             }
 
-            h?.Invoke(this, new ConfigChangedEventArgs(ConfigChangeType.Removed, theBlueprint));
+            myBlueprintChangedHandler?.Invoke(this, new ConfigChangedEventArgs(ConfigChangeType.Removed, theBlueprint));
             return true;
         }
 
@@ -132,7 +132,7 @@ namespace VirtualCamera.Process
 
         public void TriggerVirtualCameraChanged(VirtualCameraConfig theCamera, ConfigChangeType theChangeType)
         {
-            h?.Invoke(this, new ConfigChangedEventArgs(theChangeType, theCamera));
+            myBlueprintChangedHandler?.Invoke(this, new ConfigChangedEventArgs(theChangeType, theCamera));
         }
 
         #region Blueprint Library Management

@@ -20,7 +20,7 @@ namespace VirtualCamera.Process
         #region Private Variables
         private Dictionary<VirtualCameraInstance, VirtualCameraConfig> myVirtualCameras;
 
-        private ConfigChangedHandler i;
+        private ConfigChangedHandler myVirtualCameraChangedHandler;
         private PropertyChangedEventHandler myPropertyChangedHandler;
 
         private ServiceMgr myService;
@@ -31,24 +31,24 @@ namespace VirtualCamera.Process
             add
             {
                 ConfigChangedHandler compareExchange;
-                ConfigChangedHandler oldHandler = i;
+                ConfigChangedHandler oldHandler = myVirtualCameraChangedHandler;
                 do
                 {
                     compareExchange = oldHandler;
                     ConfigChangedHandler newHandler = (ConfigChangedHandler)Delegate.Combine(compareExchange, value);
-                    oldHandler = System.Threading.Interlocked.CompareExchange<ConfigChangedHandler>(ref i, newHandler, compareExchange);
+                    oldHandler = System.Threading.Interlocked.CompareExchange<ConfigChangedHandler>(ref myVirtualCameraChangedHandler, newHandler, compareExchange);
                 }
                 while (oldHandler != compareExchange);
             }
             remove
             {
                 ConfigChangedHandler compareExchange;
-                ConfigChangedHandler oldHandler = i;
+                ConfigChangedHandler oldHandler = myVirtualCameraChangedHandler;
                 do
                 {
                     compareExchange = oldHandler;
                     ConfigChangedHandler rHandler = (ConfigChangedHandler)Delegate.Remove(compareExchange, value);
-                    oldHandler = System.Threading.Interlocked.CompareExchange<ConfigChangedHandler>(ref i, rHandler, compareExchange);
+                    oldHandler = System.Threading.Interlocked.CompareExchange<ConfigChangedHandler>(ref myVirtualCameraChangedHandler, rHandler, compareExchange);
                 }
                 while (oldHandler != compareExchange);
             }
@@ -84,9 +84,9 @@ namespace VirtualCamera.Process
             }
             result.PropertyChanged += myPropertyChangedHandler;
 
-            if (i != null)
+            if (myVirtualCameraChangedHandler != null)
             {
-                i(this, new ConfigChangedEventArgs(ConfigChangeType.Added, result));
+                myVirtualCameraChangedHandler(this, new ConfigChangedEventArgs(ConfigChangeType.Added, result));
             }
             return result;
         }
@@ -120,9 +120,9 @@ namespace VirtualCamera.Process
             }
             theCamera.PropertyChanged -= myPropertyChangedHandler;
 
-            if (i != null)
+            if (myVirtualCameraChangedHandler != null)
             {
-                i(this, new ConfigChangedEventArgs(ConfigChangeType.Removed, theCamera));
+                myVirtualCameraChangedHandler(this, new ConfigChangedEventArgs(ConfigChangeType.Removed, theCamera));
             }
         }
 
@@ -312,25 +312,25 @@ namespace VirtualCamera.Process
         /// </summary>
         private void VirtualCameraPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (i != null)
+            if (myVirtualCameraChangedHandler != null)
             {
                 if (e.PropertyName == "IsStarted" || e.PropertyName == "Address" || e.PropertyName == "Description"
                     || e.PropertyName == "HTTPPort" || e.PropertyName == "Status")
                 {
-                    i(this, new ConfigChangedEventArgs(ConfigChangeType.BasicChanged, ((IGenericVirtualCamera)sender)));
+                    myVirtualCameraChangedHandler(this, new ConfigChangedEventArgs(ConfigChangeType.BasicChanged, ((IGenericVirtualCamera)sender)));
                 }
                 else if (e.PropertyName == "Parameters")
                 {
-                    i(this, new ConfigChangedEventArgs(ConfigChangeType.ParametersChanged, ((IGenericVirtualCamera)sender)));
+                    myVirtualCameraChangedHandler(this, new ConfigChangedEventArgs(ConfigChangeType.ParametersChanged, ((IGenericVirtualCamera)sender)));
                 }
             }
         }
 
         public void TriggerVirtualCameraChanged(VirtualCameraInstance theCamera, ConfigChangeType theChangeType)
         {
-            if (i != null)
+            if (myVirtualCameraChangedHandler != null)
             {
-                i(this, new ConfigChangedEventArgs(theChangeType, theCamera));
+                myVirtualCameraChangedHandler(this, new ConfigChangedEventArgs(theChangeType, theCamera));
             }
         }
     }

@@ -162,9 +162,9 @@ namespace VirtualCamera.Process
         /// <param name="theAsync"></param>
         private static void OpenDefaultBrowserCallback(IAsyncResult theAsync)
         {
-            OpenDefaultBrowserDelegate aDelgate = (OpenDefaultBrowserDelegate)theAsync.AsyncState;
+            OpenDefaultBrowserDelegate aDelegate = (OpenDefaultBrowserDelegate)theAsync.AsyncState;
             // The bool result is dropped, so a failed launch is never reported to the caller.
-            aDelgate.EndInvoke(theAsync);
+            aDelegate.EndInvoke(theAsync);
         }
 
 

@@ -403,10 +403,10 @@ namespace VirtualCamera.Process
                 {
                     if (lSource is MPEG4FileDescriptionXml)
                     {
-                        var lFleDesc = new MPEG4FileDescription();
-                        lFleDesc.File = ((MPEG4FileDescriptionXml) lSource).FileName;
-                        lFleDesc.IsSharable = ((MPEG4FileDescriptionXml) lSource).Sharable;
-                        lResult.Add(lFleDesc);
+                        var lFileDesc = new MPEG4FileDescription();
+                        lFileDesc.File = ((MPEG4FileDescriptionXml) lSource).FileName;
+                        lFileDesc.IsSharable = ((MPEG4FileDescriptionXml) lSource).Sharable;
+                        lResult.Add(lFileDesc);
                     }
                     else
                     {

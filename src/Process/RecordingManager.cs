@@ -23,7 +23,7 @@ namespace VirtualCamera.Process
         /// </summary>
         private static List<FileStream> debugstream = new List<FileStream>();
 
-        private static RecordingDescriptionControl myControl1;
+        private static RecordingDescriptionControl myRecordingControl;
 
 
         private static AsyncCompletedEventHandler myEventHandler = new AsyncCompletedEventHandler(HandleRecordingCompletedEvent);
@@ -46,10 +46,10 @@ namespace VirtualCamera.Process
         /// <summary>
         /// Contains a reference to the control
         /// </summary>
-        public static RecordingDescriptionControl RecordingControl1
+        public static RecordingDescriptionControl RecordingControl
         {
-            get { return myControl1; }
-            set { myControl1 = value; }
+            get { return myRecordingControl; }
+            set { myRecordingControl = value; }
         }
 
 
@@ -58,10 +58,10 @@ namespace VirtualCamera.Process
         /// </summary>
         public static RecordingDescription[] SelectedDescriptions
         {
-            // This throws if RecordingControl1 has not been set yet. The same holds for
+            // This throws if RecordingControl has not been set yet. The same holds for
             // AddNewDescription, ReplaceDescription, RemoveSelectedDescriptions and
             // ClearRecordingData.
-            get { return myControl1.SelectedDescriptions; }
+            get { return myRecordingControl.SelectedDescriptions; }
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace VirtualCamera.Process
             myDescriptions.Add(theDescription);
 
             // give the new description to the form/contorl
-            RecordingControl1.AddNewDescription(theDescription);
+            RecordingControl.AddNewDescription(theDescription);
 
             // raise an events
             if (DescriptionChanged != null)
@@ -118,7 +118,7 @@ namespace VirtualCamera.Process
             // The DescriptionChanged event carries only the new description, so listeners never
             // see the old one.
             myDescriptions.Replace(theOldDescription, theNewDescription);
-            RecordingControl1.ReplaceDescription(theOldDescription, theNewDescription);
+            RecordingControl.ReplaceDescription(theOldDescription, theNewDescription);
 
 
             // raise an event for dependents
@@ -133,10 +133,10 @@ namespace VirtualCamera.Process
         public static void RemoveSelectedDescriptions()
         {
             // remove from our collection
-            myDescriptions.RemoveRange(RecordingControl1.SelectedDescriptions);
+            myDescriptions.RemoveRange(RecordingControl.SelectedDescriptions);
 
             // tell form to remove its selected items
-            RecordingControl1.RemoveSelectedDescriptions_StreamManager();
+            RecordingControl.RemoveSelectedDescriptions_StreamManager();
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace VirtualCamera.Process
         /// </summary>
         private static void ClearRecordingData()
         {
-            RecordingControl1.Clear();
+            RecordingControl.Clear();
             myDescriptions.Clear();
             mySources.Clear();
         }

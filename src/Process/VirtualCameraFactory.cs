@@ -170,12 +170,12 @@ namespace VirtualCamera.Process
         {
             //Generate multicast addresses.
             string myMacAddress = aSerialNumber.ToString("X");
-            IPAddress myvideoAddress;
+            IPAddress myVideoAddress;
             IPAddress myAudioAddress;
-            // The 0 and 1 select the video and audio addresses derived from this MAC. They must
-            // stay matched with how the service reads them.
-            DefaultMulticastAddress.CalculateAddresses(myMacAddress, 0, 1, out myvideoAddress, out myAudioAddress);
-            theConfig.RTPSettings.VideoMulticastAddress = myvideoAddress;
+            // Group 0 of 1: the one pair of video and audio addresses derived from this MAC. They
+            // must stay matched with how the service reads them.
+            DefaultMulticastAddress.CalculateAddresses(myMacAddress, 0, 1, out myVideoAddress, out myAudioAddress);
+            theConfig.RTPSettings.VideoMulticastAddress = myVideoAddress;
             theConfig.RTPSettings.AudioMulticastAddress = myAudioAddress;
         }
 
@@ -625,11 +625,11 @@ namespace VirtualCamera.Process
                 if (myChannel.MPEG4 != null)
                 {
                     myMpegDescriptions = new List<MPEG4Description>();
-                    foreach (MPEG4Description myMPEGDesciption in myChannel.MPEG4)
+                    foreach (MPEG4Description myMPEGDescription in myChannel.MPEG4)
                     {
                         // MPEG descriptions are cloned so that later per-copy edits do not change
                         // the source.
-                        myMpegDescriptions.Add(myMPEGDesciption.Clone());
+                        myMpegDescriptions.Add(myMPEGDescription.Clone());
                     }
                 }
 

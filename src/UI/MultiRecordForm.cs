@@ -55,7 +55,7 @@ namespace VirtualCamera.UI
 
             // The recording manager keeps its descriptions in this control, on the simple
             // wizard's path too.
-            RecordingManager.RecordingControl1 = recordingDescriptionControl;
+            RecordingManager.RecordingControl = recordingDescriptionControl;
             UpdateButtonStates();
         }
 
