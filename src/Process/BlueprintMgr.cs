@@ -212,7 +212,7 @@ namespace VirtualCamera.Process
                 string attempt = saveFile + (fileIndex > 1 ? fileIndex.ToString() : "") + ".xml";
                 if (!File.Exists(attempt))
                 {
-                    return saveFile = attempt;
+                    return attempt;
                 }
             }
             return null;

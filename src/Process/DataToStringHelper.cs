@@ -44,7 +44,7 @@ namespace VirtualCamera.Process
             string aOutputString;
 
             // determine a human readable Elapsed time
-            double aSeconds = (double)(aTimeSpan.Seconds + ((double)aTimeSpan.Milliseconds / (double)1000));
+            double aSeconds = aTimeSpan.Seconds + aTimeSpan.Milliseconds / 1000.0;
 
             if (aTimeSpan.TotalHours > 1.0)
             {

@@ -271,7 +271,7 @@ namespace VirtualCamera.Process
             MJPEGRecordingDescription aDescription1 = new MJPEGRecordingDescription();
 
             aDescription1.Address = "camhost6.example";
-            aDescription1.VAPIXPort = 80;
+            aDescription1.VAPIXPort = RecordingDescription.DEFAULTVAPIXPORT;
             aDescription1.Channel = 1;
             aDescription1.Credentials = new System.Net.NetworkCredential("root", "<password>");
             aDescription1.Filename = "superfile1.vcc";
@@ -282,7 +282,7 @@ namespace VirtualCamera.Process
             MPEG4RecordingDescription aDescription2 = new MPEG4RecordingDescription();
 
             aDescription2.Address = "camhost7.example";
-            aDescription2.VAPIXPort = 80;
+            aDescription2.VAPIXPort = RecordingDescription.DEFAULTVAPIXPORT;
             aDescription2.Credentials = new System.Net.NetworkCredential("root", "<password>");
             aDescription2.Channel = 1;
             aDescription2.Filename = "thempegfile.vcc";
@@ -312,7 +312,7 @@ namespace VirtualCamera.Process
             MJPEGRecordingDescription aDescription1 = new MJPEGRecordingDescription();
 
             aDescription1.Address = "camhost5.example";
-            aDescription1.VAPIXPort = 80;
+            aDescription1.VAPIXPort = RecordingDescription.DEFAULTVAPIXPORT;
             aDescription1.Channel = 1;
             aDescription1.Credentials = new System.Net.NetworkCredential("root", "<password>");
             aDescription1.Filename = "test1.vcc";
@@ -322,7 +322,7 @@ namespace VirtualCamera.Process
             MJPEGRecordingDescription aDescription2 = new MJPEGRecordingDescription();
 
             aDescription2.Address = "camhost5.example";
-            aDescription2.VAPIXPort = 80;
+            aDescription2.VAPIXPort = RecordingDescription.DEFAULTVAPIXPORT;
             aDescription2.Channel = 1;
             aDescription2.Credentials = new System.Net.NetworkCredential("root", "<password>");
             aDescription2.Filename = "test2.vcc";
@@ -332,7 +332,7 @@ namespace VirtualCamera.Process
             MJPEGRecordingDescription aDescription3 = new MJPEGRecordingDescription();
 
             aDescription3.Address = "camhost6.example";
-            aDescription3.VAPIXPort = 80;
+            aDescription3.VAPIXPort = RecordingDescription.DEFAULTVAPIXPORT;
             aDescription3.Channel = 1;
             aDescription3.Credentials = new System.Net.NetworkCredential("root", "<password>");
             aDescription3.Filename = "test3.vcc";
@@ -343,7 +343,7 @@ namespace VirtualCamera.Process
             MPEG4RecordingDescription aDescription4 = new MPEG4RecordingDescription();
 
             aDescription4.Address = "camhost6.example";
-            aDescription4.VAPIXPort = 80;
+            aDescription4.VAPIXPort = RecordingDescription.DEFAULTVAPIXPORT;
             aDescription4.RTSPPort = 5540;
             aDescription4.Channel = 1;
             aDescription4.Credentials = new System.Net.NetworkCredential("root", "<password>");
@@ -361,7 +361,7 @@ namespace VirtualCamera.Process
             MJPEGRecordingDescription aDescription5 = new MJPEGRecordingDescription();
 
             aDescription5.Address = "camhost7.example";
-            aDescription5.VAPIXPort = 80;
+            aDescription5.VAPIXPort = RecordingDescription.DEFAULTVAPIXPORT;
             aDescription5.Channel = 1;
             aDescription5.Credentials = new System.Net.NetworkCredential("root", "<password>");
             aDescription5.Filename = "test5.vcc";
@@ -372,8 +372,8 @@ namespace VirtualCamera.Process
             MPEG4RecordingDescription aDescription6 = new MPEG4RecordingDescription();
 
             aDescription6.Address = "camhost7.example";
-            aDescription6.VAPIXPort = 80;
-            aDescription6.RTSPPort = 554;
+            aDescription6.VAPIXPort = RecordingDescription.DEFAULTVAPIXPORT;
+            aDescription6.RTSPPort = MPEG4RecordingDescription.DEFAULTRTSPPORT;
             aDescription6.Channel = 1;
             aDescription6.Credentials = new System.Net.NetworkCredential("root", "<password>");
             aDescription6.Filename = "test6.vcc";
@@ -411,7 +411,7 @@ namespace VirtualCamera.Process
             MJPEGRecordingDescription aDescription1 = new MJPEGRecordingDescription();
 
             aDescription1.Address = "camhost5.example";
-            aDescription1.VAPIXPort = 80;
+            aDescription1.VAPIXPort = RecordingDescription.DEFAULTVAPIXPORT;
             aDescription1.Channel = 1;
             aDescription1.Credentials = new System.Net.NetworkCredential("root", "<password>");
             aDescription1.Filename = "test1.vcc";

@@ -49,8 +49,7 @@ namespace VirtualCamera.Process
             // The command line is copied into a plain string array, for example for code that
             // expects string[] args. An empty collection gives an empty array.
             ArrayList aList = new ArrayList(theCommandLine);
-            String[] aString = (String[])aList.ToArray(typeof(String));
-            return aString;
+            return (String[])aList.ToArray(typeof(String));
         }
 
     }
