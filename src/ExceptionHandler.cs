@@ -132,11 +132,11 @@ namespace VirtualCamera
             if (!EventLog.SourceExists("ThreadException"))
                 EventLog.CreateEventSource("ThreadException", "Application");
 
-            using (EventLog log = new EventLog())
+            using (EventLog eventLog = new EventLog())
             {
-                log.Source = "ThreadException";
+                eventLog.Source = "ThreadException";
                 // Fills the format with the assembly full name as {0} and the exception as {1}.
-                log.WriteEntry(string.Format(errorFormat, Assembly.GetExecutingAssembly().FullName, ex), entryType);
+                eventLog.WriteEntry(string.Format(errorFormat, Assembly.GetExecutingAssembly().FullName, ex), entryType);
             }
         }
         #endregion

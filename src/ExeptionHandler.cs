@@ -102,10 +102,10 @@ namespace VirtualCamera
             if(!EventLog.SourceExists("ThreadException"))
                 EventLog.CreateEventSource("ThreadException", "Application");
 
-            using(EventLog log = new EventLog() { Source = "ThreadException" })
+            using(EventLog eventLog = new EventLog() { Source = "ThreadException" })
             {
                 // The format gets the assembly's full name as {0} and the exception text as {1}.
-                log.WriteEntry(string.Format(errorFormat, Assembly.GetExecutingAssembly().FullName, ex), entryType);
+                eventLog.WriteEntry(string.Format(errorFormat, Assembly.GetExecutingAssembly().FullName, ex), entryType);
             }
         }
 

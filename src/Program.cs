@@ -162,7 +162,7 @@ namespace VirtualCamera
             }
             catch (Exception exception)
             {
-                 log.ErrorFormat("Instance_Statup. Mutex failed with exception: {0}\n{1}", exception.Message,  exception);
+                 log.ErrorFormat("Instance_Startup. Mutex failed with exception: {0}\n{1}", exception.Message,  exception);
             }
 
             // Tell the windows infrastructure which is our MainForm, and it takes care of closing it

@@ -129,35 +129,35 @@ namespace VirtualCamera
 
 
 			// Create channel
-			List<CameraEngine.Config.MPEG4.MPEG4Description> sx = new List<CameraEngine.Config.MPEG4.MPEG4Description>();
+			List<CameraEngine.Config.MPEG4.MPEG4Description> descriptions = new List<CameraEngine.Config.MPEG4.MPEG4Description>();
 			// Single playback MPEG4 file
 			foreach (string s in listBoxMPEG4Playback.Items)
 			{
-				CameraEngine.Config.MPEG4.MPEG4FileDescription f1 = new CameraEngine.Config.MPEG4.MPEG4FileDescription();
-				f1.File = s;
-				f1.IsDefault = true;
-				sx.Add(f1);
+				CameraEngine.Config.MPEG4.MPEG4FileDescription fileDescription = new CameraEngine.Config.MPEG4.MPEG4FileDescription();
+				fileDescription.File = s;
+				fileDescription.IsDefault = true;
+				descriptions.Add(fileDescription);
 			}
-			myMPEG4VirtualCamera.Channels.Add(new CameraEngine.Config.Channel(sx, null));
+			myMPEG4VirtualCamera.Channels.Add(new CameraEngine.Config.Channel(descriptions, null));
 
-			#region dasdsa
+			#region Live source
 
 			// Add live source
-			CameraEngine.Config.MPEG4.MPEG4LiveDescription l = new CameraEngine.Config.MPEG4.MPEG4LiveDescription();
+			CameraEngine.Config.MPEG4.MPEG4LiveDescription liveDescription = new CameraEngine.Config.MPEG4.MPEG4LiveDescription();
 			// IPAddress.Parse throws on text that is not an IP address; the camera is already in
 			// the field by then, but Start is not reached.
-			l.Address = IPAddress.Parse(textBoxAddress.Text);
-			l.Channel = 1;
-			l.Credentials = new NetworkCredential("root", "pass");
-			l.TransportMethod = TransportMethods.UnicastRTP;
-			l.FPS = null;
-			l.Resolution = null;
-			l.IsDefault = true;
+			liveDescription.Address = IPAddress.Parse(textBoxAddress.Text);
+			liveDescription.Channel = 1;
+			liveDescription.Credentials = new NetworkCredential("root", "pass");
+			liveDescription.TransportMethod = TransportMethods.UnicastRTP;
+			liveDescription.FPS = null;
+			liveDescription.Resolution = null;
+			liveDescription.IsDefault = true;
 			// A fresh list makes the live source a second channel after the file channel instead
 			// of an extra entry in it.
-			sx = new List<CameraEngine.Config.MPEG4.MPEG4Description>();
-			sx.Add(l);
-			myMPEG4VirtualCamera.Channels.Add(new CameraEngine.Config.Channel(sx, null));
+			descriptions = new List<CameraEngine.Config.MPEG4.MPEG4Description>();
+			descriptions.Add(liveDescription);
+			myMPEG4VirtualCamera.Channels.Add(new CameraEngine.Config.Channel(descriptions, null));
 
 			#endregion
 
@@ -199,49 +199,49 @@ namespace VirtualCamera
 			// without clashing with each other.
 			for (int i = 0; i < 100; i++)
 			{
-				CameraEngine.VirtualCamera c = new CameraEngine.VirtualCamera(false);
+				CameraEngine.VirtualCamera camera = new CameraEngine.VirtualCamera(false);
 
 				// HTTP 
-				c.Address = IPAddress.Any;
+				camera.Address = IPAddress.Any;
 
 				// RTP
-				c.RTP.VideoMulticastAddress = IPAddress.Parse("239.192.7.140");
-				c.RTP.AudioMulticastAddress = IPAddress.Parse("239.192.7.115");
+				camera.RTP.VideoMulticastAddress = IPAddress.Parse("239.192.7.140");
+				camera.RTP.AudioMulticastAddress = IPAddress.Parse("239.192.7.115");
 
 				// _axis-media_/media.amp?videocodec=mpeg4&fps=10&resolution=640x480
-				c.HTTPPort = 554 + i;
-				c.Credentials = new NetworkCredential("root", "pass");
-				c.Credentials = null;
-				c.LocalWebRootPath = @"F:\Junk";
-				c.DeviceAddress = IPAddress.Parse("192.168.0.211");
-				c.DeviceHTTPPort = 80;
-				c.DeviceCredentials = new NetworkCredential("root", "pass");
+				camera.HTTPPort = 554 + i;
+				camera.Credentials = new NetworkCredential("root", "pass");
+				camera.Credentials = null;
+				camera.LocalWebRootPath = @"F:\Junk";
+				camera.DeviceAddress = IPAddress.Parse("192.168.0.211");
+				camera.DeviceHTTPPort = 80;
+				camera.DeviceCredentials = new NetworkCredential("root", "pass");
 				// ToString("X") gives upper-case hex with no leading zeros, the same form as the
 				// parsed start value.
-				c.Parameters.Parameters.Add(new CameraEngine.Config.VirtualParameter("Properties.System.SerialNumber", (start + i).ToString("X"), true));
-				c.Parameters.Parameters.Add(new CameraEngine.Config.VirtualParameter("Image.I0.Appearance.Resolution", "640x480", false));
+				camera.Parameters.Parameters.Add(new CameraEngine.Config.VirtualParameter("Properties.System.SerialNumber", (start + i).ToString("X"), true));
+				camera.Parameters.Parameters.Add(new CameraEngine.Config.VirtualParameter("Image.I0.Appearance.Resolution", "640x480", false));
 				
 				// Create channel
-				List<CameraEngine.Config.MPEG4.MPEG4Description> sx = new List<CameraEngine.Config.MPEG4.MPEG4Description>();
+				List<CameraEngine.Config.MPEG4.MPEG4Description> descriptions = new List<CameraEngine.Config.MPEG4.MPEG4Description>();
 
 				// Single playback MPEG4 file
 				foreach (string s in listBoxMPEG4Playback.Items)
 				{
-					CameraEngine.Config.MPEG4.MPEG4FileDescription f1 = new CameraEngine.Config.MPEG4.MPEG4FileDescription();
-					f1.File = s;
-					f1.IsDefault = true;
-					sx.Add(f1);
+					CameraEngine.Config.MPEG4.MPEG4FileDescription fileDescription = new CameraEngine.Config.MPEG4.MPEG4FileDescription();
+					fileDescription.File = s;
+					fileDescription.IsDefault = true;
+					descriptions.Add(fileDescription);
 				}
-				c.Channels.Add(new CameraEngine.Config.Channel(sx, null));
+				camera.Channels.Add(new CameraEngine.Config.Channel(descriptions, null));
 
 				// Start camera
-				c.Start();
+				camera.Start();
 
 				// Send announce messages
-				c.SsdpAnnounce(IPAddress.Parse("192.168.0.100"));
+				camera.SsdpAnnounce(IPAddress.Parse("192.168.0.100"));
 
 				// Store camera into the list
-				this.myManyCameras.Add(c);
+				this.myManyCameras.Add(camera);
 			}
 		}
 

@@ -35,9 +35,9 @@ namespace VirtualCamera.Data
 
         #region  *** Constructors ***
 
-        public FormatTypeContainer(FormatTypes theMethod)
+        public FormatTypeContainer(FormatTypes theFormatType)
         {
-            myFormatType = theMethod;
+            myFormatType = theFormatType;
         }
         #endregion
 
@@ -65,9 +65,9 @@ namespace VirtualCamera.Data
         /// <summary>
         /// Never creates a new object; it maps the enum to one of the three shared instances above.
         /// </summary>
-        public static FormatTypeContainer Parse(FormatTypes theMethod)
+        public static FormatTypeContainer Parse(FormatTypes theFormatType)
         {
-            switch (theMethod)
+            switch (theFormatType)
             {
                 case FormatTypes.MJPEG:
                     return FormatTypeContainer.MJPEG;
