@@ -146,8 +146,7 @@ namespace VirtualCamera
             // E.g. _VirtualCamera.1 
             string file = Log4netLogFile + (id == string.Empty ? string.Empty : "." + id) + suffix;
 
-            string path = Path.Combine(folder, file);
-            return path;
+            return Path.Combine(folder, file);
         }
 
         // Called when the single instance application starts running, after program Main() has set it up

@@ -3,7 +3,7 @@ namespace VirtualCamera.Data
     #region *** Xml ***
 
     /// <summary>
-    /// Represents an XML description of a project (.torteNor)
+    /// Represents an XML description of a project (.avc)
     /// Consists of list of VirtualCameraConfiguration XML descriptions.
     /// </summary>
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]

@@ -23,7 +23,7 @@ namespace VirtualCamera.Data
         #region *** Properties ***
 
         /// <summary>
-        /// Format Type
+        /// Transport method
         /// </summary>
         public TransportMethods Method
         {

@@ -94,8 +94,7 @@ namespace VirtualCamera.Network
             get
             {
                 string supportedRes = Lookup("Properties.Image.Resolution");
-                string[] supportedResArray = supportedRes.Split(',');
-                return supportedResArray;
+                return supportedRes.Split(',');
             }
         }
 
@@ -122,8 +121,7 @@ namespace VirtualCamera.Network
                         newFormats.Add(FormatTypeContainer.H264);
                 }
 
-                FormatTypeContainer[] result = newFormats.ToArray();
-                return result;
+                return newFormats.ToArray();
             }
         }
         #endregion Properties
