@@ -263,15 +263,15 @@ namespace VirtualCamera.UI
 
 			// Check which video format they selected and set up the correct type of live camera.
 			if (((FormatTypeContainer)comboBoxFormat.SelectedItem).Type == FormatTypes.MPEG4)
-				CreateMPEG4LiveSoure(MPEGContentType.MPEG4);
+				CreateMPEG4LiveSource(MPEGContentType.MPEG4);
 			else if (((FormatTypeContainer)comboBoxFormat.SelectedItem).Type == FormatTypes.H264)
-				CreateMPEG4LiveSoure(MPEGContentType.H264);
+				CreateMPEG4LiveSource(MPEGContentType.H264);
 			else
-				CreateMJPEGLiveSourcer();
+				CreateMJPEGLiveSource();
 		}
 
 		// Create an MJPEG live source from the user entered information.
-		private void CreateMJPEGLiveSourcer()
+		private void CreateMJPEGLiveSource()
 		{
 			MJPEGLiveSourceDescription liveSource = new MJPEGLiveSourceDescription();
 			// MJPEG descriptions keep the address as text plus the HTTP port entered by the user.
@@ -284,7 +284,7 @@ namespace VirtualCamera.UI
 		}
 
 		// Create an MPEG4 live source from the user entered information.
-		private void CreateMPEG4LiveSoure(MPEGContentType contentType)
+		private void CreateMPEG4LiveSource(MPEGContentType contentType)
 		{
 			MPEG4LiveDescription liveSource = new MPEG4LiveDescription();
 			liveSource.ContentType = contentType;

@@ -35,7 +35,7 @@ namespace VirtualCamera.UI
         /// <summary>
         /// Kept as raw text; it is parsed and range-checked only when the config page is left.
         /// </summary>
-        static private String TextBox_NrbOfCopies = "1";
+        static private String TextBox_NumberOfCopies = "1";
         /// <summary>
         /// Position in the address list; 0 is always the "Any" entry.
         /// </summary>
@@ -322,7 +322,7 @@ namespace VirtualCamera.UI
             this.radioButtonCopyAudioVideoParameters.Checked = RadioButton_CopyAudioVideoParameters;
             this.radioButtonCopyDefaultParameters.Checked = RadioButton_CopyDefaultParameters;
 
-            this.textBoxNumberOfCopies.Text = TextBox_NrbOfCopies;
+            this.textBoxNumberOfCopies.Text = TextBox_NumberOfCopies;
 
             // An index past the end of a shorter list falls back to 0, the "Any" entry.
             if (ComboBox_VirtualAddress < this.comboBoxVirtualAddress.Items.Count)
@@ -354,7 +354,7 @@ namespace VirtualCamera.UI
             RadioButton_CopyAudioVideoParameters = this.radioButtonCopyAudioVideoParameters.Checked;
             RadioButton_CopyDefaultParameters = this.radioButtonCopyDefaultParameters.Checked;
 
-            TextBox_NrbOfCopies = this.textBoxNumberOfCopies.Text;
+            TextBox_NumberOfCopies = this.textBoxNumberOfCopies.Text;
             // Saved as a position in the list, not as an address. If the host's addresses change
             // between runs, a different entry may come back preselected.
             ComboBox_VirtualAddress = this.comboBoxVirtualAddress.SelectedIndex;
@@ -746,11 +746,11 @@ namespace VirtualCamera.UI
             else if (this.radioButtonSourceBlueprint.Checked)
             {
                 // Get information parameters.
-                VirtualParameter helpName = myBlueprint.Parameters.LookupParameter("Network.UPnP.FriendlyName");
+                VirtualParameter friendlyNameParameter = myBlueprint.Parameters.LookupParameter("Network.UPnP.FriendlyName");
                 // This branch relies on myBlueprint, which is set only when the blueprint page was
                 // left with exactly one selection. A blueprint without a friendly name shows as an
                 // empty pair of quotes.
-                string name = "\"" + (((helpName != null) ? helpName.Value : "") + "\"");
+                string name = "\"" + (((friendlyNameParameter != null) ? friendlyNameParameter.Value : "") + "\"");
 
                 // Create summary with embedded parameters.
                 summary = string.Format(Resources.AddVirtualCamera_Summary_Blueprint,

@@ -217,24 +217,24 @@ namespace VirtualCamera.UI
             theRow.Cells[FormatIndex].Text = FormatTypeContainer.Parse(theInfo.Format).ToString();
             
             // Update Source column
-            string sourceTypString, sourceDescString;
+            string sourceTypeString, sourceDescString;
             // Only Live and File sources are handled. Any other value throws out through
             // UpdateTable.
             switch(theInfo.SourceType)
             {
                 case CameraEngine.Config.SourceType.Live:
-                    sourceTypString = Resources.CameraDetailControl_InputType_Live;
+                    sourceTypeString = Resources.CameraDetailControl_InputType_Live;
                     sourceDescString = string.Format(Resources.CameraDetailControl_InputDescription_Live, theInfo.LiveAddress, theInfo.LivePort, theInfo.LiveChannel);
                     break;
                 case CameraEngine.Config.SourceType.File:
-                    sourceTypString = Resources.CameraDetailControl_InputType_File;
+                    sourceTypeString = Resources.CameraDetailControl_InputType_File;
                     sourceDescString = Path.GetFileName(theInfo.FileName);
                     break;
                 default:
                     throw new Exception("Unknown source type");
             }
             
-            theRow.Cells[SourceTypeIndex].Text = sourceTypString;
+            theRow.Cells[SourceTypeIndex].Text = sourceTypeString;
             theRow.Cells[SourceDescriptionIndex].Text = sourceDescString;
             theRow.Cells[OutputIndex].Text = DataToStringHelper.BytesPerSecondToString(theInfo.BPS);
             var elapsed = theCurrentTime.Subtract(theInfo.StartTime);

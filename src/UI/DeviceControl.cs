@@ -587,12 +587,12 @@ namespace VirtualCamera.UI
             return Resources.Device_Status_OK;
         }
 
-        private void FillDeviceParameterInfo(Row theRow, ParameterSettings theDevice)
+        private void FillDeviceParameterInfo(Row theRow, ParameterSettings theParameters)
         {
-            FillCellWithParameterValue(theDevice, theRow.Cells[0], "Network.UPnP.FriendlyName");
-            FillCellWithParameterValue(theDevice, theRow.Cells[3], "Properties.System.SerialNumber");
-            FillCellWithParameterValue(theDevice, theRow.Cells[4], "Brand.ProdShortName");
-            FillCellWithParameterValue(theDevice, theRow.Cells[5], "Properties.Firmware.Version");
+            FillCellWithParameterValue(theParameters, theRow.Cells[0], "Network.UPnP.FriendlyName");
+            FillCellWithParameterValue(theParameters, theRow.Cells[3], "Properties.System.SerialNumber");
+            FillCellWithParameterValue(theParameters, theRow.Cells[4], "Brand.ProdShortName");
+            FillCellWithParameterValue(theParameters, theRow.Cells[5], "Properties.Firmware.Version");
         }
 
         #endregion

@@ -332,13 +332,13 @@ namespace VirtualCamera.UI
     private void OpenProject(string theFileName)
     {
       ProjectConverter converter = new ProjectConverter();
-      LinkedList<VirtualCameraConfig> stackedCameras = converter.OpenProject(theFileName);
-      if (stackedCameras != null)
+      LinkedList<VirtualCameraConfig> loadedCameras = converter.OpenProject(theFileName);
+      if (loadedCameras != null)
       {
         // Close existing virtual cameras
         ServiceMgr.Instance.Engine.RemoveAllVirtualCameras();
 
-        foreach (VirtualCameraConfig config in stackedCameras)
+        foreach (VirtualCameraConfig config in loadedCameras)
         {
           VirtualCameraInstance instance = ServiceMgr.Instance.Engine.AddVirtualCamera(config);
           // A loaded camera starts only when its config is enabled and the StartOnLoad option is
@@ -660,10 +660,10 @@ namespace VirtualCamera.UI
         {
           // Stays null when the factory built nothing. The project is still marked changed after
           // an OK wizard.
-          List<VirtualCameraConfig> null_stackedCameras = null;
+          List<VirtualCameraConfig> newCameras = null;
           if (form.IsRealCamera)
           {
-            null_stackedCameras = ServiceMgr.Instance.VirtualCameraFactory.CreateFromRealCamera(
+            newCameras = ServiceMgr.Instance.VirtualCameraFactory.CreateFromRealCamera(
               form.RealCameraAddress, form.RealCameraPort, form.RealCameraCredentials, form.RealCameraParameters,
               form.NumberOfCopies, form.FirstPortNumber, form.FirstSerialNumber,
               form.SetFriendlyName, form.VirtualAddress,
@@ -671,23 +671,23 @@ namespace VirtualCamera.UI
           }
           else if (form.IsBlueprint)
           {
-            null_stackedCameras = ServiceMgr.Instance.VirtualCameraFactory.CreateFromBlueprint(form.Blueprint,
+            newCameras = ServiceMgr.Instance.VirtualCameraFactory.CreateFromBlueprint(form.Blueprint,
               form.NumberOfCopies, form.FirstPortNumber, form.FirstSerialNumber,
               form.SetFriendlyName, form.VirtualAddress,
               form.StClientEnabled, form.StServerSocketAddress);
           }
           else
           {
-            null_stackedCameras = ServiceMgr.Instance.VirtualCameraFactory.CreateFromBlank(
+            newCameras = ServiceMgr.Instance.VirtualCameraFactory.CreateFromBlank(
               form.NumberOfCopies, form.FirstPortNumber, form.FirstSerialNumber,
               form.SetFriendlyName, form.VirtualAddress,
               form.StClientEnabled, form.StServerSocketAddress);
           }
 
           // If anything has been constructed create **and start** them.
-          if (null_stackedCameras != null)
+          if (newCameras != null)
           {
-            foreach (VirtualCameraConfig camera in null_stackedCameras)
+            foreach (VirtualCameraConfig camera in newCameras)
             {
               var instance = ServiceMgr.Instance.Engine.AddVirtualCamera(camera);
               // Every camera created here is started at once, whatever its enabled flag.
@@ -914,7 +914,7 @@ namespace VirtualCamera.UI
       // folder.
       int selection = deviceControl.SelectionCount;
       bool virtualCamerasSelected = treeViewFolders.SelectedNode != null && treeViewFolders.SelectedNode.Name == NODE_VIRTUALCAMERAS;
-      bool foundEnabled = CheckSelectionContainsEnabled(false);
+      bool foundStopped = CheckSelectionContainsEnabled(false);
       bool foundRunning = CheckSelectionContainsEnabled(true);
 
 
@@ -922,7 +922,7 @@ namespace VirtualCamera.UI
 
       toolStripButtonRemove.Enabled = selection > 0;
       toolStripButtonAnnounce.Enabled = selection > 0 && virtualCamerasSelected && foundRunning;
-      toolStripButtonStart.Enabled = selection > 0 && virtualCamerasSelected && foundEnabled;
+      toolStripButtonStart.Enabled = selection > 0 && virtualCamerasSelected && foundStopped;
       toolStripButtonStop.Enabled = selection > 0 && virtualCamerasSelected && foundRunning;
       toolStripButtonBrowse.Enabled = selection == 1 && virtualCamerasSelected && foundRunning;
 
@@ -932,7 +932,7 @@ namespace VirtualCamera.UI
       toolStripMenuItemDuplicate.Enabled = (selection == 1);
       toolStripMenuItemRemoveItem.Enabled = selection > 0;
       toolStripMenuItemRevert.Enabled = selection > 0 && virtualCamerasSelected;
-      toolStripMenuItemStart.Enabled = selection > 0 && virtualCamerasSelected && foundEnabled;
+      toolStripMenuItemStart.Enabled = selection > 0 && virtualCamerasSelected && foundStopped;
       toolStripMenuItemStop.Enabled = selection > 0 && virtualCamerasSelected && foundRunning;
       toolStripMenuItemProperties.Enabled = (selection == 1);
       toolStripMenuItemBrowse.Enabled = selection == 1 && virtualCamerasSelected && foundRunning;
@@ -957,7 +957,7 @@ namespace VirtualCamera.UI
 
       toolStripMenuItemContextRemoveVirtualCamera.Enabled = selection > 0;
       toolStripMenuItemContextRevert.Enabled = selection > 0 && virtualCamerasSelected;
-      toolStripMenuItemContextStart.Enabled = selection > 0 && virtualCamerasSelected && foundEnabled;
+      toolStripMenuItemContextStart.Enabled = selection > 0 && virtualCamerasSelected && foundStopped;
       toolStripMenuItemContextStop.Enabled = selection > 0 && virtualCamerasSelected && foundRunning;
       toolStripMenuItemContextBrowse.Enabled = selection == 1 && virtualCamerasSelected && foundRunning;
       toolStripMenuItemContextUpdateWithBlueprint.Enabled = selection > 0 && virtualCamerasSelected;

@@ -161,16 +161,16 @@ namespace VirtualCamera.UI
             else
             {
 
-                String theFilesName = "";
+                String failedFileNames = "";
 
                 foreach (RecordingInformation recordingInformation in failedList)
                 {
-                    theFilesName += Environment.NewLine + recordingInformation.Filename;
+                    failedFileNames += Environment.NewLine + recordingInformation.Filename;
                 }
 
                 // {0} receives each failed filename with a newline before it, e.g.
                 // "\r\na.avi\r\nb.avi"; {1} receives a newline.
-                String theMessage = String.Format(Properties.Resources.Recording_RecordingFailedMessage, theFilesName, Environment.NewLine);
+                String theMessage = String.Format(Properties.Resources.Recording_RecordingFailedMessage, failedFileNames, Environment.NewLine);
 
                 MessageBox.Show(this, theMessage, Properties.Resources.Recording_RecordingDialogLabel, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

@@ -754,8 +754,8 @@ namespace VirtualCamera.UI
             // Only the text after the last dot is compared: "clip" becomes "clip.<ext>" and "a.b"
             // becomes "a.b.<ext>". The comparison is ordinal, so a different letter case gets the
             // extension appended again.
-            string[] hostSpecification = filename.Split(new char[] { '.' });
-            if (hostSpecification[hostSpecification.Length - 1] != Resources.CaptureFileExtension)
+            string[] filenameParts = filename.Split(new char[] { '.' });
+            if (filenameParts[filenameParts.Length - 1] != Resources.CaptureFileExtension)
                 filename = filename + "." + Resources.CaptureFileExtension;
 
             string absoluteFilename = null;

@@ -271,7 +271,7 @@ namespace VirtualCamera.UI
                 }
 
                 // A press on the arrow part opens the menu instead of pressing the button.
-                if (GetCompensatedDrodDownRectangle().Contains(e.Location))
+                if (GetCompensatedDropDownRectangle().Contains(e.Location))
                 {
                     // Show drop down
                     ShowContextMenuStrip();
@@ -307,7 +307,7 @@ namespace VirtualCamera.UI
                         // release falls outside the arrow part, so dragging off cancels it.
                         if (r.Contains(Parent.PointToClient(Cursor.Position)))
                         {
-                            if (!GetCompensatedDrodDownRectangle().Contains(mevent.Location))
+                            if (!GetCompensatedDropDownRectangle().Contains(mevent.Location))
                             {
                                 OnClick(new EventArgs());
                             }
@@ -320,7 +320,7 @@ namespace VirtualCamera.UI
                 }
             }
 
-            private Rectangle GetCompensatedDrodDownRectangle()
+            private Rectangle GetCompensatedDropDownRectangle()
             {
                 // One pixel wider than the painted arrow part. On a 75 pixel wide button the arrow
                 // part spans columns 60 to 73, and the hit area reaches 74, the last client

@@ -24,7 +24,7 @@ namespace VirtualCamera.UI.Configuration
         /// </summary>
         private static bool RadioButton_Source_Blueprint = true;
         private static bool RadioButton_Source_Camera = false;
-        private static bool RadioButton_Source_Blank = false;
+        private static bool RadioButton_Source_Recording = false;
         
         private static string TextBox_Camera_Address = "";
         private static string TextBox_Camera_Username = "";
@@ -62,8 +62,7 @@ namespace VirtualCamera.UI.Configuration
 
         private void RestorePreviousValues()
         {
-            // The recording radio button is stored in the field named Blank.
-            radioButtonSourceRecording.Checked = RadioButton_Source_Blank;
+            radioButtonSourceRecording.Checked = RadioButton_Source_Recording;
             radioButtonSourceBlueprint.Checked = RadioButton_Source_Blueprint;
             radioButtonSourceRealCamera.Checked = RadioButton_Source_Camera;
 
@@ -81,7 +80,7 @@ namespace VirtualCamera.UI.Configuration
 
         private void BackupCurrentValues()
         {
-            RadioButton_Source_Blank = radioButtonSourceRecording.Checked;
+            RadioButton_Source_Recording = radioButtonSourceRecording.Checked;
             RadioButton_Source_Blueprint = radioButtonSourceBlueprint.Checked;
             RadioButton_Source_Camera = radioButtonSourceRealCamera.Checked;
 

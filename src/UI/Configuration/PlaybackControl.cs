@@ -196,15 +196,15 @@ namespace VirtualCamera.UI.Configuration
 
 		private void UpdatePlaybackButtonStates()
 		{
-			ArrayList mjpegFileSources	= this.playbackSourcesControl.GetAllSelectedSources();
-			ArrayList mjpegLiveSources	= this.livePlaybackSourcesControl.GetAllSelectedSources();
+			ArrayList fileSources	= this.playbackSourcesControl.GetAllSelectedSources();
+			ArrayList liveSources	= this.livePlaybackSourcesControl.GetAllSelectedSources();
 
 			this.buttonAddRecording.Enabled	= this.listBoxChannels.SelectedItem != null;
-			this.buttonRemoveRecording.Enabled = mjpegFileSources.Count > 0;
+			this.buttonRemoveRecording.Enabled = fileSources.Count > 0;
 			this.buttonAddLive.Enabled		= this.listBoxChannels.SelectedItem != null;
-			this.buttonRemoveLive.Enabled	= mjpegLiveSources.Count > 0;
+			this.buttonRemoveLive.Enabled	= liveSources.Count > 0;
 			// Edit works on a single source, so it needs exactly one live selection.
-			this.buttonEditLive.Enabled		= mjpegLiveSources.Count == 1;
+			this.buttonEditLive.Enabled		= liveSources.Count == 1;
 			// With only one channel left, Remove is disabled, so the list keeps at least one
 			// channel.
 			this.buttonRemoveChannel.Enabled = this.listBoxChannels.Items.Count > 1;

@@ -89,8 +89,8 @@ namespace VirtualCamera.UI.Recording
         {
             // Finds the row by the recording's ID, creating it the first time that ID is seen,
             // then overwrites all three cells.
-            Row um = AcquireRow(theStatus.ID);
-            UpdateStatus(um, theStatus);
+            Row row = AcquireRow(theStatus.ID);
+            UpdateStatus(row, theStatus);
         }
 
         private string ExtractStateString(RecordingState theState)
