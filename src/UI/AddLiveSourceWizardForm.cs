@@ -9,7 +9,7 @@ using CameraEngine.Data;
 using VirtualCamera.Data;
 using VirtualCamera.Network;
 using WizardLibrary.Wizard;
-using RetiredResources = VirtualCamera.Properties.Resources;
+using VirtualCamera.Properties;
 using TransportMethods = CameraEngine.Data.TransportMethods;
 
 namespace VirtualCamera.UI
@@ -62,7 +62,7 @@ namespace VirtualCamera.UI
 		// Show a modal dialog for editing a previously specified live source.
 		public DialogResult ShowDialog(IWin32Window theOwner, object theLiveDescription)
 		{
-			this.Text = RetiredResources.AddLiveSourceWizard_EditTitle;
+			this.Text = Resources.AddLiveSourceWizard_EditTitle;
 
 			// Anything that is not an MJPEG description is treated as an MPEG4LiveDescription.
 			// These values overwrite the ones restored in the constructor.
@@ -140,7 +140,7 @@ namespace VirtualCamera.UI
 			ParseCameraAddress(ref myRealCameraAddress, out myRealCameraPort);
 			if (myRealCameraAddress == null)
 			{
-				MessageBox.Show(this, RetiredResources.Network_InvalidAddressFailure, this.Text,
+				MessageBox.Show(this, Resources.Network_InvalidAddressFailure, this.Text,
 				                MessageBoxButtons.OK, MessageBoxIcon.Error);
 				// Setting e.Page back to this page keeps the wizard from advancing, so the user
 				// can correct the entry.
@@ -179,13 +179,13 @@ namespace VirtualCamera.UI
 						HttpStatusCode code = ((HttpWebResponse)we.Response).StatusCode;
 						if (code == HttpStatusCode.Unauthorized)
 						{
-							MessageBox.Show(this, RetiredResources.Network_CredentialsFailure, this.Text,
+							MessageBox.Show(this, Resources.Network_CredentialsFailure, this.Text,
 							                MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							return;
 						}
 					}
 				}
-				MessageBox.Show(this, RetiredResources.Network_ConnectionFailure, this.Text,
+				MessageBox.Show(this, Resources.Network_ConnectionFailure, this.Text,
 				                MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}

@@ -9,7 +9,6 @@ using VirtualCamera.Properties;
 using XPTable.Events;
 using XPTable.Models;
 using XPTable.Sorting;
-using ArgumentException = System.ArgumentException;
 
 namespace VirtualCamera.UI
 {
@@ -416,9 +415,7 @@ namespace VirtualCamera.UI
                 }
             }
             
-            var portCompare = a.Client.Port.CompareTo(b.Client.Port);
-            
-            return portCompare;
+            return a.Client.Port.CompareTo(b.Client.Port);
         }
     }
     
@@ -487,9 +484,7 @@ namespace VirtualCamera.UI
 			var durationA = (TimeSpan) CellA.Data;
 			var durationB = (TimeSpan) CellB.Data;
 
-			var durationCompare = durationA.CompareTo(durationB);
-
-			return durationCompare;
+			return durationA.CompareTo(durationB);
 		}
 	}
     
@@ -502,9 +497,7 @@ namespace VirtualCamera.UI
 
         protected override int CompareOutput(OutputInformation a, OutputInformation b)
         {
-            var bpsCompare = a.BPS.CompareTo(b.BPS);
-
-            return bpsCompare;
+            return a.BPS.CompareTo(b.BPS);
         }
     }
 }

@@ -132,7 +132,7 @@ namespace VirtualCamera.UI
             get
             {
                 List<ColumnSettings> list = new List<ColumnSettings>();
-                foreach (XPTable.Models.Column column in (System.Collections.CollectionBase)this.tableSources.ColumnModel.Columns)
+                foreach (XPTable.Models.Column column in this.tableSources.ColumnModel.Columns)
                 {
                     ColumnSettings item = new ColumnSettings();
                     item.ColumnName = column.Text;
@@ -149,7 +149,7 @@ namespace VirtualCamera.UI
             {
                 foreach (ColumnSettings columnsettings in value)
                 {
-                    foreach (XPTable.Models.Column column in (System.Collections.CollectionBase)this.tableSources.ColumnModel.Columns)
+                    foreach (XPTable.Models.Column column in this.tableSources.ColumnModel.Columns)
                     {
                         if (column.Text == columnsettings.ColumnName)
                         {
@@ -204,7 +204,7 @@ namespace VirtualCamera.UI
         /// </summary>
         public void ReplaceDescription(object theOldDescription, object theNewDescription)
         {
-            foreach (Row row in (System.Collections.CollectionBase)this.tableSources.TableModel.Rows)
+            foreach (Row row in this.tableSources.TableModel.Rows)
             {
                 if (row.Tag == theOldDescription)
                 {
@@ -308,7 +308,7 @@ namespace VirtualCamera.UI
             if (aDescription is MPEG4LiveDescription)
             {
                 MPEG4LiveDescription mpeg4LiveDescription = (MPEG4LiveDescription)aDescription;
-                aRow.Cells[0].Text = mpeg4LiveDescription.Address.ToString() + ":" + (((MPEG4LiveDescription)aDescription).Port ?? 554);
+                aRow.Cells[0].Text = mpeg4LiveDescription.Address.ToString() + ":" + (mpeg4LiveDescription.Port ?? 554);
                 aRow.Cells[1].Text = mpeg4LiveDescription.Channel.ToString();
                 if (aDescription.ContentType == MPEGContentType.MPEG4)
                 {

@@ -22,7 +22,7 @@ namespace VirtualCamera.UI
         public void Start(IWin32Window theParent)
         {
             //start recording and show dialog
-            ShowDialog(theParent); ;
+            ShowDialog(theParent);
         }
 
         private void Stop()
@@ -95,7 +95,7 @@ namespace VirtualCamera.UI
 
         private void UpdateDetails(RecordingInformation theData)
         {
-            groupBoxDetails.Text = groupBoxDetails.Text = Properties.Resources.MultiRecordingStatusDialog_DetailsHeader + " - " + (Data.FormatTypeContainer.Parse(theData.Format)).ToString();
+            groupBoxDetails.Text = Properties.Resources.MultiRecordingStatusDialog_DetailsHeader + " - " + Data.FormatTypeContainer.Parse(theData.Format).ToString();
 
             // For other formats, only the header changes and no detail control is shown.
             if (theData.Format == CameraEngine.Data.FormatTypes.MJPEG)
@@ -133,9 +133,7 @@ namespace VirtualCamera.UI
             }
 
             // UserState must carry a RecordingInformationList; the as cast gives null otherwise.
-            RecordingInformationList list = theArgs.UserState as RecordingInformationList;
-
-            myLatestList = list;
+            myLatestList = theArgs.UserState as RecordingInformationList;
 
             ShowFinishedDialog();
 

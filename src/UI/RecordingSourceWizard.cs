@@ -196,9 +196,7 @@ namespace VirtualCamera.UI
         public void Remember(RecordingDescription theDescription)
         {
             myPreviousDescription = theDescription;
-            string directory = Path.GetDirectoryName(theDescription.Filename);
-
-            Settings.Default.LastFolder_Recording = directory;
+            Settings.Default.LastFolder_Recording = Path.GetDirectoryName(theDescription.Filename);
         }
     
         /// <summary>
@@ -418,8 +416,7 @@ namespace VirtualCamera.UI
                 {
                     try
                     {
-                        int vapixPort = Int32.Parse(hostSpecification[1]);
-                        return vapixPort;
+                        return Int32.Parse(hostSpecification[1]);
                     }
                     catch (Exception)
                     {
@@ -563,8 +560,7 @@ namespace VirtualCamera.UI
             // without that part seeded and a warning is logged.
             try
             {
-                string fileName = Path.GetFileName(textBoxFilename.Text);
-                saveFileDialog1.FileName = fileName;
+                saveFileDialog1.FileName = Path.GetFileName(textBoxFilename.Text);
             }
             catch (ArgumentException)
             {
@@ -573,8 +569,7 @@ namespace VirtualCamera.UI
 
             try
             {
-                string directory = Path.GetDirectoryName(textBoxFilename.Text);
-                saveFileDialog1.InitialDirectory = directory;
+                saveFileDialog1.InitialDirectory = Path.GetDirectoryName(textBoxFilename.Text);
             }
             catch (ArgumentException)
             {

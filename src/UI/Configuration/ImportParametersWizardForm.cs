@@ -461,8 +461,7 @@ namespace VirtualCamera.UI.Configuration
                     aParameterName = aParameterName.Substring(5);
                 }
 
-                VirtualParameter aVirtualParameter = new VirtualParameter(aParameterName, aParameter.Value);
-                aVirtualParameters.Add(aVirtualParameter);
+                aVirtualParameters.Add(new VirtualParameter(aParameterName, aParameter.Value));
             }
 
             return aVirtualParameters;

@@ -29,8 +29,7 @@ namespace VirtualCamera.UI.Recording
                 // tag is the recording's ID; its latest information is kept in the state cell.
                 if (selectedItems.Length > 0)
                 {
-                    RecordingInformation recordingStatus = selectedItems[0].Cells[StateColumn].Data as RecordingInformation;
-                    return recordingStatus;
+                    return selectedItems[0].Cells[StateColumn].Data as RecordingInformation;
                 }
 
                 return null;
