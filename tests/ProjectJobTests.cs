@@ -25,7 +25,7 @@ using Xunit;
 namespace VirtualCamera.Tests
 {
     /// <summary>
-    /// Issue 8: project files and the blueprint library, driven through MainForm's handlers.
+    /// Project files and the blueprint library, driven through MainForm's handlers.
     /// </summary>
     public class ProjectJobTests : IDisposable
     {

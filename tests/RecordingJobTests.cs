@@ -8,7 +8,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using CameraEngine.Config;
@@ -28,7 +27,7 @@ using Timer = System.Windows.Forms.Timer;
 namespace VirtualCamera.Tests
 {
     /// <summary>
-    /// Issue 9: recording from a camera (simple and advanced), playing a recording back and
+    /// Recording from a camera (simple and advanced), playing a recording back and
     /// importing the parameters recorded with it, driven through the program's forms against the
     /// stand-in camera device.
     /// </summary>
@@ -91,7 +90,7 @@ namespace VirtualCamera.Tests
             get { return "127.0.0.1:" + myDevice.Port; }
         }
 
-        #region Job 1: simple record
+        #region Simple record
 
         [Fact]
         public void SimpleRecord_WizardOffersTheDevice_StatusRisesUntilStop_FileIsWritten()
@@ -109,14 +108,15 @@ namespace VirtualCamera.Tests
                 {
                     // An empty port, a port past 65535, an unreachable camera, then a wrong
                     // password: each is reported and the wizard stays on the camera page.
+                    Action<Form> okMessage = box => { wizardMessages.Add(Ui.Message(box)); Ui.Click(box, "OK"); };
                     EnterCamera(wizard, "127.0.0.1:", Password);
-                    Ui.WithDialogs(() => Ui.Click(wizard, "Next"), box => { wizardMessages.Add(Ui.Message(box)); Ui.Click(box, "OK"); });
+                    Ui.WithDialogs(() => Ui.Click(wizard, "Next"), okMessage);
                     EnterCamera(wizard, "127.0.0.1:70000", Password);
-                    Ui.WithDialogs(() => Ui.Click(wizard, "Next"), box => { wizardMessages.Add(Ui.Message(box)); Ui.Click(box, "OK"); });
+                    Ui.WithDialogs(() => Ui.Click(wizard, "Next"), okMessage);
                     EnterCamera(wizard, "127.0.0.1:" + ClosedPort(), Password);
-                    Ui.WithDialogs(() => Ui.Click(wizard, "Next"), box => { wizardMessages.Add(Ui.Message(box)); Ui.Click(box, "OK"); });
+                    Ui.WithDialogs(() => Ui.Click(wizard, "Next"), okMessage);
                     EnterCamera(wizard, Address, "wrong");
-                    Ui.WithDialogs(() => Ui.Click(wizard, "Next"), box => { wizardMessages.Add(Ui.Message(box)); Ui.Click(box, "OK"); });
+                    Ui.WithDialogs(() => Ui.Click(wizard, "Next"), okMessage);
                     Assert.True(Ui.Get<TextBox>(wizard, "textBoxCameraAddress").Visible);
 
                     proposed = CompleteWizard(wizard, 2, FormatTypeContainer.MJPEG, "320x240", 10, "simple");
@@ -164,7 +164,7 @@ namespace VirtualCamera.Tests
 
         #endregion
 
-        #region Job 2: advanced record
+        #region Advanced record
 
         [Fact]
         public void AdvancedRecord_AddEditRemoveAddBack_RecordsBothWithTheirDetailPanels()
@@ -284,7 +284,7 @@ namespace VirtualCamera.Tests
 
         #endregion
 
-        #region Job 3: play a recording back
+        #region Play a recording back
 
         [Fact]
         public void Playback_RecordedFilesAddedInProperties_ShowWithResolutionAndFps_AndSurviveSaveAndReopen()
@@ -320,7 +320,7 @@ namespace VirtualCamera.Tests
             Assert.Equal(expected, shown.OrderBy(r => r[0]));
             AssertPlays(Cameras().Single(), motion, stream);
 
-            string project = Path.Combine(myFolder, "project.vcp");
+            string project = Path.Combine(myFolder, "project.avc");
             Assert.True(new ProjectConverter().SaveProject(project, ServiceMgr.Instance.Engine.GetVirtualCameras()));
             Settings.Default.VirtualCamera_StartOnLoad = true;
             Ui.Call(myForm, "OpenProject", project);
@@ -336,7 +336,7 @@ namespace VirtualCamera.Tests
         private static void AssertPlays(VirtualCameraInstance theCamera, string theMJPEGFile, string theMPEG4File)
         {
             Channel channel = theCamera.Channels.Single();
-            MJPEGFileSourceDescription mjpeg = Assert.IsType<MJPEGFileSourceDescription>(channel.MJPEG.Cast<object>().Single());
+            MJPEGFileSourceDescription mjpeg = Assert.IsType<MJPEGFileSourceDescription>(channel.MJPEG.Single());
             Assert.Equal(theMJPEGFile, mjpeg.Filename);
             Assert.True(mjpeg.IsValid);
             Assert.Equal("320x240", mjpeg.MediaDescription.ResolutionString);
@@ -348,7 +348,7 @@ namespace VirtualCamera.Tests
 
         #endregion
 
-        #region Job 4: import parameters from a recording
+        #region Import parameters from a recording
 
         [Fact]
         public void ImportParameters_FromARecording_OffersTheRecordedOnes_AndCopiesOnlyTheTicked()

@@ -126,17 +126,7 @@ namespace VirtualCamera.Tests
         [Fact]
         public void AddBlank_CreatesNumberedStartedCopies()
         {
-            Ui.WithDialogs(() => Ui.Call(myForm, "toolStripButtonAddItem_Click", null, EventArgs.Empty),
-                wizard =>
-                {
-                    Ui.Get<RadioButton>(wizard, "radioButtonSourceBlank").Checked = true;
-                    Ui.Click(wizard, "Next");
-                    Ui.Get<TextBox>(wizard, "textBoxNumberOfCopies").Text = "3";
-                    Ui.Get<TextBox>(wizard, "textBoxFirstPortNumber").Text = "40001";
-                    Ui.Get<TextBox>(wizard, "textBoxSerialNumber").Text = "FF408C140001";
-                    Ui.Click(wizard, "Next");
-                    Ui.Click(wizard, "Finish");
-                });
+            AddCameras(wizard => Ui.Get<RadioButton>(wizard, "radioButtonSourceBlank").Checked = true, 3, 40001);
 
             VirtualCameraInstance[] cameras = Cameras();
             Assert.Equal(new[] { 40001, 40002, 40003 }, cameras.Select(c => c.HTTPPort));
@@ -196,11 +186,7 @@ namespace VirtualCamera.Tests
         [Fact]
         public void AddFromRealCamera_RefusesBadAddressPortAndPassword_AndStaysOnThePage()
         {
-            string[] messages = new string[3];
-            Action<Form> answer(int theIndex)
-            {
-                return box => { messages[theIndex] = Ui.Message(box); box.Close(); };
-            }
+            System.Collections.Generic.List<string> messages = new System.Collections.Generic.List<string>();
             Form wizardForm = null;
             Ui.WithDialogs(() => Ui.Call(myForm, "toolStripButtonAddItem_Click", null, EventArgs.Empty),
                 wizard =>
@@ -216,7 +202,7 @@ namespace VirtualCamera.Tests
                     Assert.True(Ui.Get<WizardPage>(wizard, "wizardPageSourceRealCamera").Visible);
                     Ui.Click(wizard, "Cancel");
                 },
-                answer(0), answer(1), answer(2));
+                Answer(messages), Answer(messages), Answer(messages));
 
             Assert.Equal(new[] { Resources.Network_InvalidAddressFailure, Resources.Network_InvalidAddressFailure, Resources.Network_CredentialsFailure }, messages);
             Assert.Empty(Cameras());
@@ -315,12 +301,7 @@ namespace VirtualCamera.Tests
             },
             wizard =>
             {
-                Ui.Get<RadioButton>(wizard, "radioButtonSourceRealCamera").Checked = true;
-                Ui.Click(wizard, "Next");
-                Ui.Get<RadioButton>(wizard, "radioButtonCopyAllParameters").Checked = true;
-                Ui.Get<TextBox>(wizard, "textBoxRealCameraAddress").Text = "127.0.0.1:" + myDevice.Port;
-                Ui.Get<TextBox>(wizard, "textBoxRealCameraUsername").Text = "root";
-                Ui.Get<TextBox>(wizard, "textBoxRealCameraPassword").Text = "pass";
+                RealCameraPage(wizard, "127.0.0.1:" + myDevice.Port, "pass");
                 Ui.Click(wizard, "Next");
                 Ui.Get<CheckBox>(wizard, "checkBoxSelectAll").Checked = true;
                 TreeView tree = Ui.Get<TreeView>(Ui.Get<Control>(wizard, "parameterTreeControl"), "treeViewParameters");
