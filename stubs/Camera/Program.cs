@@ -2,6 +2,7 @@
 // Command-line entry point: starts a CameraServer on 127.0.0.1 and keeps it running.
 using System;
 using System.Globalization;
+using System.Net;
 using System.Threading;
 
 namespace CameraDevice
@@ -12,7 +13,7 @@ namespace CameraDevice
         {
             int myPort;
             if (theArgs.Length < 3 || theArgs.Length > 4
-                || !int.TryParse(theArgs[0], NumberStyles.None, CultureInfo.InvariantCulture, out myPort) || myPort > 65535)
+                || !int.TryParse(theArgs[0], NumberStyles.None, CultureInfo.InvariantCulture, out myPort) || myPort > IPEndPoint.MaxPort)
             {
                 Console.Error.WriteLine("usage: mono CameraDevice.exe <port> <user> <password> [parameterFile]");
                 Console.Error.WriteLine("  port 0-65535, 0 picks a free port; parameterFile defaults to parameters.txt beside the exe.");

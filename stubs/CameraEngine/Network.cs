@@ -120,7 +120,7 @@ namespace CameraEngine.Network
             int aPort;
             string aPortText = aSocket.Substring(aColon + 1).Trim();
             if (aHost.Length == 0 || !int.TryParse(aPortText, NumberStyles.None, CultureInfo.InvariantCulture, out aPort)
-                || aPort < 1 || aPort > 65535)
+                || aPort < 1 || aPort > IPEndPoint.MaxPort)
                 return false;
             theHost = aHost;
             thePort = aPort;

@@ -338,10 +338,10 @@ namespace CameraEngine
                     DateTime aStart = DateTime.UtcNow;
                     while (!myStopEvent.WaitOne(1000))
                     {
-                        TimeSpan anAt = DateTime.UtcNow - aStart;
+                        TimeSpan anElapsed = DateTime.UtcNow - aStart;
                         aWriter.Write(string.Format(CultureInfo.InvariantCulture,
                             "frame {0:D6} {1:D2}:{2:D2}:{3:D2} placeholder, no video data\n",
-                            ++aFrame, (int)anAt.TotalHours, anAt.Minutes, anAt.Seconds));
+                            ++aFrame, (int)anElapsed.TotalHours, anElapsed.Minutes, anElapsed.Seconds));
                         Update(RecordingState.Recording, aWriter);
                     }
                     Update(RecordingState.Stopping, aWriter);

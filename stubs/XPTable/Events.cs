@@ -36,7 +36,7 @@ namespace XPTable.Events
         internal SelectionEventArgs(TableModel theTableModel)
         {
             TableModel = theTableModel;
-            NewSelectedIndicies = theTableModel.Selections.SelectedIndicies;
+            NewSelectedIndicies = theTableModel.Selections.SelectedIndices;
         }
 
         public int[] NewSelectedIndicies { get; }

@@ -317,11 +317,11 @@ namespace XPTable.Models
         /// <summary>The selected rows, in row order.</summary>
         public Row[] SelectedItems
         {
-            get { return Array.ConvertAll(SelectedIndicies, theIndex => myTableModel.Rows[theIndex]); }
+            get { return Array.ConvertAll(SelectedIndices, theIndex => myTableModel.Rows[theIndex]); }
         }
 
         /// <summary>The indices of the selected rows, in row order.</summary>
-        internal int[] SelectedIndicies
+        internal int[] SelectedIndices
         {
             get
             {
